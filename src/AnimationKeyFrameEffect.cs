@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class AnimationKeyFrameEffect : MonoBehaviour 
+{
+    public GameObject   prefabEffect;
+    public float        lifeTime;
+
+    public Transform    efPoint;
+
+    /// <summary>
+    /// Spawns the effect at efPoint's world position with no rotation and destroys it after
+    /// lifeTime seconds.
+    /// </summary>
+    public void PlayEffect()
+    {
+        GameObject go = GameObject.Instantiate( prefabEffect, efPoint.position, Quaternion.identity ) as GameObject;
+
+        Destroy( go, lifeTime );
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component. It carries no behaviour.
+/// </summary>
+public class BossNearAttack : MonoBehaviour {
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.Rendering;
+using System;
+
+/// <summary>
+/// Empty component that carries no data or behaviour.
+/// </summary>
+[Serializable]
+public class MagicaVoxelPolyReduce : MonoBehaviour {
+}
