@@ -245,6 +245,9 @@ public class PopupOption : PopupBase
 		btnMobiDoor.SetEventOnClick((go) => {
 			StartCoroutine(SDKManager.VELROVO.coStartVelrovoDoorCheck());
 		});
+		btnCoupon.SetEventOnClick((go) => {
+			PopupManager.ActivePopup<PopupEnterCoupon>();
+		});
 		txtFacebookFanPage.text = STR.TXT_BTN_FACEBOOK_FAN_PAFE;
 		btnFacebookFan.SetEventOnClick((go) => {
 			Application.OpenURL("https://www.facebook.com/examplefanpage");

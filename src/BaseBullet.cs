@@ -143,7 +143,7 @@ public class BaseBullet : MonoBehaviour
         Hide(true);
     }
 
-    public virtual void Hide(bool tf)
+    public virtual void Hide(bool tf = true)
     {
         if (tf)
         {

@@ -497,7 +497,7 @@ public class BaseUnit : MonoBehaviour
 		}
 	}
 
-	virtual public DamageParam GetDamageParam(BaseUnit target, bool isSkill, bool isTrue)
+	virtual public DamageParam GetDamageParam(BaseUnit target, bool isSkill, bool isTrue = false)
 	{
 		DamageParam p = new DamageParam();
 		// criChance is read as a percent from 0 to 100; 0 never crits and 100 or more always
@@ -605,11 +605,11 @@ public class BaseUnit : MonoBehaviour
 		else return 0;
 	}
 
-	public void PlayAnimation(string key, bool force = false, QueueMode mode = QueueMode.PlayNow)
+	public void PlayAnimation(string key, bool isLoop = false, QueueMode queue = QueueMode.PlayNow)
 	{
 		// A repeat request for the current clip is ignored unless forced; a missing clip leaves
 		// playAnimationName unchanged.
-		if(playAnimationName == key && force == false) return;
+		if(playAnimationName == key && isLoop == false) return;
 		AnimationClip clip = animation.GetClip(key);
 		if(null == clip)
 		{
@@ -758,10 +758,10 @@ public class BulletParam
 	public bool isSkill { get; protected set; }
 
 	private BulletParam() {}
-	public BulletParam(BaseUnit o, bool skill)
+	public BulletParam(BaseUnit o, bool isSkill = false)
 	{
 		owner = o;
-		isSkill = skill;
+		this.isSkill = isSkill;
 		if(null != o)
 		{
 			// Damage is sampled once here, so conditions changing later do not affect a bullet

@@ -225,7 +225,7 @@ public class BossWaterElemental : UnitBoss
                     if (!target.isAlive) continue;
                     if (Vector3.Distance(follow.trEndPoint.position, target.position) < 30)
                     {
-                        var p = GetDamageParam(this, true);
+                        var p = GetDamageParam(target, true);
                         // Consecutive hits multiply damage by the streak: 1, 1, 2, 3, and so on. A
                         // miss lowers the streak but not below 1.
                         p.damage *= Mathf.Max(1, dmgacc);
@@ -318,7 +318,7 @@ public class BossWaterElemental : UnitBoss
                     {
                         // Side beams deal flat skill damage every quarter second, with no streak
                         // multiplier.
-                        target.TakeDamage(GetDamageParam(this, true));
+                        target.TakeDamage(GetDamageParam(target, true));
                     }
                 }
             }

@@ -29,7 +29,7 @@ public class BulletVivienN : BaseBullet
     }
 
     // Public Methods ////////////////////////////////////////////////////
-    public override void Hide(bool tf)
+    public override void Hide(bool tf = true)
     {
         if (tf)
         {            

@@ -49,9 +49,6 @@ public class DataCharacter
                 continue;
             }
 
-            // AddItemTable also calls Sum on the same row, so each equipped item's stats are added
-            // to mItemRow twice.
-            mItemRow.Sum(item.mRow, item.mBonus);
             AddItemTable(item);
         }
 
@@ -61,8 +58,8 @@ public class DataCharacter
         {
             // Each upgrade's total is its per-level amount times the purchased level. For example,
             // an Upvalue of 2.5 at level 4 gives 10.
-            var level = GameManager.CHARACTER.GetUpgrade(iter.m_UniqueIndex);
-            var value = iter.m_Upvalue * level;
+            var upgradeLevel = GameManager.CHARACTER.GetUpgrade(iter.m_UniqueIndex);
+            var value = iter.m_Upvalue * upgradeLevel;
             var type = iter.GetUpgradeType();
             // Several upgrade rows can share one type, so their values are summed rather than
             // overwritten.

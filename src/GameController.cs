@@ -321,10 +321,10 @@ public class GameController : MonoBehaviour {
         {
             AudioClip clip = GameManager.PlayFX("fx_charge");
 
-            // A missing clip is never waited on, so this loop spins without yielding while the
-            // charge flags stay set.
             if (null != clip)
                 yield return new WaitForSeconds(clip.length);
+            else
+                yield return null;
         }
 
         // Waiting one frame before starting over stops the check from looping within a single

@@ -101,15 +101,18 @@ public class GameManager
 	}
 	public static bool UseMedal(int value)
 	{
-		// Despite the name, this adds value to the total. To spend, the caller must pass a
-		// negative amount. It always returns true and does no balance check, so a total can go
-		// below zero. UseCash and UseCoin work the same way.
-		GameManager.ACCOUNT.totalMedal += value;
+		// Spends value from the total; a total short of it spends nothing and answers false.
+		// UseCash and UseCoin work the same way.
+		if (GameManager.ACCOUNT.totalMedal < value)
+			return false;
+		GameManager.ACCOUNT.totalMedal -= value;
 		return true;
 	}
 	public static bool UseCash(int value)
 	{
-		GameManager.ACCOUNT.totalCash += value;
+		if (GameManager.ACCOUNT.totalCash < value)
+			return false;
+		GameManager.ACCOUNT.totalCash -= value;
 		return true;
 	}
 	public static void AddCoin(int value)
@@ -118,7 +121,9 @@ public class GameManager
 	}
 	public static bool UseCoin(int value)
 	{
-		GameManager.ACCOUNT.totalCoin += value;
+		if (GameManager.ACCOUNT.totalCoin < value)
+			return false;
+		GameManager.ACCOUNT.totalCoin -= value;
 		return true;
 	}
 	#endregion
@@ -259,7 +264,7 @@ public class GameManager
 			return null;
 		}
 	}
-	public static void PlayBGM(string key, bool fade)
+	public static void PlayBGM(string key, bool fade = true)
 	{
 		if (string.IsNullOrEmpty(key))
 		{

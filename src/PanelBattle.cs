@@ -208,7 +208,7 @@ public class PanelBattle : PanelBase
 				if (item.IsPlayerble() == false)
 					continue;
 
-				if (GameManager.CHARACTER.GetCharacterState(item.m_UniqueIndex) == CHARACTER_STATE.Locked)
+				if (GameManager.CHARACTER.GetCharacterState(item.m_UniqueIndex) == eCHARACTER_STATE.LOCK)
 					continue;
 
 				if (BattleManager.player.dataRow.m_UniqueIndex == item.m_UniqueIndex)
@@ -384,8 +384,8 @@ public class PanelBattle : PanelBase
 			}
 
 			buffUI[i].goMain.SetActive(true);
-			// Seconds are rounded up, so 59.5 shows 0:60 and 119.2 shows 1:60.
-			buffUI[i].txtMin.text = Mathf.FloorToInt(cur / 60f) + ":" + Mathf.CeilToInt(cur % 60f).ToString("d2");
+			// Minutes and seconds are both truncated, so 59.5 shows 0:59 and 119.2 shows 1:59.
+			buffUI[i].txtMin.text = Mathf.FloorToInt(cur / 60f) + ":" + Mathf.FloorToInt(cur % 60f).ToString("d2");
 			buffUI[i].bar.value = cur / max;
 		}
 

@@ -282,7 +282,7 @@ public class PanelMain : PanelBase
 		foreach(Data_Shop_CharacterRow dataRow in TableManager._DATA_SHOP_CHARACTER.m_Data.Values)
 		{
 			if(bNew) break;
-			if(GameManager.CHARACTER.GetCharacterState(dataRow.m_UniqueIndex) != eCharacterState.LOCK) continue;
+			if(GameManager.CHARACTER.GetCharacterState(dataRow.m_UniqueIndex) != eCHARACTER_STATE.LOCK) continue;
 			if(dataRow.m_Level == 0 && dataRow.m_CashPrice == 0) continue;
 			bNew = dataRow.m_Level <= GameManager.ACCOUNT.accountLevel && dataRow.m_CashPrice == 0;
 		}
@@ -384,7 +384,7 @@ public class PanelMain : PanelBase
 
 	void UpdateCharacterName ()
 	{
-		int characterIdx = BattleManager.SELECT_CHARACTER;
+		string characterIdx = BattleManager.SELECT_CHARACTER;
 
 		StringBuilder strInfo = new StringBuilder();
 		strInfo.Append("LV.");

@@ -209,7 +209,7 @@ public class PopupCharacterUpgrade : PopupBase
     void UpdateUpgradeInfo()
     {
         // Starts at 1 so sum is the upgrade-point table key: upgrades 2, 1 and 0 give sum 4, shown
-        // as LV3. Row 4 gives the reset price and row 5 the next cost.
+        // as LV3. Row 4 gives the reset price and the next cost; row 5 must exist to upgrade.
         int sum = 1;
         foreach (Data_Cha_PointUpgradeRow item in mDataList)
         {
@@ -235,13 +235,13 @@ public class PopupCharacterUpgrade : PopupBase
         txtResetPrice.text = row.m_ResetGem.ToString();
         
         Data_UpgradePointRow nextinfo = TableManager._DATA_UPGRADEPOINT.GetRow(sum + 1);
-        // Upgrading needs a next row and at least its point cost. A missing next row counts as max
-        // level.
-        bool enable = nextinfo != null && nextinfo.m_NeedPoint <= GameManager.ACCOUNT.totalUpPoint;
+        // Upgrading needs a next row and at least the point cost of row sum, the row that is
+        // charged. A missing next row counts as max level.
+        bool enable = nextinfo != null && row.m_NeedPoint <= GameManager.ACCOUNT.totalUpPoint;
         if (nextinfo != null)
         {
-            txtNextUpgradePoint.color = nextinfo.m_NeedPoint <= GameManager.ACCOUNT.totalUpPoint ? Color.white : Color.red;
-            txtNextUpgradePoint.text = nextinfo.m_NeedPoint.ToString();
+            txtNextUpgradePoint.color = row.m_NeedPoint <= GameManager.ACCOUNT.totalUpPoint ? Color.white : Color.red;
+            txtNextUpgradePoint.text = row.m_NeedPoint.ToString();
         }
         else
         {

@@ -125,7 +125,7 @@ public class PopupManager : MonoBehaviour
         get { return instance.mActiveQueue.Count; }
     }
 
-    public static bool CloseLast(bool close_key)
+    public static bool CloseLast(bool close_key = true)
     {
         if (!instance)
         {

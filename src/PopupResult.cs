@@ -122,11 +122,11 @@ public class PopupResult : PopupBase
 				{
 					ShowAds();
 
-					// With zero energy, Retry opens the energy charge popup instead. Otherwise it
-					// loads the battle and deducts the stage's energy cost.
+					// Short of the stage's energy cost, Retry opens the energy charge popup instead.
+					// Otherwise it loads the battle and deducts the stage's energy cost.
 					int energy = GameManager.GetEnergy();
 
-					if (energy == 0)
+					if (energy < BattleManager.stageInfoRow.m_Energy)
                     {
 						PopupManager.ActivePopup<PopupADEnergyCharge>();
 					}

@@ -6,7 +6,7 @@ using UnityEngine;
 /// The string, not the property name, is what gets looked up, so renaming a property must leave the
 /// key exactly as it is, spelling included.
 /// </summary>
-public class STR 
+public partial class STR 
 {
 	public static string TXT_POPUP_CLEAR_NEXT_LV { get{ return SHString.To ("TXT_POPUP_CLEAR_NEXT_LV"); }}
 	public static string TXT_POPUP_CLEAR_NEXT_SKILL { get{ return SHString.To ("TXT_POPUP_CLEAR_NEXT_SKILL"); }}

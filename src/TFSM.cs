@@ -9,6 +9,8 @@ public interface IFSM
 	bool Execute();
 	void Exit();
 	string GetName();
+	T GetData<T>();
+	void SetData<T>(T p) { SetData((object)p); }
 }
 
 /// <summary>

@@ -67,7 +67,7 @@ public class UIGridAnchor : MonoBehaviour
 				position.y = 0;
 				break;
                 case eANCHOR.MIDDLE_RIGHT:
-				position.x = (mPanel.baseClipRegion.z / 2) + mGrid.cellWidth/ 2;
+				position.x = (mPanel.baseClipRegion.z / 2) - mGrid.cellWidth/ 2;
 				position.y = 0;
 				break;
 			case eANCHOR.BOTTOM_LEFT:

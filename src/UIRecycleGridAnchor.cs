@@ -65,7 +65,7 @@ public class UIRecycleGridAnchor : MonoBehaviour
 				position.y = 0;
 				break;
                 case eANCHOR.MIDDLE_RIGHT:
-				position.x = (mPanel.baseClipRegion.z / 2) + mGrid.cellWidth/ 2;
+				position.x = (mPanel.baseClipRegion.z / 2) - mGrid.cellWidth/ 2;
 				position.y = 0;
 				break;
 			case eANCHOR.BOTTOM_LEFT:

@@ -83,7 +83,7 @@ public class UnitArthur : UnitPlayer
 
         if (chargeLevel > 0)
         {
-            if (HaveSp(UserData.eSPECIAL_TYPE.S_SHOT_UP_1))
+            if (HaveSp(eSPECIAL_TYPE.S_SHOT_UP_1))
             {
                 // With the special, shield refills at 30% of maxShield per chargeMax seconds while
                 // charging, capped at maxShield.
@@ -129,6 +129,8 @@ public class UnitArthur : UnitPlayer
 
             if (null != clip)
                 yield return new UnityEngine.WaitForSeconds(clip.length);
+            else
+                yield return null;
         }
 
         yield return new UnityEngine.WaitForEndOfFrame();

@@ -136,7 +136,7 @@ public class UnitGalahad : UnitPlayer
     {
         RemoveFlag(eFlAG.CHARGE_BUST);
         RemoveFlag(eFlAG.LOCK_ON);
-        if (HaveSp(UserData.eSPECIAL_TYPE.S_SHOT_UP_2))
+        if (HaveSp(eSPECIAL_TYPE.S_SHOT_UP_2))
             mShotUpBuffTime = 5f;
         attackElapsed = 0f;
     }
@@ -176,7 +176,7 @@ public class UnitGalahad : UnitPlayer
         {
             // During dashes damage taken is halved, or cut to 20% with the special; afterwards the
             // buff window still halves it.
-            if (HaveSp(UserData.eSPECIAL_TYPE.S_SHOT_UP_1))
+            if (HaveSp(eSPECIAL_TYPE.S_SHOT_UP_1))
                 scale = 0.2f;
             else
                 scale = 0.5f;

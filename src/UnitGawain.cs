@@ -115,7 +115,7 @@ public class UnitGawain : UnitPlayer
 
                 var range = 40f;
 
-                if (HaveSp(UserData.eSPECIAL_TYPE.S_SHOT_UP_2))
+                if (HaveSp(eSPECIAL_TYPE.S_SHOT_UP_2))
                 {
                     range *= 1.5f;
                 }
@@ -163,7 +163,7 @@ public class UnitGawain : UnitPlayer
             }
 
             
-            if (HaveSp(UserData.eSPECIAL_TYPE.S_SHOT_UP_1))
+            if (HaveSp(eSPECIAL_TYPE.S_SHOT_UP_1))
             {
                 // With the special, random-direction shots fire at twice the normal attack rate
                 // during the pulse.
@@ -228,7 +228,7 @@ public class UnitGawain : UnitPlayer
             chargeDamageTic = 0;
             SetAnimationSpeed("Skill01", 1.5f);
             PlayAnimation("Skill01", false, UnityEngine.QueueMode.PlayNow);
-            mSkillEffect = UnityEngine.Object.Instantiate(HaveSp(UserData.eSPECIAL_TYPE.S_SHOT_UP_2) ? prefabSkillEffect2 : prefabSkillEffect1) as UnityEngine.GameObject;
+            mSkillEffect = UnityEngine.Object.Instantiate(HaveSp(eSPECIAL_TYPE.S_SHOT_UP_2) ? prefabSkillEffect2 : prefabSkillEffect1) as UnityEngine.GameObject;
             mSkillEffect.transform.parent = cachedTransform;
             mSkillEffect.transform.localPosition = UnityEngine.Vector3.zero;
         }
@@ -270,6 +270,8 @@ public class UnitGawain : UnitPlayer
 
             if (null != clip)
                 yield return new UnityEngine.WaitForSeconds(clip.length);
+            else
+                yield return null;
         }
 
         yield return new UnityEngine.WaitForEndOfFrame();

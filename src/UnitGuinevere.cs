@@ -20,7 +20,7 @@ public class UnitGuinevere : UnitPlayer
 
             // Each ATTACK_SPEED level shortens full charge time by 0.5%, e.g. level 20 cuts it by
             // 10%.
-            return v - (v * GetLevel(UserData.eLEVEL_TYPE.ATTACK_SPEED) * 0.005f);
+            return v - (v * GetLevel(eLEVEL_TYPE.ATTACK_SPEED) * 0.005f);
         }
     }
 
@@ -30,7 +30,7 @@ public class UnitGuinevere : UnitPlayer
         {
             var m = base.moveSpeed;
 
-            if (HaveSp(UserData.eSPECIAL_TYPE.S_SHOT_UP_1) && HasFlag(eFlAG.CHARGE_BUST))
+            if (HaveSp(eSPECIAL_TYPE.S_SHOT_UP_1) && HasFlag(eFlAG.CHARGE_BUST))
                 m *= 1.5f;
 
             return m;
@@ -58,7 +58,7 @@ public class UnitGuinevere : UnitPlayer
             var bullet = GetBullet(true);
 
             // Piercing shots need the special; otherwise bullets do not penetrate.
-            bullet.penetrate = HaveSp(UserData.eSPECIAL_TYPE.S_SHOT_UP_2) ? 1 : 0;
+            bullet.penetrate = HaveSp(eSPECIAL_TYPE.S_SHOT_UP_2) ? 1 : 0;
 
             bullet.Shot(new BulletParam(this, true)
             {
@@ -131,7 +131,7 @@ public class UnitGuinevere : UnitPlayer
         {
             chargeBust = chargeShotTime[chargeLevel];
             chargeBustMax = chargeShotTime[chargeLevel];
-            if (HaveSp(UserData.eSPECIAL_TYPE.S_SHOT_UP_1))
+            if (HaveSp(eSPECIAL_TYPE.S_SHOT_UP_1))
             {
                 // The special extends the skill by half, e.g. level 3 lasts 6 seconds instead of
                 // 4.
@@ -175,7 +175,7 @@ public class UnitGuinevere : UnitPlayer
     {
         var p = base.GetDamageParam(target, isSkill, isTrue);
 
-        if (HaveSp(UserData.eSPECIAL_TYPE.N_SHOT_UPGRADE))
+        if (HaveSp(eSPECIAL_TYPE.N_SHOT_UPGRADE))
         {
             var distance = UnityEngine.Vector3.Distance(target.position, position);
             // Damage grows by 1% per 100 units of distance, added once per CeilToInt of the base

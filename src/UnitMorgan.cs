@@ -124,8 +124,8 @@ public class UnitMorgan : UnitPlayer
 
 	private void UpdateCircle()
 	{
-		// This only checks mChargeLevel, but while charging the texture index is chargeLevel.
-		if (texCircles.Length > mChargeLevel) {
+		// While charging the texture index is chargeLevel, otherwise mChargeLevel.
+		if (texCircles.Length > (HasFlag(eFlAG.CHARGE) ? chargeLevel : mChargeLevel)) {
 			if (HasFlag(eFlAG.CHARGE)) {
 				meshCircle.material.mainTexture = texCircles[chargeLevel];
 			} else {

@@ -107,9 +107,8 @@ public class UnitPlayer : BaseUnit
 		{
 			float dmg = base.AttackDamage;
 
-			// The check allows shotLevel == mShotPower.Length, which would index past the array;
-			// the default arrays hold four entries, indices 0..3.
-			if (shotLevel <= mShotPower.Length)
+			// The default arrays hold four entries, indices 0..3.
+			if (shotLevel < mShotPower.Length)
 			{
 				dmg *= mShotPower[shotLevel];
 			}

@@ -408,10 +408,10 @@ public class WaveRoot : MonoBehaviour
         foreach (Data_MonGroupRow monRow in mMonsterList)
         {
             // AppearChance of 0 or less means always; otherwise it spawns when a roll of 0..99 is
-            // at most the chance.
+            // below the chance.
             if (monRow.m_AppearChance != 0 &&
                 monRow.m_AppearChance > 0 &&
-                UnityEngine.Random.Range(0, 100) > monRow.m_AppearChance)
+                UnityEngine.Random.Range(0, 100) >= monRow.m_AppearChance)
             {
                 continue;
             }

@@ -1,8 +1,212 @@
-// The start: plays the Unity player's part (to be filled by the engine stand-in).
+// The start: plays the Unity player's part. Builds the boot scene (an object with the game's InitScene) or the
+// scene named by args[0], runs frames, and reads typed commands from standard input:
+// key NAME, click NAME, wait SECONDS, screen, quit. Scene loads and Debug.LogError lines are printed by Host.Log.
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+
 public static class Program
 {
+	const string BOOT_SCENE = "Init";
+	const float SECONDS_AFTER_COMMAND = 1f;
+
 	public static int Main(string[] args)
 	{
+		Type sceneTable = typeof(Program).Assembly.GetType("SceneTable");
+		MethodInfo fill = sceneTable == null ? null : sceneTable.GetMethod("Fill", BindingFlags.Public | BindingFlags.Static);
+		if (fill != null)
+			fill.Invoke(null, null);
+		try
+		{
+			Assembly.Load("Game");
+		}
+		catch (System.IO.IOException)
+		{
+		}
+		if (!Host.Scenes.ContainsKey(BOOT_SCENE))
+			Host.Scenes[BOOT_SCENE] = () => Host.CreateSceneObject("InitScene", null, FindType("InitScene"));
+
+		string first = args.Length > 0 ? args[0] : BOOT_SCENE;
+		if (!Host.Scenes.ContainsKey(first))
+		{
+			Console.Error.WriteLine("unknown scene: " + first);
+			return 2;
+		}
+		Host.LoadScene(first);
+		Host.RunSeconds(SECONDS_AFTER_COMMAND);
+
+		BlockingCollection<string> lines = new BlockingCollection<string>();
+		Thread reader = new Thread(() =>
+		{
+			string line;
+			while ((line = Console.In.ReadLine()) != null)
+				lines.Add(line);
+			lines.CompleteAdding();
+		});
+		reader.IsBackground = true;
+		reader.Start();
+
+		while (!Host.QuitRequested)
+		{
+			string line;
+			try
+			{
+				line = lines.Take();
+			}
+			catch (InvalidOperationException)
+			{
+				break;
+			}
+			if (!Command(line.Trim()))
+				break;
+		}
+		Host.ApplicationQuit();
 		return 0;
+	}
+
+	/// <summary>Runs one typed command; false to stop.</summary>
+	static bool Command(string line)
+	{
+		if (line.Length == 0)
+			return true;
+		string[] parts = line.Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+		string arg = parts.Length > 1 ? parts[1].Trim() : "";
+		switch (parts[0])
+		{
+			case "quit":
+				return false;
+			case "key":
+				KeyCode key;
+				if (!Enum.TryParse(arg, true, out key))
+				{
+					Console.WriteLine("unknown key: " + arg);
+					return true;
+				}
+				Host.PressKey(key);
+				break;
+			case "click":
+				if (!Click(arg))
+				{
+					Console.WriteLine("no active object: " + arg);
+					return true;
+				}
+				break;
+			case "wait":
+				float seconds;
+				if (!float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds) || seconds < 0f)
+				{
+					Console.WriteLine("wait needs seconds: " + arg);
+					return true;
+				}
+				Host.RunSeconds(seconds);
+				return !Host.QuitRequested;
+			case "screen":
+				PrintScreen();
+				return true;
+			default:
+				Console.WriteLine("unknown command: " + parts[0] + " (key NAME, click NAME, wait SECONDS, screen, quit)");
+				return true;
+		}
+		Host.RunSeconds(SECONDS_AFTER_COMMAND);
+		return !Host.QuitRequested;
+	}
+
+	static List<GameObject> ActiveObjects()
+	{
+		List<GameObject> list = new List<GameObject>();
+		foreach (UnityEngine.Object o in UnityEngine.Object.FindObjectsOfType(typeof(GameObject)))
+			list.Add((GameObject)o);
+		return list;
+	}
+
+	/// <summary>Sends OnClick to the newest active object of that name, through NGUI's UICamera.Notify.</summary>
+	static bool Click(string name)
+	{
+		GameObject target = null;
+		foreach (GameObject go in ActiveObjects())
+			if (go.name == name)
+				target = go;
+		if (target == null)
+			return false;
+		Type uiCamera = FindType("UICamera");
+		MethodInfo notify = uiCamera == null ? null : uiCamera.GetMethod("Notify", BindingFlags.Public | BindingFlags.Static, null, new[] { typeof(GameObject), typeof(string), typeof(object) }, null);
+		if (notify != null)
+			notify.Invoke(null, new object[] { target, "OnClick", null });
+		else
+			target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		return true;
+	}
+
+	static Type FindType(string name)
+	{
+		foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+		{
+			Type t = a.GetType(name);
+			if (t != null)
+				return t;
+		}
+		return null;
+	}
+
+	static bool DerivesFrom(Type t, string baseName)
+	{
+		for (; t != null; t = t.BaseType)
+			if (t.Name == baseName)
+				return true;
+		return false;
+	}
+
+	/// <summary>Prints each active panel and popup with its active widgets' names and values.</summary>
+	static void PrintScreen()
+	{
+		StringBuilder sb = new StringBuilder();
+		int count = 0;
+		foreach (GameObject go in ActiveObjects())
+			foreach (Component c in go.GetComponents<Component>())
+			{
+				Type t = c.GetType();
+				bool panel = DerivesFrom(t, "PanelBase"), popup = DerivesFrom(t, "PopupBase");
+				if (!panel && !popup)
+					continue;
+				sb.Append(popup ? "popup " : "panel ").Append(go.name).Append(" (").Append(t.Name).Append(")\n");
+				Widgets(go.transform, "  ", sb);
+				count++;
+				break;
+			}
+		if (count == 0)
+			sb.Append("(no panel or popup)\n");
+		Console.Write(sb.ToString());
+	}
+
+	static readonly string[][] WIDGETS =
+	{
+		new[] { "UILabel", "text" }, new[] { "UIButton", "isEnabled" }, new[] { "UIToggle", "value" },
+		new[] { "UIInput", "value" }, new[] { "UIProgressBar", "value" },
+	};
+
+	static void Widgets(Transform parent, string indent, StringBuilder sb)
+	{
+		for (int i = 0; i < parent.childCount; i++)
+		{
+			Transform child = parent.GetChild(i);
+			if (!child.gameObject.activeInHierarchy)
+				continue;
+			foreach (Component c in child.GetComponents<Component>())
+				foreach (string[] w in WIDGETS)
+				{
+					if (!DerivesFrom(c.GetType(), w[0]))
+						continue;
+					PropertyInfo p = c.GetType().GetProperty(w[1]);
+					object v = p == null ? null : p.GetValue(c);
+					sb.Append(indent).Append(child.name).Append(' ').Append(w[0]).Append(": ")
+						.Append(v is string s ? "\"" + s.Replace("\n", "\\n") + "\"" : Convert.ToString(v, CultureInfo.InvariantCulture)).Append('\n');
+				}
+			Widgets(child, indent, sb);
+		}
 	}
 }

@@ -1,0 +1,9 @@
+/// <summary>
+/// How a rewarded ad ended.
+/// </summary>
+public enum ShowResult
+{
+	Failed,
+	Skipped,
+	Finished,
+}

@@ -1,0 +1,7 @@
+public enum eGAME_STATE
+{
+	PALYING,
+	CLEAR,
+	LEVEL_UP,
+	OVER,
+}

@@ -1,0 +1,13 @@
+public enum eTRACKING_TYPE
+{
+	achievement,
+	battleBuff,
+	cashShop,
+	characterShop,
+	energyMax,
+	finishBuild,
+	goldExchange,
+	inBattle,
+	itemShop,
+	shopRefresh,
+}

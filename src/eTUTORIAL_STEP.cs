@@ -1,0 +1,4 @@
+public enum eTUTORIAL_STEP
+{
+	NONE = 0,
+}

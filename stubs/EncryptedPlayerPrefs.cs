@@ -1,0 +1,43 @@
+// Stand-in for EncryptedPlayerPrefs (the asset that encrypts PlayerPrefs values). It encrypts nothing: every
+// value is stored as it is through UnityEngine.PlayerPrefs. keys is kept only because the game sets it.
+using UnityEngine;
+
+public static class EncryptedPlayerPrefs
+{
+	public static string[] keys;
+
+	public static int GetInt(string key, int defaultValue = 0)
+	{
+		return PlayerPrefs.GetInt(key, defaultValue);
+	}
+
+	public static void SetInt(string key, int value)
+	{
+		PlayerPrefs.SetInt(key, value);
+	}
+
+	public static float GetFloat(string key, float defaultValue = 0f)
+	{
+		return PlayerPrefs.GetFloat(key, defaultValue);
+	}
+
+	public static void SetFloat(string key, float value)
+	{
+		PlayerPrefs.SetFloat(key, value);
+	}
+
+	public static string GetString(string key, string defaultValue = "")
+	{
+		return PlayerPrefs.GetString(key, defaultValue);
+	}
+
+	public static void SetString(string key, string value)
+	{
+		PlayerPrefs.SetString(key, value);
+	}
+
+	public static void DeleteKey(string key)
+	{
+		PlayerPrefs.DeleteKey(key);
+	}
+}

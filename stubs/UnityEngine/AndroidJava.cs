@@ -1,0 +1,45 @@
+// Stand-in for UnityEngine.AndroidJavaObject/AndroidJavaClass: a plain device. Calls answer a plain object,
+// "" for strings and default otherwise; an app lookup (getLaunchIntentForPackage) answers none (not installed).
+using System;
+
+namespace UnityEngine
+{
+	public class AndroidJavaObject : IDisposable
+	{
+		public AndroidJavaObject(string className, params object[] args) { ClassName = className; }
+
+		internal string ClassName { get; private set; }
+
+		static ReturnType Answer<ReturnType>(string methodName)
+		{
+			if (typeof(ReturnType) == typeof(string))
+				return (ReturnType)(object)"";
+			if (typeof(ReturnType) == typeof(AndroidJavaObject) && methodName != "getLaunchIntentForPackage")
+				return (ReturnType)(object)new AndroidJavaObject(methodName);
+			return default(ReturnType);
+		}
+
+		public void Call(string methodName, params object[] args) { }
+
+		public ReturnType Call<ReturnType>(string methodName, params object[] args) { return Answer<ReturnType>(methodName); }
+
+		public void CallStatic(string methodName, params object[] args) { }
+
+		public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) { return Answer<ReturnType>(methodName); }
+
+		public FieldType Get<FieldType>(string fieldName) { return Answer<FieldType>(fieldName); }
+
+		public FieldType GetStatic<FieldType>(string fieldName) { return Answer<FieldType>(fieldName); }
+
+		public void Set<FieldType>(string fieldName, FieldType val) { }
+
+		public void SetStatic<FieldType>(string fieldName, FieldType val) { }
+
+		public void Dispose() { }
+	}
+
+	public class AndroidJavaClass : AndroidJavaObject
+	{
+		public AndroidJavaClass(string className) : base(className) { }
+	}
+}

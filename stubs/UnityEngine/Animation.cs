@@ -1,0 +1,152 @@
+// Stand-in for legacy Animation (any clip name answers a blank clip of 1 s; isPlaying turns false after the
+// clip's length at its speed, in scaled time), Animator (plain), AnimationCurve and Keyframe.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
+
+	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
+
+	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8 }
+
+	public class AnimationClip : Object
+	{
+		public float length { get; set; } = 1f;
+		public float frameRate { get; set; } = 30f;
+		public WrapMode wrapMode { get; set; }
+	}
+
+	public class AnimationState
+	{
+		internal float m_StartTime;
+
+		public AnimationClip clip { get; internal set; }
+		public string name { get; internal set; }
+		public float speed { get; set; } = 1f;
+		public float length { get { return clip.length; } }
+		public WrapMode wrapMode { get; set; }
+		public float time { get { return (Time.time - m_StartTime) * speed; } set { m_StartTime = Time.time - (speed == 0f ? 0f : value / speed); } }
+	}
+
+	public class Animation : Behaviour
+	{
+		Dictionary<string, AnimationState> m_States = new Dictionary<string, AnimationState>();
+		AnimationState m_Playing;
+
+		public AnimationClip clip { get; set; }
+		public WrapMode wrapMode { get; set; }
+
+		AnimationState State(string name)
+		{
+			if (name == null)
+				return null;
+			AnimationState s;
+			if (!m_States.TryGetValue(name, out s))
+			{
+				s = new AnimationState { name = name, clip = new AnimationClip { name = name } };
+				m_States[name] = s;
+			}
+			return s;
+		}
+
+		public AnimationState this[string name] { get { return State(name); } }
+
+		public AnimationClip GetClip(string name) { return State(name).clip; }
+
+		public bool isPlaying
+		{
+			get
+			{
+				if (m_Playing == null || !enabled || !gameObject.activeInHierarchy)
+					return false;
+				if (m_Playing.wrapMode == WrapMode.Loop || wrapMode == WrapMode.Loop)
+					return true;
+				return m_Playing.time < m_Playing.length;
+			}
+		}
+
+		public bool Play() { return Play(clip != null ? clip.name : null); }
+
+		public bool Play(string animation) { return Play(animation, PlayMode.StopSameLayer); }
+
+		public bool Play(string animation, PlayMode mode)
+		{
+			AnimationState s = State(animation);
+			if (s == null)
+				return false;
+			s.m_StartTime = Time.time;
+			m_Playing = s;
+			return true;
+		}
+
+		public void CrossFade(string animation) { Play(animation); }
+
+		public void Stop() { m_Playing = null; }
+
+		public void Stop(string name)
+		{
+			if (m_Playing != null && m_Playing.name == name)
+				m_Playing = null;
+		}
+	}
+
+	public struct Keyframe
+	{
+		public float time;
+		public float value;
+		public float inTangent;
+		public float outTangent;
+
+		public Keyframe(float time, float value) : this(time, value, 0f, 0f) { }
+
+		public Keyframe(float time, float value, float inTangent, float outTangent)
+		{
+			this.time = time;
+			this.value = value;
+			this.inTangent = inTangent;
+			this.outTangent = outTangent;
+		}
+	}
+
+	[Serializable]
+	public class AnimationCurve
+	{
+		public Keyframe[] keys;
+
+		public AnimationCurve(params Keyframe[] keys)
+		{
+			this.keys = keys ?? new Keyframe[0];
+			Array.Sort(this.keys, (a, b) => a.time.CompareTo(b.time));
+		}
+
+		public int length { get { return keys.Length; } }
+
+		/// <summary>Cubic Hermite between the keys around time, clamped at the ends.</summary>
+		public float Evaluate(float time)
+		{
+			if (keys.Length == 0)
+				return 0f;
+			if (time <= keys[0].time)
+				return keys[0].value;
+			Keyframe last = keys[keys.Length - 1];
+			if (time >= last.time)
+				return last.value;
+			for (int i = 0; i < keys.Length - 1; i++)
+			{
+				Keyframe a = keys[i], b = keys[i + 1];
+				if (time > b.time)
+					continue;
+				float dt = b.time - a.time;
+				if (dt <= 0f)
+					return b.value;
+				float t = (time - a.time) / dt, t2 = t * t, t3 = t2 * t;
+				return (2f * t3 - 3f * t2 + 1f) * a.value + (t3 - 2f * t2 + t) * dt * a.outTangent
+					+ (-2f * t3 + 3f * t2) * b.value + (t3 - t2) * dt * b.inTangent;
+			}
+			return last.value;
+		}
+	}
+}

@@ -1,0 +1,185 @@
+// Stand-in for UnityEngine.Resources, TextAsset and AssetBundle. Resources.Load reads the file
+// Resources/<path>.<ext> beside the game assembly: text (.csv .txt .json .bytes) is a TextAsset, .prefab lists
+// component class names one a line (built into a template GameObject named after the file), .ogg/.wav/.mp3 is a
+// blank AudioClip, .png/.jpg a blank Texture2D. No file: null.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text;
+
+namespace UnityEngine
+{
+	public class TextAsset : Object
+	{
+		byte[] m_Bytes = new byte[0];
+
+		public TextAsset() { }
+
+		public TextAsset(string text) { m_Bytes = Encoding.UTF8.GetBytes(text ?? ""); }
+
+		internal TextAsset(byte[] bytes) { m_Bytes = bytes; }
+
+		public string text
+		{
+			get
+			{
+				string s = Encoding.UTF8.GetString(m_Bytes);
+				return s.Length > 0 && s[0] == '\uFEFF' ? s.Substring(1) : s;
+			}
+		}
+
+		public byte[] bytes { get { return m_Bytes; } }
+
+		public override string ToString() { return text; }
+	}
+
+	public static class Resources
+	{
+		static readonly string[] TEXT = { ".csv", ".txt", ".json", ".bytes", ".xml" };
+		static readonly string[] AUDIO = { ".ogg", ".wav", ".mp3" };
+		static readonly string[] IMAGE = { ".png", ".jpg", ".tga" };
+
+		static Dictionary<string, Object> s_Cache = new Dictionary<string, Object>();
+		static Dictionary<string, Type> s_Types = new Dictionary<string, Type>();
+
+		/// <summary>The Resources folder; by default beside the running assemblies.</summary>
+		public static string Root { get; set; } = Path.Combine(AppContext.BaseDirectory, "Resources");
+
+		internal static void Clear() { s_Cache.Clear(); }
+
+		public static Object Load(string path) { return Load(path, typeof(Object)); }
+
+		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
+
+		public static Object Load(string path, Type systemTypeInstance)
+		{
+			if (string.IsNullOrEmpty(path))
+				return null;
+			string key = path + "|" + systemTypeInstance.Name;
+			if (s_Cache.TryGetValue(key, out Object cached) && cached != null)
+				return cached;
+			string file = FindFile(path, systemTypeInstance);
+			Object o = file == null ? null : LoadFile(file);
+			if (o != null && !systemTypeInstance.IsInstanceOfType(o))
+				o = null;
+			if (o != null)
+				s_Cache[key] = o;
+			return o;
+		}
+
+		public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
+
+		public static Object[] LoadAll(string path, Type systemTypeInstance)
+		{
+			List<Object> list = new List<Object>();
+			string dir = Path.Combine(Root, path);
+			if (!Directory.Exists(dir))
+				return list.ToArray();
+			foreach (string f in Directory.GetFiles(dir))
+			{
+				Object o = Load(Path.Combine(path, Path.GetFileNameWithoutExtension(f)).Replace('\\', '/'), systemTypeInstance);
+				if (o != null && !list.Contains(o))
+					list.Add(o);
+			}
+			return list.ToArray();
+		}
+
+		static string FindFile(string path, Type type)
+		{
+			List<string> exts = new List<string>();
+			if (type.IsAssignableFrom(typeof(GameObject)) || typeof(Component).IsAssignableFrom(type))
+				exts.Add(".prefab");
+			if (type.IsAssignableFrom(typeof(TextAsset)))
+				exts.AddRange(TEXT);
+			if (type.IsAssignableFrom(typeof(AudioClip)))
+				exts.AddRange(AUDIO);
+			if (type.IsAssignableFrom(typeof(Texture2D)))
+				exts.AddRange(IMAGE);
+			foreach (string ext in exts)
+			{
+				string f = Path.Combine(Root, path + ext);
+				if (File.Exists(f))
+					return f;
+			}
+			return null;
+		}
+
+		static Object LoadFile(string file)
+		{
+			string ext = Path.GetExtension(file).ToLowerInvariant();
+			Object o;
+			if (ext == ".prefab")
+				o = LoadPrefab(file);
+			else if (Array.IndexOf(AUDIO, ext) >= 0)
+				o = new AudioClip();
+			else if (Array.IndexOf(IMAGE, ext) >= 0)
+				o = new Texture2D(2, 2);
+			else
+				o = new TextAsset(File.ReadAllBytes(file));
+			o.name = Path.GetFileNameWithoutExtension(file);
+			return o;
+		}
+
+		static GameObject LoadPrefab(string file)
+		{
+			string[] lines = File.ReadAllLines(file);
+			return Engine.Build(() =>
+			{
+				GameObject go = new GameObject(Path.GetFileNameWithoutExtension(file));
+				foreach (string line in lines)
+				{
+					string name = line.Trim();
+					if (name.Length == 0)
+						continue;
+					Type t = FindType(name);
+					if (t == null)
+						Debug.LogError("prefab " + Path.GetFileName(file) + ": no type " + name);
+					else if (go.GetComponent(t) == null || go.GetComponent(t).GetType() != t)
+						go.AddComponent(t);
+				}
+				Engine.s_FillList.Add(go);
+				return go;
+			}, false);
+		}
+
+		/// <summary>A component type by full name, or by name in any loaded assembly (global namespace first).</summary>
+		internal static Type FindType(string name)
+		{
+			if (s_Types.TryGetValue(name, out Type found))
+				return found;
+			Type byName = null;
+			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+			{
+				Type[] types;
+				try
+				{
+					types = a.GetTypes();
+				}
+				catch (ReflectionTypeLoadException e)
+				{
+					types = e.Types;
+				}
+				foreach (Type t in types)
+				{
+					if (t == null || !typeof(Component).IsAssignableFrom(t))
+						continue;
+					if (t.FullName == name)
+						found = t;
+					else if (t.Name == name && (byName == null || t.Namespace == null))
+						byName = t;
+				}
+			}
+			found = found ?? byName;
+			s_Types[name] = found;
+			return found;
+		}
+	}
+
+	public class AssetBundle : Object
+	{
+		public Object[] LoadAllAssets() { return new Object[0]; }
+
+		public void Unload(bool unloadAllLoadedObjects) { }
+	}
+}
