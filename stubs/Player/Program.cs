@@ -17,6 +17,7 @@ public static class Program
 
 	public static int Main(string[] args)
 	{
+		Host.UseInvariantCulture();
 		Type sceneTable = typeof(Program).Assembly.GetType("SceneTable");
 		MethodInfo fill = sceneTable == null ? null : sceneTable.GetMethod("Fill", BindingFlags.Public | BindingFlags.Static);
 		if (fill != null)

@@ -81,6 +81,7 @@ public static class SceneTable
 			typeof(PopupWeaponShop));
 		PopupGDPRWithController(popups);
 		WireListPopups(popups);
+		TapToContinue(popups.GetComponentInChildren<PopupTutorialGarrison>(true));
 
 		scene.prefabBuildInfo = BuildInfoTemplate(ui);
 
@@ -129,6 +130,7 @@ public static class SceneTable
 			typeof(PopupADEnergyCharge), typeof(PopupMessageBox), typeof(PopupMessageBoxYN), typeof(PopupStageSelect2),
 			typeof(PopupCharacterSelect), typeof(PopupCashShop), typeof(PopupLoading), typeof(PopupPackageBuy));
 		WireListPopups(popups);
+		TapToContinue(popups.GetComponentInChildren<PopupTutorialBattle>(true));
 		Obj("PopupLevelUpNor", ui, typeof(PopupLevelUpNor));
 		Obj("PopupLevelUpSp", ui, typeof(PopupLevelUpSp));
 
@@ -138,6 +140,8 @@ public static class SceneTable
 		damage.prefabObject = Template(damage.transform, "prefabObject", typeof(UIDamageText));
 		UIRaderManager rader = Add<UIRaderManager>("UIRaderManager", ui);
 		rader.prefabObject = Template(rader.transform, "prefabObject", typeof(UIMonsterIcon));
+		// The icon's target is set when it is shown; a sleeping stand-in keeps a live blank monster out of its clones.
+		rader.prefabObject.GetComponent<UIMonsterIcon>().mTarget = Template(rader.transform, "noTarget", typeof(UnitMonster)).GetComponent<UnitMonster>();
 		OneOfEach(ui);
 	}
 
@@ -252,6 +256,12 @@ public static class SceneTable
 		Button(c.settingGDPRAppCloseObject.transform, "btnQuit", c.OnClickAppQuit);
 		Button(c.settingGDPRAppCloseObject.transform, "btnCancel", c.OnClickCloseAppQuit);
 		return c;
+	}
+
+	/// <summary>The tutorial pages close on a tap anywhere: a full-screen button.</summary>
+	static void TapToContinue(PopupBase popup)
+	{
+		Button(popup.transform, "btnContinue", () => popup.Hide());
 	}
 
 	static void WirePanelMain(PanelMain main)

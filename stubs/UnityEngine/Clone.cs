@@ -196,27 +196,39 @@ namespace UnityEngine
 
 		static void FillComponent(Component c, int depth)
 		{
-			foreach (FieldInfo f in Clone.Fields(c.GetType()))
+			FillFields(c, c.gameObject, depth);
+		}
+
+		/// <summary>Fills the serialized fields of a component, or of a [Serializable] instance that owner's component holds.</summary>
+		static void FillFields(object target, GameObject owner, int depth)
+		{
+			foreach (FieldInfo f in Clone.Fields(target.GetType()))
 			{
 				if (!f.IsPublic && f.GetCustomAttribute(typeof(SerializeField)) == null)
 					continue;
 				Type t = f.FieldType;
-				object v = f.GetValue(c);
+				object v = f.GetValue(target);
 				if (typeof(Object).IsAssignableFrom(t))
 				{
 					if ((Object)v == null && depth < MAX_DEPTH)
 					{
-						Object p = Make(c.gameObject, f.Name, t, depth);
+						Object p = Make(owner, f.Name, t, depth);
 						if (p != null)
-							f.SetValue(c, p);
+							f.SetValue(target, p);
 					}
 				}
 				else if (v == null && t.IsArray)
-					f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
+					f.SetValue(target, Array.CreateInstance(t.GetElementType(), 0));
 				else if (v == null && t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
-					f.SetValue(c, Activator.CreateInstance(t));
-				else if (v == null && Clone.IsSerializableClass(t) && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null)
-					f.SetValue(c, Activator.CreateInstance(t));
+					f.SetValue(target, Activator.CreateInstance(t));
+				else if (v == null && t == typeof(AnimationCurve))
+					f.SetValue(target, new AnimationCurve(new Keyframe(0f, 0f, 1f, 1f), new Keyframe(1f, 1f, 1f, 1f)));
+				else if (v == null && Clone.IsSerializableClass(t) && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null && depth < MAX_DEPTH)
+				{
+					object n = Activator.CreateInstance(t);
+					f.SetValue(target, n);
+					FillFields(n, owner, depth + 1);
+				}
 			}
 		}
 
@@ -241,6 +253,18 @@ namespace UnityEngine
 			Object asset = (Object)Activator.CreateInstance(t, true);
 			asset.name = name;
 			return asset;
+		}
+
+		/// <summary>A placeholder child of owner named name carrying the component type component, answered as fieldType; null if they don't fit.</summary>
+		internal static Object MakeWith(GameObject owner, string name, Type fieldType, Type component)
+		{
+			if (component == null || component.IsAbstract || (fieldType != typeof(GameObject) && !fieldType.IsAssignableFrom(component)))
+				return null;
+			GameObject go = new GameObject(name);
+			go.m_Transform.SetParent(owner.m_Transform, false);
+			Component c = go.AddComponent(component);
+			Engine.s_FillList.Add(go);
+			return fieldType == typeof(GameObject) ? go : (Object)c;
 		}
 
 		/// <summary>A type that keeps a static reference to its own instance: a blank copy would replace the real one.</summary>

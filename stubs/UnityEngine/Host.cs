@@ -2,6 +2,7 @@
 // running frames, resetting between tests, log output and typed input. Used by stubs/Player and the tests.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine.SceneManagement;
 
 namespace UnityEngine
@@ -16,6 +17,15 @@ namespace UnityEngine
 
 		/// <summary>Set by Application.Quit.</summary>
 		public static bool QuitRequested;
+
+		static Host() { UseInvariantCulture(); }
+
+		/// <summary>Numbers parse and print the same on every machine ("1.5"), on this thread and new ones.</summary>
+		public static void UseInvariantCulture()
+		{
+			CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
+			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		}
 
 		static void DefaultLog(string line)
 		{
@@ -120,6 +130,7 @@ namespace UnityEngine
 			Application.SetDataFolder(dataFolder);
 			PlayerPrefs.Reload();
 			QuitRequested = false;
+			UseInvariantCulture();
 		}
 	}
 }

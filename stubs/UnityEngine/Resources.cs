@@ -1,9 +1,10 @@
 // Stand-in for UnityEngine.Resources, TextAsset and AssetBundle. Resources.Load reads the file
 // Resources/<path>.<ext> beside the game assembly: text (.csv .txt .json .bytes) is a TextAsset, .prefab lists
-// component class names one a line (built into a template GameObject named after the file), .ogg/.wav/.mp3 is a
-// blank AudioClip, .png/.jpg a blank Texture2D. No file: null.
+// component class names one a line, each optionally followed by name=value field settings (built into a template
+// GameObject named after the file), .ogg/.wav/.mp3 is a blank AudioClip, .png/.jpg a blank Texture2D. No file: null.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -129,18 +130,78 @@ namespace UnityEngine
 				GameObject go = new GameObject(Path.GetFileNameWithoutExtension(file));
 				foreach (string line in lines)
 				{
-					string name = line.Trim();
-					if (name.Length == 0)
+					string[] parts = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+					if (parts.Length == 0)
 						continue;
-					Type t = FindType(name);
+					Type t = FindType(parts[0]);
 					if (t == null)
-						Debug.LogError("prefab " + Path.GetFileName(file) + ": no type " + name);
-					else if (go.GetComponent(t) == null || go.GetComponent(t).GetType() != t)
-						go.AddComponent(t);
+					{
+						Debug.LogError("prefab " + Path.GetFileName(file) + ": no type " + parts[0]);
+						continue;
+					}
+					Component c = go.GetComponent(t);
+					if (c == null || c.GetType() != t)
+						c = go.AddComponent(t);
+					for (int i = 1; i < parts.Length; i++)
+						if (!SetValue(c, parts[i]))
+							Debug.LogError("prefab " + Path.GetFileName(file) + ": cannot set " + parts[0] + " " + parts[i]);
 				}
 				Engine.s_FillList.Add(go);
 				return go;
 			}, false);
+		}
+
+		/// <summary>Sets one name=value of a prefab line: a primitive, enum (name or number) or string field; for a
+		/// GameObject or component field the value names a component type, carried by a placeholder child.
+		/// A dotted name reaches into a [Serializable] class field (bulletNormal.prefab=BulletArthurN).</summary>
+		static bool SetValue(Component c, string pair)
+		{
+			int eq = pair.IndexOf('=');
+			if (eq <= 0)
+				return false;
+			string[] path = pair.Substring(0, eq).Split('.');
+			string text = pair.Substring(eq + 1);
+			object target = c;
+			for (int i = 0; ; i++)
+			{
+				FieldInfo f = null;
+				foreach (FieldInfo fi in Clone.Fields(target.GetType()))
+					if (fi.Name == path[i])
+						f = fi;
+				if (f == null)
+					return false;
+				Type ft = f.FieldType;
+				if (i < path.Length - 1)
+				{
+					object inner = f.GetValue(target);
+					if (inner == null && Clone.IsSerializableClass(ft) && ft.GetConstructor(Type.EmptyTypes) != null)
+						f.SetValue(target, inner = Activator.CreateInstance(ft));
+					if (inner == null || inner is Object)
+						return false;
+					target = inner;
+					continue;
+				}
+				object value;
+				try
+				{
+					if (ft == typeof(string))
+						value = text;
+					else if (ft.IsEnum)
+						value = Enum.Parse(ft, text, true);
+					else if (typeof(Object).IsAssignableFrom(ft))
+						value = Placeholders.MakeWith(c.gameObject, path[i], ft, FindType(text));
+					else
+						value = Convert.ChangeType(text, ft, CultureInfo.InvariantCulture);
+				}
+				catch (Exception e) when (e is FormatException || e is ArgumentException || e is InvalidCastException || e is OverflowException)
+				{
+					return false;
+				}
+				if (value == null)
+					return false;
+				f.SetValue(target, value);
+				return true;
+			}
 		}
 
 		/// <summary>A component type by full name, or by name in any loaded assembly (global namespace first).</summary>
