@@ -26,7 +26,8 @@ public static class BattleManager
 	public static event Action<string> EventSelectCharacter;
 	public static event Action EventMonsterKill;
 
-	private static string m_SelectCharacter;
+	// The free starting hero, as GarrisonScene defaults to; the first tutorial battle comes before the garrison.
+	private static string m_SelectCharacter = "1";
 	public static string SELECT_CHARACTER
 	{
 		get { return m_SelectCharacter; }

@@ -125,13 +125,21 @@ public static class Program
 		return list;
 	}
 
-	/// <summary>Sends OnClick to the newest active object of that name, through NGUI's UICamera.Notify.</summary>
+	/// <summary>Sends OnClick to the newest active object of that name (or the N-th, for NAME#N), through NGUI's UICamera.Notify.</summary>
 	static bool Click(string name)
 	{
 		GameObject target = null;
+		// NAME#N picks the N-th active object of that name, oldest first (such as one of the stage buttons).
+		int nth = 0, hash = name.LastIndexOf('#'), count = 0;
+		if (hash > 0 && int.TryParse(name.Substring(hash + 1), out nth))
+			name = name.Substring(0, hash);
 		foreach (GameObject go in ActiveObjects())
 			if (go.name == name)
+			{
 				target = go;
+				if (++count == nth)
+					break;
+			}
 		if (target == null)
 			return false;
 		Type uiCamera = FindType("UICamera");

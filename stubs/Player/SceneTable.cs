@@ -122,8 +122,7 @@ public static class SceneTable
 		objects.iconMarker = Template(objects.transform, "iconMarker", typeof(CurseStack));
 
 		Transform ui = UIRootAndCamera();
-		Transform panels = Panels(ui, typeof(PanelLoading), typeof(PanelBattle));
-		Nested(panels.GetComponentInChildren<PanelBattle>(true));
+		Panels(ui, typeof(PanelLoading), typeof(PanelBattle));
 		Transform popups = Popups(ui,
 			typeof(PopupTutorialBattle), typeof(PopupStageAlarm), typeof(PopupReadyForBattle), typeof(PopupPause),
 			typeof(PopupGameOver), typeof(PopupResult), typeof(PopupCharacterLevelUp), typeof(PopupADView),
@@ -289,7 +288,7 @@ public static class SceneTable
 		{
 			Transform t = p.transform;
 			if (p is PopupBuilding building)
-				building.prefabListItem = Nested(Template(t, "prefabListItem", typeof(UIBuildListItem)));
+				building.prefabListItem = Template(t, "prefabListItem", typeof(UIBuildListItem));
 			else if (p is PopupCashShop cash)
 				cash.prefabItem = Template(t, "prefabItem", typeof(UICashShopListItem));
 			else if (p is PopupCharacterSelect select)
@@ -306,7 +305,7 @@ public static class SceneTable
 			else if (p is PopupCharacterUpgrade upgrade)
 				upgrade.prefabUpgradeItem = Template(t, "prefabUpgradeItem", typeof(UICharacterUpgradeListItem));
 			else if (p is PopupKingdomBonus bonus)
-				bonus.prefabItem = Nested(Template(t, "prefabItem", typeof(UIKingdomBonusListItem)));
+				bonus.prefabItem = Template(t, "prefabItem", typeof(UIKingdomBonusListItem));
 			else if (p is PopupKingdomInfo info)
 				info.prefabItem = Template(t, "prefabItem", typeof(UIKingdomInfoListItem));
 			else if (p is PopupWeaponShop shop)
@@ -383,38 +382,6 @@ public static class SceneTable
 	{
 		GameObject holder = Host.CreateSceneObject("Templates", parent, false);
 		return Obj(name, holder.transform, components);
-	}
-
-	/// <summary>
-	/// Fills the object fields of the component's [Serializable] class members (a scene sets those too): the member
-	/// is made if null, and each null object field gets a child named after it.
-	/// </summary>
-	static GameObject Nested(GameObject go)
-	{
-		foreach (Component c in go.GetComponents<Component>())
-			Nested(c);
-		return go;
-	}
-
-	static void Nested(Component c)
-	{
-		foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
-		{
-			Type t = f.FieldType;
-			if (!t.IsClass || t.DeclaringType != c.GetType())
-				continue;
-			object member = f.GetValue(c) ?? Activator.CreateInstance(t);
-			f.SetValue(c, member);
-			foreach (FieldInfo m in t.GetFields(BindingFlags.Public | BindingFlags.Instance))
-			{
-				if (m.GetValue(member) != null)
-					continue;
-				if (m.FieldType == typeof(GameObject))
-					m.SetValue(member, Obj(f.Name + "." + m.Name, c.transform));
-				else if (typeof(Component).IsAssignableFrom(m.FieldType) && !m.FieldType.IsAbstract)
-					m.SetValue(member, Obj(f.Name + "." + m.Name, c.transform, m.FieldType).GetComponent(m.FieldType));
-			}
-		}
 	}
 
 	/// <summary>

@@ -1,5 +1,7 @@
 // Stand-in for legacy Animation (any clip name answers a blank clip of 1 s; isPlaying turns false after the
 // clip's length at its speed, in scaled time), Animator (plain), AnimationCurve and Keyframe.
+// Clip events, which clip assets carry in Unity, come from the text file Resources/Animations/events.txt:
+// lines "clipName time functionName"; each frame after Update, a playing clip sends the events it passed.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -14,14 +16,33 @@ namespace UnityEngine
 
 	public class AnimationClip : Object
 	{
+		internal List<KeyValuePair<float, string>> m_Events = new List<KeyValuePair<float, string>>();
+
 		public float length { get; set; } = 1f;
 		public float frameRate { get; set; } = 30f;
 		public WrapMode wrapMode { get; set; }
+
+		/// <summary>A blank clip with the events the events file lists for its name.</summary>
+		internal static AnimationClip Blank(string name)
+		{
+			AnimationClip clip = new AnimationClip { name = name };
+			TextAsset events = Resources.Load<TextAsset>("Animations/events");
+			if (events != null)
+				foreach (string line in events.text.Split('\n'))
+				{
+					string[] p = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+					float time;
+					if (p.Length == 3 && p[0] == name && float.TryParse(p[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out time))
+						clip.m_Events.Add(new KeyValuePair<float, string>(time, p[2]));
+				}
+			return clip;
+		}
 	}
 
 	public class AnimationState
 	{
 		internal float m_StartTime;
+		internal float m_EventTime;		// clip time up to which events were sent
 
 		public AnimationClip clip { get; internal set; }
 		public string name { get; internal set; }
@@ -46,7 +67,7 @@ namespace UnityEngine
 			AnimationState s;
 			if (!m_States.TryGetValue(name, out s))
 			{
-				s = new AnimationState { name = name, clip = new AnimationClip { name = name } };
+				s = new AnimationState { name = name, clip = AnimationClip.Blank(name) };
 				m_States[name] = s;
 			}
 			return s;
@@ -78,6 +99,7 @@ namespace UnityEngine
 			if (s == null)
 				return false;
 			s.m_StartTime = Time.time;
+			s.m_EventTime = -1f;
 			m_Playing = s;
 			return true;
 		}
@@ -90,6 +112,44 @@ namespace UnityEngine
 		{
 			if (m_Playing != null && m_Playing.name == name)
 				m_Playing = null;
+		}
+
+		/// <summary>Sends the events of the playing clip that its time passed since the last frame.</summary>
+		void SendEvents()
+		{
+			AnimationState s = m_Playing;
+			if (s == null || s.clip.m_Events.Count == 0 || !enabled || !gameObject.activeInHierarchy)
+				return;
+			float length = s.length, t = s.time;
+			bool loop = s.wrapMode == WrapMode.Loop || wrapMode == WrapMode.Loop;
+			if (loop && length > 0f && t > length)
+			{
+				t %= length;
+				if (t < s.m_EventTime)
+				{
+					float from = s.m_EventTime;
+					s.m_EventTime = -1f;
+					Send(s, from, length);
+				}
+			}
+			else if (t > length)
+				t = length;
+			float after = s.m_EventTime;
+			s.m_EventTime = t;
+			Send(s, after, t);
+		}
+
+		void Send(AnimationState s, float after, float upTo)
+		{
+			foreach (KeyValuePair<float, string> e in s.clip.m_Events.ToArray())
+				if (e.Key > after && e.Key <= upTo && m_Playing == s && !m_Destroyed)
+					gameObject.SendMessage(e.Value, SendMessageOptions.DontRequireReceiver);
+		}
+
+		internal static void Tick()
+		{
+			foreach (Object o in Engine.FindAll(typeof(Animation)))
+				((Animation)o).SendEvents();
 		}
 	}
 

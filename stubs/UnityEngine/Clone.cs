@@ -196,11 +196,20 @@ namespace UnityEngine
 
 		static void FillComponent(Component c, int depth)
 		{
-			FillFields(c, c.gameObject, depth);
+			FillFields(c, c.gameObject, depth, true);
 		}
 
-		/// <summary>Fills the serialized fields of a component, or of a [Serializable] instance that owner's component holds.</summary>
-		static void FillFields(object target, GameObject owner, int depth)
+		/// <summary>At creation, before the builder sets anything: empty lists and arrays, [Serializable] members.</summary>
+		internal static void FillContainers(GameObject go)
+		{
+			foreach (Component c in go.m_Components)
+				if (!(c is Transform))
+					FillFields(c, go, 0, false);
+		}
+
+		/// <summary>Fills the serialized fields of a component, or of a [Serializable] member that owner's component holds;
+		/// Object fields only if objects.</summary>
+		static void FillFields(object target, GameObject owner, int depth, bool objects)
 		{
 			foreach (FieldInfo f in Clone.Fields(target.GetType()))
 			{
@@ -210,7 +219,7 @@ namespace UnityEngine
 				object v = f.GetValue(target);
 				if (typeof(Object).IsAssignableFrom(t))
 				{
-					if ((Object)v == null && depth < MAX_DEPTH)
+					if (objects && (Object)v == null && depth < MAX_DEPTH)
 					{
 						Object p = Make(owner, f.Name, t, depth);
 						if (p != null)
@@ -223,11 +232,12 @@ namespace UnityEngine
 					f.SetValue(target, Activator.CreateInstance(t));
 				else if (v == null && t == typeof(AnimationCurve))
 					f.SetValue(target, new AnimationCurve(new Keyframe(0f, 0f, 1f, 1f), new Keyframe(1f, 1f, 1f, 1f)));
-				else if (v == null && Clone.IsSerializableClass(t) && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null && depth < MAX_DEPTH)
+				else if (depth < MAX_DEPTH && Clone.IsSerializableClass(t) && !t.IsAbstract && t != typeof(AnimationCurve))
 				{
-					object n = Activator.CreateInstance(t);
-					f.SetValue(target, n);
-					FillFields(n, owner, depth + 1);
+					if (v == null && t.GetConstructor(Type.EmptyTypes) != null)
+						f.SetValue(target, v = Activator.CreateInstance(t));
+					if (v != null)
+						FillFields(v, owner, depth + 1, objects);
 				}
 			}
 		}

@@ -277,6 +277,7 @@ namespace UnityEngine
 			Coroutine.Resume(Coroutine.PHASE_FIXED);
 			Call("Update");
 			Coroutine.Resume(Coroutine.PHASE_UPDATE);
+			Animation.Tick();
 			AI.NavMeshAgent.Tick();
 			Call("LateUpdate");
 			Coroutine.Resume(Coroutine.PHASE_END);

@@ -67,6 +67,7 @@ namespace UnityEngine
 					go.m_Transform.SetParent(parent, false);
 				foreach (Type t in components)
 					go.AddComponent(t);
+				Placeholders.FillContainers(go);
 				Engine.s_FillList.Add(go);
 				return go;
 			}, true);

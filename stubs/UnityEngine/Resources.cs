@@ -142,6 +142,7 @@ namespace UnityEngine
 					Component c = go.GetComponent(t);
 					if (c == null || c.GetType() != t)
 						c = go.AddComponent(t);
+					Placeholders.FillContainers(go);
 					for (int i = 1; i < parts.Length; i++)
 						if (!SetValue(c, parts[i]))
 							Debug.LogError("prefab " + Path.GetFileName(file) + ": cannot set " + parts[0] + " " + parts[i]);
@@ -151,9 +152,10 @@ namespace UnityEngine
 			}, false);
 		}
 
-		/// <summary>Sets one name=value of a prefab line: a primitive, enum (name or number) or string field; for a
-		/// GameObject or component field the value names a component type, carried by a placeholder child.
-		/// A dotted name reaches into a [Serializable] class field (bulletNormal.prefab=BulletArthurN).</summary>
+		/// <summary>Sets one name=value of a prefab line: a primitive, enum (name or number), string or Vector3 ("x,y,z")
+		/// field or property. For a GameObject or component field the value is a prefab path (Prefabs/Bullet/X) or a
+		/// component type, carried by a placeholder child. A dotted name reaches into a [Serializable] class field
+		/// (bulletNormal.prefab=BulletArthurN).</summary>
 		static bool SetValue(Component c, string pair)
 		{
 			int eq = pair.IndexOf('=');
@@ -162,46 +164,66 @@ namespace UnityEngine
 			string[] path = pair.Substring(0, eq).Split('.');
 			string text = pair.Substring(eq + 1);
 			object target = c;
-			for (int i = 0; ; i++)
+			for (int i = 0; i < path.Length - 1; i++)
 			{
-				FieldInfo f = null;
-				foreach (FieldInfo fi in Clone.Fields(target.GetType()))
-					if (fi.Name == path[i])
-						f = fi;
-				if (f == null)
+				FieldInfo f = Field(target.GetType(), path[i]);
+				object inner = f == null ? null : f.GetValue(target);
+				if (f != null && inner == null && Clone.IsSerializableClass(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null)
+					f.SetValue(target, inner = Activator.CreateInstance(f.FieldType));
+				if (inner == null || inner is Object)
 					return false;
-				Type ft = f.FieldType;
-				if (i < path.Length - 1)
-				{
-					object inner = f.GetValue(target);
-					if (inner == null && Clone.IsSerializableClass(ft) && ft.GetConstructor(Type.EmptyTypes) != null)
-						f.SetValue(target, inner = Activator.CreateInstance(ft));
-					if (inner == null || inner is Object)
-						return false;
-					target = inner;
-					continue;
-				}
-				object value;
-				try
-				{
-					if (ft == typeof(string))
-						value = text;
-					else if (ft.IsEnum)
-						value = Enum.Parse(ft, text, true);
-					else if (typeof(Object).IsAssignableFrom(ft))
-						value = Placeholders.MakeWith(c.gameObject, path[i], ft, FindType(text));
-					else
-						value = Convert.ChangeType(text, ft, CultureInfo.InvariantCulture);
-				}
-				catch (Exception e) when (e is FormatException || e is ArgumentException || e is InvalidCastException || e is OverflowException)
-				{
-					return false;
-				}
-				if (value == null)
-					return false;
-				f.SetValue(target, value);
-				return true;
+				target = inner;
 			}
+			string name = path[path.Length - 1];
+			FieldInfo field = Field(target.GetType(), name);
+			PropertyInfo prop = field != null ? null : target.GetType().GetProperty(name, BindingFlags.Public | BindingFlags.Instance);
+			Type ft = field != null ? field.FieldType : prop != null && prop.CanWrite ? prop.PropertyType : null;
+			if (ft == null)
+				return false;
+			object value;
+			try
+			{
+				if (ft == typeof(string))
+					value = text;
+				else if (ft.IsEnum)
+					value = Enum.Parse(ft, text, true);
+				else if (ft == typeof(Vector3))
+				{
+					string[] v = text.Split(',');
+					value = new Vector3(float.Parse(v[0], CultureInfo.InvariantCulture), float.Parse(v[1], CultureInfo.InvariantCulture), float.Parse(v[2], CultureInfo.InvariantCulture));
+				}
+				else if (typeof(Object).IsAssignableFrom(ft))
+					value = text.Contains("/") ? Reference(Load<GameObject>(text), ft) : Placeholders.MakeWith(c.gameObject, name, ft, FindType(text));
+				else
+					value = Convert.ChangeType(text, ft, CultureInfo.InvariantCulture);
+			}
+			catch (Exception e) when (e is FormatException || e is ArgumentException || e is InvalidCastException || e is OverflowException || e is IndexOutOfRangeException)
+			{
+				return false;
+			}
+			if (value == null)
+				return false;
+			if (field != null)
+				field.SetValue(target, value);
+			else
+				prop.SetValue(target, value);
+			return true;
+		}
+
+		static FieldInfo Field(Type type, string name)
+		{
+			foreach (FieldInfo f in Clone.Fields(type))
+				if (f.Name == name)
+					return f;
+			return null;
+		}
+
+		/// <summary>A loaded prefab as a field of type t: the GameObject, or its component of that type.</summary>
+		static Object Reference(GameObject prefab, Type t)
+		{
+			if (prefab == null || t == typeof(GameObject))
+				return prefab;
+			return prefab.GetComponent(t);
 		}
 
 		/// <summary>A component type by full name, or by name in any loaded assembly (global namespace first).</summary>
