@@ -325,6 +325,11 @@ public static class SceneTable
 		GameObject go = Template(parent, "UIBuildInfo", typeof(UIBuildInfo));
 		UIBuildInfo info = go.GetComponent<UIBuildInfo>();
 		Transform t = go.transform;
+		// The add and rush buttons show only with their slot states' objects.
+		info.goBtnAdd = Obj("goBtnAdd", t);
+		info.btnAdd = Add<UIWidget>("btnAdd", info.goBtnAdd.transform);
+		info.goBuildProgress = Obj("goBuildProgress", t);
+		info.btnReadySoon = Add<UIButton>("btnReadySoon", info.goBuildProgress.transform);
 		info.menuStore = Menu(t, "menuStore");
 		info.menuBonus = Menu(t, "menuBonus");
 		info.menuProduct = Menu(t, "menuProduct");

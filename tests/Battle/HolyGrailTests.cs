@@ -1,0 +1,46 @@
+// Job 17: holy-grail point upgrades and their reset.
+using UnityEngine;
+using Xunit;
+
+public class HolyGrailTests : BattleGameTest
+{
+	[Fact]
+	public void AnUpgradeSpendsPointsRaisesTheStatAndAResetRefundsForGems()
+	{
+		PlayerPrefs.SetInt("GARRISON_TUTORIAL", 1);
+		GameManager.SHOW_UPGRADE_GUIDE = false;
+		Load(GameManager.SCENE_GARRISON, 3f);
+		Click("btnCharacterUpgrade");
+		PopupCharacterUpgrade popup = Popup<PopupCharacterUpgrade>();
+		Assert.True(IsActive<PopupCharacterUpgrade>());
+		Assert.False(popup.btnUpgrade.isEnabled);
+		string attack = popup.txtAtk.text;
+
+		GameManager.ACCOUNT.totalUpPoint = 3;
+		Assert.True(popup.btnUpgrade.isEnabled);
+		Click(popup.btnUpgrade);
+		UICharacterUpgradeCard card = popup.mCardList[0];
+		Data_Cha_PointUpgradeRow row = card.dataRow;
+		Assert.Equal(eUPGRADE_TYPE.P_ATK_UP, row.GetUpgradeType());
+		Click(card.btnUpgrade, 4f);
+
+		Assert.Equal(1, GameManager.CHARACTER.GetUpgrade(row.m_UniqueIndex));
+		Assert.Equal(3 - TableManager._DATA_UPGRADEPOINT.GetRow(1).m_NeedPoint, GameManager.ACCOUNT.totalUpPoint);
+		Assert.Equal((float.Parse(attack) + row.m_Upvalue).ToString(), popup.txtAtk.text);
+
+		// Reset: refused without the gems, then paid.
+		Data_UpgradePointRow level = TableManager._DATA_UPGRADEPOINT.GetRow(2);
+		Click(popup.btnUpgradeReset);
+		PopupCharacterUpgradeReset reset = Popup<PopupCharacterUpgradeReset>();
+		Click(reset.btnOK);
+		Assert.Equal(1, GameManager.CHARACTER.GetUpgrade(row.m_UniqueIndex));
+		int points = GameManager.ACCOUNT.totalUpPoint;
+
+		GameManager.ACCOUNT.totalCash = level.m_ResetGem;
+		Click(reset.btnOK);
+		Assert.Equal(0, GameManager.CHARACTER.GetUpgrade(row.m_UniqueIndex));
+		Assert.Equal(points + level.m_ReturnPoint, GameManager.ACCOUNT.totalUpPoint);
+		Assert.Equal(0, GameManager.ACCOUNT.totalCash);
+		Assert.Equal(attack, popup.txtAtk.text);
+	}
+}

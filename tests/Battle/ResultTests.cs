@@ -1,0 +1,60 @@
+// Job 28's buttons (Retry, Next) and issue 9 fix 5, and the code's own path for a missing table row.
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class ResultTests : BattleGameTest
+{
+	void LeaveBattle()
+	{
+		Click(Object.FindObjectOfType<PanelBattle>().btnPause);
+		Click(Popup<PopupPause>().btnExit, 1f);
+		Assert.True(IsActive<PopupResult>());
+	}
+
+	[Fact]
+	public void RetryShortOfTheStageEnergyOffersTheChargeAndSpendsNothing()
+	{
+		// The colosseum costs 2 energy; 1 is left.
+		StartBattle(10003);
+		Click(Popup<PopupReadyForBattle>().btnClose, 1f);
+		LeaveBattle();
+		PopupResult result = Popup<PopupResult>();
+		Assert.True(result.goTopRetry.activeSelf);
+		GameManager.UseEnergy(GameManager.GetEnergy() - 1);
+
+		Click(result.btnRetry[0], 1f);
+		Assert.True(IsActive<PopupADEnergyCharge>());
+		Assert.True(IsActive<PopupResult>());
+		Assert.Equal(1, GameManager.GetEnergy());
+
+		// With the cost at hand the battle starts again and spends it.
+		GameManager.AddEnergy(1);
+		Click(result.btnRetry[0], 1f);
+		Assert.Equal(0, GameManager.GetEnergy());
+		Assert.False(IsActive<PopupResult>());
+		Assert.Equal(10003, BattleManager.stageInfoRow.m_UniqueIndex);
+		Assert.Equal(GameManager.SCENE_BATTLE, SceneManager.GetActiveScene().name);
+	}
+
+	[Fact]
+	public void MissingRowsEndTheLevelsAndTheStages()
+	{
+		// No Data_Level row above level 30: the hero shows "level max", cannot level up, and kills add no level.
+		GameManager.CHARACTER.SetCharacterLevel("1", 30);
+		Assert.Null(TableManager._DATA_LEVEL.GetRow(31));
+		StartBattle(1010);
+		Assert.Equal(int.MaxValue, BattleManager.characterNextExp);
+
+		// No Data_Stage_Info row after the last stage: Next on its result opens nothing.
+		Assert.Null(TableManager._DATA_STAGE_INFO.GetRow(1011));
+		KillAll();
+		Assert.True(IsActive<PopupResult>());
+		Assert.Equal(eSTAGE_STATE.CLEAR, GameManager.STAGE.GetStageState(1010));
+		Assert.Equal(30, GameManager.CHARACTER.GetCharacterLevel("1"));
+		Assert.Contains("level max", Popup<PopupResult>().txtCharacterExp.text);
+		Click(Popup<PopupResult>().btnNext);
+		Assert.False(IsActive<PopupStageSelect2>());
+	}
+}
