@@ -290,7 +290,7 @@ public static class SceneTable
 			if (p is PopupBuilding building)
 				building.prefabListItem = Template(t, "prefabListItem", typeof(UIBuildListItem));
 			else if (p is PopupCashShop cash)
-				cash.prefabItem = Template(t, "prefabItem", typeof(UICashShopListItem));
+				cash.prefabItem = Template(t, "prefabItem", typeof(UIWidget), typeof(UICashShopListItem));
 			else if (p is PopupCharacterSelect select)
 			{
 				select.prefabItem = Template(t, "prefabItem", typeof(UICharacterItem));
@@ -308,6 +308,13 @@ public static class SceneTable
 				bonus.prefabItem = Template(t, "prefabItem", typeof(UIKingdomBonusListItem));
 			else if (p is PopupKingdomInfo info)
 				info.prefabItem = Template(t, "prefabItem", typeof(UIKingdomInfoListItem));
+			else if (p is PopupOption option)
+			{
+				// One toggle with its label a language, which InitLanguage finds under the grid.
+				option.gridLanguage = Add<UIGrid>("gridLanguage", t);
+				for (int i = 0; i < SHString.SuppotedLanguageCount; ++i)
+					Obj("Language" + i, option.gridLanguage.transform, typeof(UIToggle), typeof(UILabel));
+			}
 			else if (p is PopupWeaponShop shop)
 				shop.prefabItem = Template(t, "prefabItem", typeof(UIWeaponListItem));
 			else if (p is PopupStageSelect1 stages)

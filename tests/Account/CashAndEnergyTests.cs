@@ -13,9 +13,6 @@ public class CashAndEnergyTests : AccountTest
 	{
 		PanelMain main = Garrison();
 		PopupCashShop shop = Popup<PopupCashShop>();
-		// The list item is tapped through its widget, as the scene's prefab has one.
-		if (shop.prefabItem.GetComponent<UIWidget>() == null)
-			shop.prefabItem.AddComponent<UIWidget>();
 		Click(main.btnCash, 1f);
 		Assert.True(shop.gameObject.activeInHierarchy);
 		Assert.True(SDKManager.UNITY_IAP.isInitialize);

@@ -56,10 +56,6 @@ public class OptionsTests : AccountTest
 	{
 		PanelMain main = Garrison();
 		PopupOption option = Popup<PopupOption>();
-		// The options' language grid holds one toggle with a label per language, as the scene has it.
-		if (option.gridLanguage.GetComponentsInChildren<UIToggle>(true).Length == 0)
-			for (int i = 0; i < SHString.SuppotedLanguageCount; ++i)
-				Host.CreateSceneObject("Language" + i, option.gridLanguage.transform, typeof(UIToggle), typeof(UILabel));
 		Click(main.btnOption);
 		UIToggle[] buttons = option.gridLanguage.GetComponentsInChildren<UIToggle>();
 		Assert.Equal("Korean", buttons[1].GetComponent<UILabel>().text);
