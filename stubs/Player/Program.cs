@@ -1,6 +1,7 @@
 // The start: plays the Unity player's part. Builds the boot scene (an object with the game's InitScene) or the
 // scene named by args[0], runs frames, and reads typed commands from standard input:
-// key NAME, click NAME, wait SECONDS, screen, quit. Scene loads and Debug.LogError lines are printed by Host.Log.
+// key NAME, click NAME, wait SECONDS, screen, quit; a line starting with # is a comment. Scene loads and
+// Debug.LogError lines are printed by Host.Log.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -73,7 +74,7 @@ public static class Program
 	/// <summary>Runs one typed command; false to stop.</summary>
 	static bool Command(string line)
 	{
-		if (line.Length == 0)
+		if (line.Length == 0 || line[0] == '#')
 			return true;
 		string[] parts = line.Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
 		string arg = parts.Length > 1 ? parts[1].Trim() : "";

@@ -159,14 +159,16 @@ public static class SceneTable
 
 			WavePositionData data = Add<WavePositionData>("Stage" + row.m_StageIndex, waveRoot.transform);
 			data.stageIndex = row.m_StageIndex;
+			// Slightly above the ground: a bullet at y <= 0 counts as landed (BaseBullet.UpdateMove).
 			data.trSpawnPoint = Obj("SpawnPoint", data.transform).transform;
+			data.trSpawnPoint.localPosition = new Vector3(0f, 0.1f, 0f);
 			foreach (Data_StageRow wave in TableManager._DATA_STAGE.GetListForStage(row.m_StageIndex))
 			{
 				if (data.areaList.Exists(a => a.name == wave.m_SpawnAreaName))
 					continue;
 				WaveArea area = Add<WaveArea>(wave.m_SpawnAreaName, data.transform);
 				area.areaSpawn = 3f;
-				area.transform.localPosition = new Vector3(data.areaList.Count * 8f - 8f, 0f, 12f);
+				area.transform.localPosition = new Vector3(data.areaList.Count * 40f - 40f, 0.1f, 80f);
 				data.areaList.Add(area);
 			}
 			waveRoot.positionDataList.Add(data);
@@ -289,6 +291,16 @@ public static class SceneTable
 			Transform t = p.transform;
 			if (p is PopupBuilding building)
 				building.prefabListItem = Template(t, "prefabListItem", typeof(UIBuildListItem));
+			else if (p is PopupConstruction construction)
+			{
+				// The build buttons show with goCan, the exchange-shop buttons with goCannot.
+				construction.goCan = Obj("goCan", t);
+				construction.btnYes = Add<UIButton>("btnYes", construction.goCan.transform);
+				construction.btnNo = Add<UIButton>("btnNo", construction.goCan.transform);
+				construction.goCannot = Obj("goCannot", t);
+				construction.btnFailOK = Add<UIButton>("btnFailOK", construction.goCannot.transform);
+				construction.btnFailCancel = Add<UIButton>("btnFailCancel", construction.goCannot.transform);
+			}
 			else if (p is PopupCashShop cash)
 				cash.prefabItem = Template(t, "prefabItem", typeof(UIWidget), typeof(UICashShopListItem));
 			else if (p is PopupCharacterSelect select)

@@ -1,7 +1,8 @@
 // Stand-in for legacy Animation (any clip name answers a blank clip of 1 s; isPlaying turns false after the
 // clip's length at its speed, in scaled time), Animator (plain), AnimationCurve and Keyframe.
-// Clip events, which clip assets carry in Unity, come from the text file Resources/Animations/events.txt:
-// lines "clipName time functionName"; each frame after Update, a playing clip sends the events it passed.
+// Clip events and lengths, which clip assets carry in Unity, come from the text file
+// Resources/Animations/events.txt: lines "clipName time functionName" and "clipName length seconds"; each frame
+// after Update, a playing clip sends the events it passed.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -32,7 +33,9 @@ namespace UnityEngine
 				{
 					string[] p = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 					float time;
-					if (p.Length == 3 && p[0] == name && float.TryParse(p[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out time))
+					if (p.Length == 3 && p[0] == name && p[1] == "length" && float.TryParse(p[2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out time))
+						clip.length = time;
+					else if (p.Length == 3 && p[0] == name && float.TryParse(p[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out time))
 						clip.m_Events.Add(new KeyValuePair<float, string>(time, p[2]));
 				}
 			return clip;

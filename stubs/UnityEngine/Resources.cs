@@ -1,7 +1,8 @@
 // Stand-in for UnityEngine.Resources, TextAsset and AssetBundle. Resources.Load reads the file
 // Resources/<path>.<ext> beside the game assembly: text (.csv .txt .json .bytes) is a TextAsset, .prefab lists
 // component class names one a line, each optionally followed by name=value field settings (built into a template
-// GameObject named after the file), .ogg/.wav/.mp3 is a blank AudioClip, .png/.jpg a blank Texture2D. No file: null.
+// GameObject named after the file; a line "Child name x,y,z [Type ...]" adds a named child), .ogg/.wav/.mp3 is a
+// blank AudioClip, .png/.jpg a blank Texture2D. No file: null.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -133,6 +134,11 @@ namespace UnityEngine
 					string[] parts = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 					if (parts.Length == 0)
 						continue;
+					if (parts[0] == "Child" && parts.Length >= 3)
+					{
+						AddChild(go, parts, file);
+						continue;
+					}
 					Type t = FindType(parts[0]);
 					if (t == null)
 					{
@@ -152,10 +158,27 @@ namespace UnityEngine
 			}, false);
 		}
 
+		/// <summary>A prefab line "Child name x,y,z [Type ...]": a named child at that local position with those components.</summary>
+		static void AddChild(GameObject go, string[] parts, string file)
+		{
+			GameObject child = new GameObject(parts[1]);
+			child.transform.SetParent(go.transform, false);
+			child.transform.localPosition = Vec(parts[2]);
+			for (int i = 3; i < parts.Length; i++)
+			{
+				Type t = FindType(parts[i]);
+				if (t == null)
+					Debug.LogError("prefab " + Path.GetFileName(file) + ": no type " + parts[i]);
+				else
+					child.AddComponent(t);
+			}
+			Engine.s_FillList.Add(child);
+		}
+
 		/// <summary>Sets one name=value of a prefab line: a primitive, enum (name or number), string or Vector3 ("x,y,z")
 		/// field or property. For a GameObject or component field the value is a prefab path (Prefabs/Bullet/X) or a
-		/// component type, carried by a placeholder child. A dotted name reaches into a [Serializable] class field
-		/// (bulletNormal.prefab=BulletArthurN).</summary>
+		/// component type, carried by a placeholder child; an array of those takes prefab paths split by ';'. A dotted
+		/// name reaches into a [Serializable] class field (bulletNormal.prefab=BulletArthurN).</summary>
 		static bool SetValue(Component c, string pair)
 		{
 			int eq = pair.IndexOf('=');
@@ -188,9 +211,14 @@ namespace UnityEngine
 				else if (ft.IsEnum)
 					value = Enum.Parse(ft, text, true);
 				else if (ft == typeof(Vector3))
+					value = Vec(text);
+				else if (ft.IsArray && typeof(Object).IsAssignableFrom(ft.GetElementType()))
 				{
-					string[] v = text.Split(',');
-					value = new Vector3(float.Parse(v[0], CultureInfo.InvariantCulture), float.Parse(v[1], CultureInfo.InvariantCulture), float.Parse(v[2], CultureInfo.InvariantCulture));
+					string[] items = text.Split(';');
+					Array a = Array.CreateInstance(ft.GetElementType(), items.Length);
+					for (int i = 0; i < items.Length; i++)
+						a.SetValue(Reference(Load<GameObject>(items[i]), ft.GetElementType()), i);
+					value = a;
 				}
 				else if (typeof(Object).IsAssignableFrom(ft))
 					value = text.Contains("/") ? Reference(Load<GameObject>(text), ft) : Placeholders.MakeWith(c.gameObject, name, ft, FindType(text));
@@ -208,6 +236,12 @@ namespace UnityEngine
 			else
 				prop.SetValue(target, value);
 			return true;
+		}
+
+		static Vector3 Vec(string text)
+		{
+			string[] v = text.Split(',');
+			return new Vector3(float.Parse(v[0], CultureInfo.InvariantCulture), float.Parse(v[1], CultureInfo.InvariantCulture), float.Parse(v[2], CultureInfo.InvariantCulture));
 		}
 
 		static FieldInfo Field(Type type, string name)

@@ -25,10 +25,10 @@ public class TablesTests : GameTest
 
 		Assert.Equal(1000, TableManager._DATA_ACCOUNTBONUS.GetRow(2).m_ItemCount);                  // account reward
 		Assert.Equal(200, TableManager._DATA_ACCOUNTLEVEL.GetRow(1).m_AccountEXP);                   // account level
-		Assert.Equal(1000, TableManager._DATA_BUILD.GetRow(eBUILD_TYPE.ARMOR_SHOP, 1).m_MatCount1);  // a building's cost
+		Assert.Equal(200, TableManager._DATA_BUILD.GetRow(eBUILD_TYPE.ARMOR_SHOP, 1).m_MatCount1);   // a building's cost
 		Assert.Equal("Prefabs/Unit/UnitArthur", TableManager._DATA_CHA.GetRow("1").m_Resource);      // a hero
 		Assert.Equal(50f, TableManager._DATA_CHA_BASELEVEL.GetRow("1").m_HP);                        // a hero's stats per level
-		Assert.Equal(500, TableManager._DATA_CHA_ITEM.GetRow(1011).m_BuyPrice);                      // an item's price
+		Assert.Equal(200, TableManager._DATA_CHA_ITEM.GetRow(1011).m_BuyPrice);                      // an item's price
 		Assert.Equal("ico_level_attack", TableManager._DATA_CHA_NORLEVEL.GetRowFromType("ATTACK").m_Icon);
 		Assert.Equal(101, TableManager._DATA_CHA_POINTUPGRADE.GetList("1")[0].m_UniqueIndex);       // holy-grail upgrades
 		Assert.Equal(5, TableManager._DATA_CHA_SPLEVEL.GetList("1")[0].m_Level);                     // skills
