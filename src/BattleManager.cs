@@ -68,7 +68,6 @@ public static class BattleManager
 
 	public static int revivalCount;
 
-	private static int m_ChargeShotCount;
 	private static List<eIN_GAME_BUFF> m_BuffList = new List<eIN_GAME_BUFF>();
 
 	private static WaveRoot m_WaveRoot;
@@ -121,7 +120,6 @@ public static class BattleManager
 		gainCoin = 0;
 		gainMaterial = 0;
 		revivalCount = 0;
-		m_ChargeShotCount = 0;
 
 		m_BuffList.Clear();
 	}
@@ -210,9 +208,9 @@ public static class BattleManager
 		gainMaterial += value;
 	}
 
+	// GameController counts each charge shot; nothing in the game reads the count, so none is kept.
 	public static void ChargeShotCountUp()
 	{
-		++m_ChargeShotCount;
 	}
 	#endregion
 }

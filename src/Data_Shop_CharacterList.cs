@@ -22,14 +22,4 @@ public class Data_Shop_CharacterList : BaseTableList{
 		}
 		return null;
 	}
-	
-	public Data_Shop_CharacterList CopyTable() {
-		Data_Shop_CharacterList _Table = new Data_Shop_CharacterList();
-		foreach (KeyValuePair<string, Data_Shop_CharacterRow> pair in m_Data)
-		{
-			Data_Shop_CharacterRow newRow = (Data_Shop_CharacterRow)pair.Value.Clone();
-			_Table.m_Data.Add( newRow.m_UniqueIndex, newRow);
-		}
-		return _Table;
-	}
 }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 /// One medal shop entry: rank, chance weight, item, icon sprite, and normal and special count and price.
 /// </summary>
-public class Data_Shop_MedalRow : BaseTableRow, System.ICloneable {
+public class Data_Shop_MedalRow : BaseTableRow {
 
     public int m_UniqueIndex    ;
     public int m_ShopRank    ;
@@ -34,10 +34,6 @@ public class Data_Shop_MedalRow : BaseTableRow, System.ICloneable {
         int.TryParse( ct[idx++], out m_SpecialCount );
         int.TryParse( ct[idx++], out m_SpecialPrice );
 	}
-
-	public object Clone() { 
-		return this.MemberwiseClone();
-	}
 }
 
 public class Data_Shop_MedalList : BaseTableList{
@@ -58,15 +54,5 @@ public class Data_Shop_MedalList : BaseTableList{
 			return m_Data[index];
 		}
 		return null;
-	}
-	
-	public Data_Shop_MedalList CopyTable() {
-		Data_Shop_MedalList _Table = new Data_Shop_MedalList();
-		foreach (KeyValuePair<int, Data_Shop_MedalRow> pair in m_Data)
-		{
-			Data_Shop_MedalRow newRow = (Data_Shop_MedalRow)pair.Value.Clone();
-			_Table.m_Data.Add( newRow.m_UniqueIndex, newRow);
-		}
-		return _Table;
 	}
 }

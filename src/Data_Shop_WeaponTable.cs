@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 /// One weapon shop entry: rank, weight-like chance and item index, all integers.
 /// </summary>
-public class Data_Shop_WeaponRow : BaseTableRow, System.ICloneable {
+public class Data_Shop_WeaponRow : BaseTableRow {
 
     public int m_UniqueIndex    ;
     public int m_ShopRank    ;
@@ -23,10 +23,6 @@ public class Data_Shop_WeaponRow : BaseTableRow, System.ICloneable {
         int.TryParse( ct[idx++], out m_ShopRank );
         int.TryParse( ct[idx++], out m_Chance );
         int.TryParse( ct[idx++], out m_ItemIndex );
-	}
-
-	public object Clone() { 
-		return this.MemberwiseClone();
 	}
 }
 
@@ -48,15 +44,5 @@ public class Data_Shop_WeaponList : BaseTableList{
 			return m_Data[index];
 		}
 		return null;
-	}
-	
-	public Data_Shop_WeaponList CopyTable() {
-		Data_Shop_WeaponList _Table = new Data_Shop_WeaponList();
-		foreach (KeyValuePair<int, Data_Shop_WeaponRow> pair in m_Data)
-		{
-			Data_Shop_WeaponRow newRow = (Data_Shop_WeaponRow)pair.Value.Clone();
-			_Table.m_Data.Add( newRow.m_UniqueIndex, newRow);
-		}
-		return _Table;
 	}
 }

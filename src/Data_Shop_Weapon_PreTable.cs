@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Same layout as Data_Shop_WeaponRow, for the premium slots of the weapon shop.
 /// </summary>
-public class Data_Shop_Weapon_PreRow : BaseTableRow, System.ICloneable {
+public class Data_Shop_Weapon_PreRow : BaseTableRow {
 
     public int m_UniqueIndex    ;
     public int m_ShopRank    ;
@@ -23,10 +23,6 @@ public class Data_Shop_Weapon_PreRow : BaseTableRow, System.ICloneable {
         int.TryParse( ct[idx++], out m_ShopRank );
         int.TryParse( ct[idx++], out m_Chance );
         int.TryParse( ct[idx++], out m_ItemIndex );
-	}
-
-	public object Clone() { 
-		return this.MemberwiseClone();
 	}
 }
 
@@ -48,15 +44,5 @@ public class Data_Shop_Weapon_PreList : BaseTableList{
 			return m_Data[index];
 		}
 		return null;
-	}
-	
-	public Data_Shop_Weapon_PreList CopyTable() {
-		Data_Shop_Weapon_PreList _Table = new Data_Shop_Weapon_PreList();
-		foreach (KeyValuePair<int, Data_Shop_Weapon_PreRow> pair in m_Data)
-		{
-			Data_Shop_Weapon_PreRow newRow = (Data_Shop_Weapon_PreRow)pair.Value.Clone();
-			_Table.m_Data.Add( newRow.m_UniqueIndex, newRow);
-		}
-		return _Table;
 	}
 }

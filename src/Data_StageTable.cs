@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 /// One step of a stage wave: its start trigger, the monster group and the spawn area.
 /// </summary>
-public class Data_StageRow : BaseTableRow, System.ICloneable {
+public class Data_StageRow : BaseTableRow {
 
     public int m_UniqueIndex    ;
     public int m_Stage    ;
@@ -40,10 +40,6 @@ public class Data_StageRow : BaseTableRow, System.ICloneable {
         int.TryParse( ct[idx++], out m_MaxLevel );
         int.TryParse( ct[idx++], out m_LevelAngry );
 	}
-
-	public object Clone() { 
-		return this.MemberwiseClone();
-	}
 }
 
 public class Data_StageList : BaseTableList{
@@ -58,21 +54,4 @@ public class Data_StageList : BaseTableList{
         _row.DoField( line );
         m_Data.Add( _row.m_UniqueIndex, _row );
     }
-
-    public Data_StageRow GetRow( int index ) {
-		if( m_Data.ContainsKey(index) ) {
-			return m_Data[index];
-		}
-		return null;
-	}
-	
-	public Data_StageList CopyTable() {
-		Data_StageList _Table = new Data_StageList();
-		foreach (KeyValuePair<int, Data_StageRow> pair in m_Data)
-		{
-			Data_StageRow newRow = (Data_StageRow)pair.Value.Clone();
-			_Table.m_Data.Add( newRow.m_UniqueIndex, newRow);
-		}
-		return _Table;
-	}
 }

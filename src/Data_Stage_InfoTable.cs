@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 /// One playable stage: mode, weather, energy cost, unlock stage, drop item, time limits in seconds, exp, level cap, scene and BGM key.
 /// </summary>
-public class Data_Stage_InfoRow : BaseTableRow, System.ICloneable {
+public class Data_Stage_InfoRow : BaseTableRow {
 
     public int m_UniqueIndex    ;
     public int m_StageIndex    ;
@@ -52,10 +52,6 @@ public class Data_Stage_InfoRow : BaseTableRow, System.ICloneable {
         m_SceneName = ( ct[idx++] );
         m_BGM = ( ct[idx++] );
 	}
-
-	public object Clone() { 
-		return this.MemberwiseClone();
-	}
 }
 
 public class Data_Stage_InfoList : BaseTableList{
@@ -76,15 +72,5 @@ public class Data_Stage_InfoList : BaseTableList{
 			return m_Data[index];
 		}
 		return null;
-	}
-	
-	public Data_Stage_InfoList CopyTable() {
-		Data_Stage_InfoList _Table = new Data_Stage_InfoList();
-		foreach (KeyValuePair<int, Data_Stage_InfoRow> pair in m_Data)
-		{
-			Data_Stage_InfoRow newRow = (Data_Stage_InfoRow)pair.Value.Clone();
-			_Table.m_Data.Add( newRow.m_UniqueIndex, newRow);
-		}
-		return _Table;
 	}
 }

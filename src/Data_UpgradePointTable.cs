@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Point cost of one upgrade level, keyed by level, with the reset gem cost and the points it returns.
 /// </summary>
-public class Data_UpgradePointRow : BaseTableRow, System.ICloneable {
+public class Data_UpgradePointRow : BaseTableRow {
 
     public int m_UniqueIndex    ;
     public int m_NeedPoint    ;
@@ -23,10 +23,6 @@ public class Data_UpgradePointRow : BaseTableRow, System.ICloneable {
         int.TryParse( ct[idx++], out m_NeedPoint );
         int.TryParse( ct[idx++], out m_ResetGem );
         int.TryParse( ct[idx++], out m_ReturnPoint );
-	}
-
-	public object Clone() { 
-		return this.MemberwiseClone();
 	}
 }
 
@@ -48,15 +44,5 @@ public class Data_UpgradePointList : BaseTableList{
 			return m_Data[index];
 		}
 		return null;
-	}
-	
-	public Data_UpgradePointList CopyTable() {
-		Data_UpgradePointList _Table = new Data_UpgradePointList();
-		foreach (KeyValuePair<int, Data_UpgradePointRow> pair in m_Data)
-		{
-			Data_UpgradePointRow newRow = (Data_UpgradePointRow)pair.Value.Clone();
-			_Table.m_Data.Add( newRow.m_UniqueIndex, newRow);
-		}
-		return _Table;
 	}
 }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Gem price of one cash use, keyed by the eUSE_CASH_TYPE value.
 /// </summary>
-public class Data_Use_CashRow : BaseTableRow, System.ICloneable {
+public class Data_Use_CashRow : BaseTableRow {
 
     public int m_UniqueIndex    ;
     public int m_Value    ;
@@ -19,10 +19,6 @@ public class Data_Use_CashRow : BaseTableRow, System.ICloneable {
 
         int.TryParse( ct[idx++], out m_UniqueIndex );
         int.TryParse( ct[idx++], out m_Value );
-	}
-
-	public object Clone() { 
-		return this.MemberwiseClone();
 	}
 }
 
@@ -44,15 +40,5 @@ public class Data_Use_CashList : BaseTableList{
 			return m_Data[index];
 		}
 		return null;
-	}
-	
-	public Data_Use_CashList CopyTable() {
-		Data_Use_CashList _Table = new Data_Use_CashList();
-		foreach (KeyValuePair<int, Data_Use_CashRow> pair in m_Data)
-		{
-			Data_Use_CashRow newRow = (Data_Use_CashRow)pair.Value.Clone();
-			_Table.m_Data.Add( newRow.m_UniqueIndex, newRow);
-		}
-		return _Table;
 	}
 }

@@ -14,11 +14,7 @@ public static class NGUIExtensions
 	{
 		if (c == null)
 			return;
-		UIEventListener listener = UIEventListener.Get(c.gameObject);
-		if (callback == null)
-			listener.onClick = null;
-		else
-			listener.onClick = (go) => callback(go);
+		UIEventListener.Get(c.gameObject).onClick = (go) => callback(go);
 	}
 
 	public static void SetActive(this Component c, bool active)
@@ -29,7 +25,7 @@ public static class NGUIExtensions
 	}
 
 	/// <summary>
-	/// Centers the child at index (clamped) by moving this object so the child sits at its origin.
+	/// Centers the child at index (the last past the end) by moving this object so the child sits at its origin.
 	/// activeOnly counts only the active children.
 	/// </summary>
 	public static void CenterOn(this UICenterOnChild center, int index, bool activeOnly = false)
@@ -79,6 +75,6 @@ public static class NGUIExtensions
 				return child;
 			++page;
 		}
-		return index < 0 && t.childCount > 0 ? t.GetChild(0) : last;
+		return last;
 	}
 }

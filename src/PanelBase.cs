@@ -5,14 +5,13 @@ using UnityEngine;
 /// </summary>
 public abstract class PanelBase : WindowBase
 {
+	/// <summary>
+	/// What PanelManager shows a panel with; no panel reads the start window or its param.
+	/// </summary>
 	public class PanelParam
 	{
-		public string startWindow;
-		public WindowBase.IParam param;
 		public PanelParam(string startwindow, WindowBase.IParam p)
 		{
-			startWindow = startwindow;
-			param = p;
 		}
 	}
 

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 /// One sound key with its Resources path; m_Loop is nonzero for looping BGM.
 /// </summary>
-public class SoundTableRow : BaseTableRow, System.ICloneable {
+public class SoundTableRow : BaseTableRow {
 
     public string m_UniqueIndex    ;
     public string m_Path    ;
@@ -21,10 +21,6 @@ public class SoundTableRow : BaseTableRow, System.ICloneable {
         m_UniqueIndex = ( ct[idx++] );
         m_Path = ( ct[idx++] );
         int.TryParse( ct[idx++], out m_Loop );
-	}
-
-	public object Clone() { 
-		return this.MemberwiseClone();
 	}
 }
 
@@ -46,15 +42,5 @@ public class SoundTableList : BaseTableList{
 			return m_Data[index];
 		}
 		return null;
-	}
-	
-	public SoundTableList CopyTable() {
-		SoundTableList _Table = new SoundTableList();
-		foreach (KeyValuePair<string, SoundTableRow> pair in m_Data)
-		{
-			SoundTableRow newRow = (SoundTableRow)pair.Value.Clone();
-			_Table.m_Data.Add( newRow.m_UniqueIndex, newRow);
-		}
-		return _Table;
 	}
 }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 /// One staff credit line.
 /// </summary>
-public class String_StaffRow : BaseTableRow, System.ICloneable {
+public class String_StaffRow : BaseTableRow {
 
     public int m_UniqueIndex    ;
     public string m_Text    ;
@@ -19,10 +19,6 @@ public class String_StaffRow : BaseTableRow, System.ICloneable {
 
         int.TryParse( ct[idx++], out m_UniqueIndex );
         m_Text = ( ct[idx++] );
-	}
-
-	public object Clone() { 
-		return this.MemberwiseClone();
 	}
 }
 
@@ -44,15 +40,5 @@ public class String_StaffList : BaseTableList{
 			return m_Data[index];
 		}
 		return null;
-	}
-	
-	public String_StaffList CopyTable() {
-		String_StaffList _Table = new String_StaffList();
-		foreach (KeyValuePair<int, String_StaffRow> pair in m_Data)
-		{
-			String_StaffRow newRow = (String_StaffRow)pair.Value.Clone();
-			_Table.m_Data.Add( newRow.m_UniqueIndex, newRow);
-		}
-		return _Table;
 	}
 }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 /// One text key with its text in each language column.
 /// </summary>
-public class String_SystemRow : BaseTableRow, System.ICloneable {
+public class String_SystemRow : BaseTableRow {
 
     public string m_UniqueIndex    ;
     public string m_Kor    ;
@@ -44,10 +44,6 @@ public class String_SystemRow : BaseTableRow, System.ICloneable {
         m_Tur = ( ct[idx++] );
         m_Idn = ( ct[idx++] );
 	}
-
-	public object Clone() { 
-		return this.MemberwiseClone();
-	}
 }
 
 public class String_SystemList : BaseTableList{
@@ -68,15 +64,5 @@ public class String_SystemList : BaseTableList{
 			return m_Data[index];
 		}
 		return null;
-	}
-	
-	public String_SystemList CopyTable() {
-		String_SystemList _Table = new String_SystemList();
-		foreach (KeyValuePair<string, String_SystemRow> pair in m_Data)
-		{
-			String_SystemRow newRow = (String_SystemRow)pair.Value.Clone();
-			_Table.m_Data.Add( newRow.m_UniqueIndex, newRow);
-		}
-		return _Table;
 	}
 }

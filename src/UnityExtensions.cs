@@ -10,9 +10,7 @@ public static class UnityExtensions
 	/// </summary>
 	public static void SetActive(Component c, bool active)
 	{
-		if (c == null)
-			return;
-		c.gameObject.SetActive(active);
+		NGUIExtensions.SetActive(c, active);
 	}
 
 	/// <summary>

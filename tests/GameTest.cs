@@ -1,5 +1,6 @@
 // Base of the tests: each test starts from a fresh player (no objects, empty saved data in its own folder,
-// the game's statics as at start) with the player's scene table, and can load scenes, run frames and tap.
+// the game's statics as at start) with the player's scene table, and can load scenes, run frames, tap and answer
+// the message boxes.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -107,6 +108,28 @@ public abstract class GameTest : IDisposable
 
 	protected static void Run(float seconds) { Host.RunSeconds(seconds); }
 
+	/// <summary>Runs frames until the condition holds; a web request finishes on its own thread, in real time.</summary>
+	protected static void RunUntil(Func<bool> done)
+	{
+		for (int i = 0; i < 500 && !done(); ++i)
+		{
+			System.Threading.Thread.Sleep(10);
+			Run(0.1f);
+		}
+	}
+
+	/// <summary>Loads the garrison and lets it run until PanelMain is up; the first-play tutorial page is open
+	/// unless tutorialSeen.</summary>
+	protected PanelMain Garrison(bool tutorialSeen = false)
+	{
+		if (tutorialSeen)
+			PlayerPrefs.SetInt("GARRISON_TUTORIAL", 1);
+		Load(GameManager.SCENE_GARRISON, 3f);
+		PanelMain main = Find<PanelMain>();
+		Assert.True(main != null && main.gameObject.activeInHierarchy, "PanelMain is not up");
+		return main;
+	}
+
 	/// <summary>The active object of that name (as the player's `click` finds it).</summary>
 	protected static GameObject Find(string name)
 	{
@@ -116,19 +139,59 @@ public abstract class GameTest : IDisposable
 
 	protected static T Find<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
 
+	protected static T Popup<T>() where T : PopupBase { return PopupManager.GetInstance<T>(); }
+
+	protected static bool IsActive<T>() where T : PopupBase { return PopupManager.IsActive<T>(); }
+
+	/// <summary>Saves a building in the garrison's slot.</summary>
+	protected static void Put(int slot, eBUILD_TYPE type, eBUILD_STATE state, int level = 1, int wave = 0)
+	{
+		GameManager.BUILD.SetType(slot, type);
+		GameManager.BUILD.SetState(slot, state);
+		GameManager.BUILD.SetLevel(slot, level);
+		GameManager.BUILD.SetWave(slot, wave);
+	}
+
+	/// <summary>The garrison's building slot of that index.</summary>
+	protected static UIBuildInfo Slot(int index)
+	{
+		return UnityEngine.Object.FindObjectsOfType<UIBuildInfo>().Single(s => s.mIndex == index);
+	}
+
 	/// <summary>A tap on the active object of that name, through UICamera.Notify as NGUI sends it.</summary>
 	protected static void Click(string name, float seconds = 0.5f)
 	{
 		GameObject go = Find(name);
 		Assert.True(go != null, "no active object named " + name);
-		UICamera.Notify(go, "OnClick", null);
-		Host.RunSeconds(seconds);
+		Click(go.transform, seconds);
 	}
 
 	protected static void Click(Component c, float seconds = 0.5f)
 	{
+		Assert.True(c.gameObject.activeInHierarchy, c.name + " is not shown");
 		UICamera.Notify(c.gameObject, "OnClick", null);
 		Host.RunSeconds(seconds);
+	}
+
+	/// <summary>The text of the open message box, or null.</summary>
+	protected static string Message
+	{
+		get
+		{
+			PopupMessageBox box = Popup<PopupMessageBox>();
+			return box != null && box.gameObject.activeInHierarchy ? box.txtMessage.text : null;
+		}
+	}
+
+	/// <summary>Taps OK on the open message box.</summary>
+	protected static void OK() { Click(Popup<PopupMessageBox>().btnOK); }
+
+	/// <summary>Answers the open yes/no box.</summary>
+	protected static void Answer(bool yes)
+	{
+		PopupMessageBoxYN box = Popup<PopupMessageBoxYN>();
+		Assert.True(box.gameObject.activeInHierarchy, "no yes/no box is open");
+		Click(yes ? box.btnOK : box.btnCancel);
 	}
 
 	protected IEnumerable<string> Errors { get { return Log.Where(l => l.StartsWith("error") || l.StartsWith("exception")); } }

@@ -1,19 +1,12 @@
-// Stand-in for GoogleMobileAds.Api.RewardBasedVideoAd, Reward and AdFailedToLoadEventArgs (Google Mobile Ads
-// plugin 3.x). No ad ever loads: LoadAd raises OnAdFailedToLoad and IsLoaded answers false. Only a test's own
-// call to TestLoad loads one; Show then plays it through: opening, started, rewarded, closed.
+// Stand-in for GoogleMobileAds.Api.RewardBasedVideoAd and Reward (Google Mobile Ads plugin 3.x). No ad ever loads:
+// LoadAd does nothing and IsLoaded answers false. Only a test's own call to TestLoad loads one; Show then plays it
+// through: rewarded, closed.
 using System;
 
 namespace GoogleMobileAds.Api
 {
 	public class Reward : EventArgs
 	{
-		public string Type { get; set; }
-		public double Amount { get; set; }
-	}
-
-	public class AdFailedToLoadEventArgs : EventArgs
-	{
-		public string Message { get; set; }
 	}
 
 	public class RewardBasedVideoAd
@@ -22,10 +15,6 @@ namespace GoogleMobileAds.Api
 
 		bool m_Loaded;
 
-		public event EventHandler<EventArgs> OnAdLoaded;
-		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
-		public event EventHandler<EventArgs> OnAdOpening;
-		public event EventHandler<EventArgs> OnAdStarted;
 		public event EventHandler<Reward> OnAdRewarded;
 		public event EventHandler<EventArgs> OnAdClosed;
 
@@ -37,10 +26,6 @@ namespace GoogleMobileAds.Api
 
 		public void LoadAd(AdRequest request, string adUnitId)
 		{
-			if (m_Loaded)
-				return;
-			if (OnAdFailedToLoad != null)
-				OnAdFailedToLoad(this, new AdFailedToLoadEventArgs { Message = "No fill" });
 		}
 
 		public bool IsLoaded()
@@ -53,12 +38,8 @@ namespace GoogleMobileAds.Api
 			if (!m_Loaded)
 				return;
 			m_Loaded = false;
-			if (OnAdOpening != null)
-				OnAdOpening(this, EventArgs.Empty);
-			if (OnAdStarted != null)
-				OnAdStarted(this, EventArgs.Empty);
 			if (OnAdRewarded != null)
-				OnAdRewarded(this, new Reward { Type = "reward", Amount = 1 });
+				OnAdRewarded(this, new Reward());
 			if (OnAdClosed != null)
 				OnAdClosed(this, EventArgs.Empty);
 		}
@@ -67,8 +48,6 @@ namespace GoogleMobileAds.Api
 		public void TestLoad()
 		{
 			m_Loaded = true;
-			if (OnAdLoaded != null)
-				OnAdLoaded(this, EventArgs.Empty);
 		}
 	}
 }

@@ -37,14 +37,7 @@ namespace GooglePlayGames.BasicApi
 
 	public class LeaderboardScoreData
 	{
-		public LeaderboardScoreData(string leaderboardId)
-		{
-			Id = leaderboardId;
-			Scores = new IScore[0];
-		}
-
-		public string Id { get; private set; }
 		public bool Valid { get { return false; } }
-		public IScore[] Scores { get; private set; }
+		public IScore[] Scores { get { return new IScore[0]; } }
 	}
 }

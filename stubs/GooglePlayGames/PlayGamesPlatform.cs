@@ -1,6 +1,6 @@
 // Stand-in for GooglePlayGames.PlayGamesPlatform (Google Play Games plugin 0.9.x). Nobody is ever signed in:
 // Authenticate answers false, reports answer false, leaderboard data is not valid, the UIs show nothing.
-// Activate makes it Social.Active.
+// Activate makes it Social.Active. Its user is the engine stand-in's signed-out LocalUser.
 using System;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
@@ -10,30 +10,20 @@ namespace GooglePlayGames
 {
 	public class PlayGamesPlatform : ISocialPlatform
 	{
-		static PlayGamesPlatform s_Instance;
+		static readonly PlayGamesPlatform s_Instance = new PlayGamesPlatform();
 
-		readonly PlayGamesLocalUser m_LocalUser;
+		readonly ILocalUser m_LocalUser = new LocalUser();
 
 		PlayGamesPlatform()
 		{
-			m_LocalUser = new PlayGamesLocalUser();
 		}
 
 		public static bool DebugLogEnabled { get; set; }
 
-		public static PlayGamesPlatform Instance
-		{
-			get
-			{
-				if (s_Instance == null)
-					s_Instance = new PlayGamesPlatform();
-				return s_Instance;
-			}
-		}
+		public static PlayGamesPlatform Instance { get { return s_Instance; } }
 
 		public static void InitializeInstance(PlayGamesClientConfiguration configuration)
 		{
-			s_Instance = new PlayGamesPlatform();
 		}
 
 		public static PlayGamesPlatform Activate()
@@ -64,7 +54,7 @@ namespace GooglePlayGames
 			LeaderboardTimeSpan timeSpan, Action<LeaderboardScoreData> callback)
 		{
 			if (callback != null)
-				callback(new LeaderboardScoreData(leaderboardId));
+				callback(new LeaderboardScoreData());
 		}
 
 		public void ShowAchievementsUI()
@@ -73,21 +63,6 @@ namespace GooglePlayGames
 
 		public void ShowLeaderboardUI()
 		{
-		}
-	}
-
-	// The signed-out player.
-	public class PlayGamesLocalUser : ILocalUser
-	{
-		public bool authenticated { get { return false; } }
-		public string userName { get { return string.Empty; } }
-		public string id { get { return string.Empty; } }
-		public Texture2D image { get { return null; } }
-
-		public void Authenticate(Action<bool> callback)
-		{
-			if (callback != null)
-				callback(false);
 		}
 	}
 }

@@ -61,16 +61,12 @@ public class UIButtonColor : UIWidgetContainer
 	public enum State
 	{
 		Normal,
-		Hover,
-		Pressed,
 		Disabled,
 	}
 
-	protected State m_State = State.Normal;
-
+	// Nothing is drawn, so the state shows nowhere.
 	public void SetState(State state, bool instant)
 	{
-		m_State = state;
 	}
 }
 
@@ -84,11 +80,7 @@ public class UIButton : UIButtonColor
 	public bool isEnabled
 	{
 		get { return m_IsEnabled; }
-		set
-		{
-			m_IsEnabled = value;
-			SetState(value ? State.Normal : State.Disabled, false);
-		}
+		set { m_IsEnabled = value; }
 	}
 }
 
@@ -129,7 +121,7 @@ public class UIProgressBar : UIWidgetContainer
 	public float value
 	{
 		get { return m_Value; }
-		set { m_Value = (value > 1f) ? 1f : (value < 0f ? 0f : value); }
+		set { m_Value = Mathf.Clamp01(value); }
 	}
 }
 
@@ -144,7 +136,7 @@ public class UIScrollBar : UISlider
 	public float barSize
 	{
 		get { return m_Size; }
-		set { m_Size = (value > 1f) ? 1f : (value < 0f ? 0f : value); }
+		set { m_Size = Mathf.Clamp01(value); }
 	}
 }
 
@@ -167,7 +159,6 @@ public class UIScrollView : MonoBehaviour
 		Horizontal,
 		Vertical,
 		Unrestricted,
-		Custom,
 	}
 
 	public Movement			movement		= Movement.Horizontal;
@@ -212,20 +203,6 @@ public class UIScrollView : MonoBehaviour
 public class UIDragScrollView : MonoBehaviour
 {
 	public UIScrollView scrollView;
-
-	protected void Start()
-	{
-		if (scrollView == null)
-			scrollView = NGUITools.FindInParents<UIScrollView>(gameObject);
-	}
-
-	protected void OnPress(bool pressed)
-	{
-	}
-
-	protected void OnDrag(Vector2 delta)
-	{
-	}
 }
 
 public class UICenterOnChild : MonoBehaviour
@@ -239,7 +216,6 @@ public class UIDragDropItem : MonoBehaviour
 		None,
 		Horizontal,
 		Vertical,
-		PressAndHold,
 	}
 
 	public Restriction	restriction	= Restriction.None;
@@ -327,10 +303,7 @@ public class UIEventListener : MonoBehaviour
 	/// </summary>
 	public static UIEventListener Get(GameObject go)
 	{
-		UIEventListener listener = go.GetComponent<UIEventListener>();
-		if (listener == null)
-			listener = go.AddComponent<UIEventListener>();
-		return listener;
+		return NGUITools.AddMissingComponent<UIEventListener>(go);
 	}
 }
 
@@ -400,6 +373,14 @@ public static class NGUITools
 			go.layer		= parent.layer;
 		}
 		return go;
+	}
+
+	public static T AddMissingComponent<T>(GameObject go) where T : Component
+	{
+		T comp = go.GetComponent<T>();
+		if (comp == null)
+			comp = go.AddComponent<T>();
+		return comp;
 	}
 
 	public static T FindInParents<T>(GameObject go) where T : Component

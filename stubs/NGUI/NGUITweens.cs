@@ -1,12 +1,11 @@
 // Stand-in for NGUI 3.x tweens (UITweener, TweenPosition, TweenAlpha, TweenScale, SpringPosition): they tick each
-// frame in Update, after their delay, over their duration, on unscaled time where ignoreTimeScale (the default).
+// frame in Update, after their delay, over their duration, on unscaled time (NGUI's ignoreTimeScale default).
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
 {
 	public float	delay			= 0f;
 	public float	duration		= 1f;
-	public bool		ignoreTimeScale	= true;
 
 	protected float	m_Factor		= 0f;
 	protected bool	m_Forward		= true;
@@ -27,7 +26,7 @@ public abstract class UITweener : MonoBehaviour
 
 	protected void Update()
 	{
-		float delta = ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
+		float delta = Time.unscaledDeltaTime;
 
 		// The delay counts from the first frame after Begin, Play or ResetToBeginning.
 		if (!m_Started)
@@ -48,7 +47,7 @@ public abstract class UITweener : MonoBehaviour
 
 		if (duration == 0f || m_Factor > 1f || m_Factor < 0f)
 		{
-			m_Factor = (m_Factor > 1f) ? 1f : (m_Factor < 0f ? 0f : m_Factor);
+			m_Factor = Mathf.Clamp01(m_Factor);
 			Sample(m_Factor, true);
 			enabled = false;
 		}
@@ -87,8 +86,7 @@ public abstract class UITweener : MonoBehaviour
 
 	public void Sample(float factor, bool isFinished)
 	{
-		float val = (factor > 1f) ? 1f : (factor < 0f ? 0f : factor);
-		OnUpdate(val, isFinished);
+		OnUpdate(Mathf.Clamp01(factor), isFinished);
 	}
 
 	protected abstract void OnUpdate(float factor, bool isFinished);
@@ -98,16 +96,25 @@ public abstract class UITweener : MonoBehaviour
 	/// </summary>
 	public static T Begin<T>(GameObject go, float duration) where T : UITweener
 	{
-		T comp = go.GetComponent<T>();
-		if (comp == null)
-			comp = go.AddComponent<T>();
-
+		T comp = NGUITools.AddMissingComponent<T>(go);
 		comp.m_Started	= false;
 		comp.m_Factor	= 0f;
 		comp.m_Forward	= true;
 		comp.duration	= duration;
 		comp.enabled	= true;
 		return comp;
+	}
+
+	/// <summary>
+	/// Begin with no duration puts the tween at its end at once.
+	/// </summary>
+	protected void EndIfInstant()
+	{
+		if (duration <= 0f)
+		{
+			Sample(1f, true);
+			enabled = false;
+		}
 	}
 }
 
@@ -145,12 +152,7 @@ public class TweenPosition : UITweener
 		comp.worldSpace	= worldSpace;
 		comp.from		= comp.value;
 		comp.to			= pos;
-
-		if (duration <= 0f)
-		{
-			comp.Sample(1f, true);
-			comp.enabled = false;
-		}
+		comp.EndIfInstant();
 		return comp;
 	}
 }
@@ -191,12 +193,7 @@ public class TweenAlpha : UITweener
 		TweenAlpha comp = UITweener.Begin<TweenAlpha>(go, duration);
 		comp.from	= comp.value;
 		comp.to		= alpha;
-
-		if (duration <= 0f)
-		{
-			comp.Sample(1f, true);
-			comp.enabled = false;
-		}
+		comp.EndIfInstant();
 		return comp;
 	}
 }
@@ -222,12 +219,7 @@ public class TweenScale : UITweener
 		TweenScale comp = UITweener.Begin<TweenScale>(go, duration);
 		comp.from	= comp.value;
 		comp.to		= scale;
-
-		if (duration <= 0f)
-		{
-			comp.Sample(1f, true);
-			comp.enabled = false;
-		}
+		comp.EndIfInstant();
 		return comp;
 	}
 }
@@ -265,10 +257,7 @@ public class SpringPosition : MonoBehaviour
 
 	public static SpringPosition Begin(GameObject go, Vector3 pos, float strength)
 	{
-		SpringPosition sp = go.GetComponent<SpringPosition>();
-		if (sp == null)
-			sp = go.AddComponent<SpringPosition>();
-
+		SpringPosition sp = NGUITools.AddMissingComponent<SpringPosition>(go);
 		sp.target	= pos;
 		sp.strength	= strength;
 		sp.enabled	= true;

@@ -13,13 +13,7 @@ public class UIWidget : UIRect
 	{
 		TopLeft,
 		Top,
-		TopRight,
-		Left,
 		Center,
-		Right,
-		BottomLeft,
-		Bottom,
-		BottomRight,
 	}
 
 	protected Color	m_Color		= Color.white;
@@ -87,12 +81,6 @@ public class UILabel : UIWidget
 	{
 		get { return m_Text; }
 		set { m_Text = value ?? ""; }
-	}
-
-	public int fontSize
-	{
-		get { return m_FontSize; }
-		set { m_FontSize = value; }
 	}
 
 	/// <summary>

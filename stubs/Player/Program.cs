@@ -3,12 +3,9 @@
 // key NAME, click NAME, wait SECONDS, screen, quit; a line starting with # is a comment. Scene loads and
 // Debug.LogError lines are printed by Host.Log.
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Reflection;
 using System.Text;
-using System.Threading;
 using UnityEngine;
 
 public static class Program
@@ -19,19 +16,8 @@ public static class Program
 	public static int Main(string[] args)
 	{
 		Host.UseInvariantCulture();
-		Type sceneTable = typeof(Program).Assembly.GetType("SceneTable");
-		MethodInfo fill = sceneTable == null ? null : sceneTable.GetMethod("Fill", BindingFlags.Public | BindingFlags.Static);
-		if (fill != null)
-			fill.Invoke(null, null);
-		try
-		{
-			Assembly.Load("Game");
-		}
-		catch (System.IO.IOException)
-		{
-		}
-		if (!Host.Scenes.ContainsKey(BOOT_SCENE))
-			Host.Scenes[BOOT_SCENE] = () => Host.CreateSceneObject("InitScene", null, FindType("InitScene"));
+		SceneTable.Fill();
+		Host.Scenes[BOOT_SCENE] = () => Host.CreateSceneObject("InitScene", null, typeof(InitScene));
 
 		string first = args.Length > 0 ? args[0] : BOOT_SCENE;
 		if (!Host.Scenes.ContainsKey(first))
@@ -42,28 +28,9 @@ public static class Program
 		Host.LoadScene(first);
 		Host.RunSeconds(SECONDS_AFTER_COMMAND);
 
-		BlockingCollection<string> lines = new BlockingCollection<string>();
-		Thread reader = new Thread(() =>
+		string line;
+		while (!Host.QuitRequested && (line = Console.In.ReadLine()) != null)
 		{
-			string line;
-			while ((line = Console.In.ReadLine()) != null)
-				lines.Add(line);
-			lines.CompleteAdding();
-		});
-		reader.IsBackground = true;
-		reader.Start();
-
-		while (!Host.QuitRequested)
-		{
-			string line;
-			try
-			{
-				line = lines.Take();
-			}
-			catch (InvalidOperationException)
-			{
-				break;
-			}
 			if (!Command(line.Trim()))
 				break;
 		}
@@ -143,32 +110,8 @@ public static class Program
 			}
 		if (target == null)
 			return false;
-		Type uiCamera = FindType("UICamera");
-		MethodInfo notify = uiCamera == null ? null : uiCamera.GetMethod("Notify", BindingFlags.Public | BindingFlags.Static, null, new[] { typeof(GameObject), typeof(string), typeof(object) }, null);
-		if (notify != null)
-			notify.Invoke(null, new object[] { target, "OnClick", null });
-		else
-			target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		UICamera.Notify(target, "OnClick", null);
 		return true;
-	}
-
-	static Type FindType(string name)
-	{
-		foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-		{
-			Type t = a.GetType(name);
-			if (t != null)
-				return t;
-		}
-		return null;
-	}
-
-	static bool DerivesFrom(Type t, string baseName)
-	{
-		for (; t != null; t = t.BaseType)
-			if (t.Name == baseName)
-				return true;
-		return false;
 	}
 
 	/// <summary>Prints each active panel and popup with its active widgets' names and values.</summary>
@@ -179,12 +122,11 @@ public static class Program
 		foreach (GameObject go in ActiveObjects())
 			foreach (Component c in go.GetComponents<Component>())
 			{
-				Type t = c.GetType();
-				bool panel = DerivesFrom(t, "PanelBase"), popup = DerivesFrom(t, "PopupBase");
-				if (!panel && !popup)
+				bool popup = c is PopupBase;
+				if (!popup && !(c is PanelBase))
 					continue;
-				sb.Append(popup ? "popup " : "panel ").Append(go.name).Append(" (").Append(t.Name).Append(")\n");
-				Widgets(go.transform, "  ", sb);
+				sb.Append(popup ? "popup " : "panel ").Append(go.name).Append(" (").Append(c.GetType().Name).Append(")\n");
+				Widgets(go.transform, sb);
 				count++;
 				break;
 			}
@@ -193,13 +135,13 @@ public static class Program
 		Console.Write(sb.ToString());
 	}
 
-	static readonly string[][] WIDGETS =
+	static readonly (Type widget, string property)[] WIDGETS =
 	{
-		new[] { "UILabel", "text" }, new[] { "UIButton", "isEnabled" }, new[] { "UIToggle", "value" },
-		new[] { "UIInput", "value" }, new[] { "UIProgressBar", "value" },
+		(typeof(UILabel), "text"), (typeof(UIButton), "isEnabled"), (typeof(UIToggle), "value"),
+		(typeof(UIInput), "value"), (typeof(UIProgressBar), "value"),
 	};
 
-	static void Widgets(Transform parent, string indent, StringBuilder sb)
+	static void Widgets(Transform parent, StringBuilder sb)
 	{
 		for (int i = 0; i < parent.childCount; i++)
 		{
@@ -207,16 +149,15 @@ public static class Program
 			if (!child.gameObject.activeInHierarchy)
 				continue;
 			foreach (Component c in child.GetComponents<Component>())
-				foreach (string[] w in WIDGETS)
+				foreach ((Type widget, string property) in WIDGETS)
 				{
-					if (!DerivesFrom(c.GetType(), w[0]))
+					if (!widget.IsInstanceOfType(c))
 						continue;
-					PropertyInfo p = c.GetType().GetProperty(w[1]);
-					object v = p == null ? null : p.GetValue(c);
-					sb.Append(indent).Append(child.name).Append(' ').Append(w[0]).Append(": ")
+					object v = widget.GetProperty(property).GetValue(c);
+					sb.Append("  ").Append(child.name).Append(' ').Append(widget.Name).Append(": ")
 						.Append(v is string s ? "\"" + s.Replace("\n", "\\n") + "\"" : Convert.ToString(v, CultureInfo.InvariantCulture)).Append('\n');
 				}
-			Widgets(child, indent, sb);
+			Widgets(child, sb);
 		}
 	}
 }

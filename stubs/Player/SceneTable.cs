@@ -10,7 +10,7 @@ public static class SceneTable
 {
 	#region Table
 
-	/// <summary>Called by Program: fills Host.Scenes.</summary>
+	/// <summary>Called by Program and the tests: fills Host.Scenes.</summary>
 	public static void Fill()
 	{
 		Host.Scenes[GameManager.SCENE_TITLE] = BuildTitle;
@@ -42,9 +42,9 @@ public static class SceneTable
 		Obj("TitleScene", null, typeof(TitleScene));
 		KeepSDKManager();
 		Transform ui = UIRootAndCamera();
-		Panels(ui, typeof(PanelTitle));
-		Transform popups = Popups(ui, typeof(PopupAccessTerms), typeof(PopupMessageBox), typeof(PopupMessageBoxYN),
-			typeof(PopupMoreGame), typeof(PopupExit), typeof(PopupLoading));
+		Manager(ui, typeof(PanelManager), typeof(PanelTitle));
+		Transform popups = Manager(ui, typeof(PopupManager), typeof(PopupAccessTerms), typeof(PopupMessageBox),
+			typeof(PopupMessageBoxYN), typeof(PopupMoreGame), typeof(PopupExit), typeof(PopupLoading));
 		PopupGDPRWithController(popups);
 		PopupAccessTerms terms = popups.GetComponentInChildren<PopupAccessTerms>(true);
 		terms.prefabTextItem = Template(popups, "prefabTextItem", typeof(UILabel), typeof(UIDragScrollView));
@@ -66,9 +66,9 @@ public static class SceneTable
 		KeepSDKManager();
 		GarrisonScene scene = Add<GarrisonScene>("GarrisonScene", null);
 		Transform ui = UIRootAndCamera();
-		Transform panels = Panels(ui, typeof(PanelLoading), typeof(PanelMain));
+		Transform panels = Manager(ui, typeof(PanelManager), typeof(PanelLoading), typeof(PanelMain));
 		WirePanelMain(panels.GetComponentInChildren<PanelMain>(true));
-		Transform popups = Popups(ui,
+		Transform popups = Manager(ui, typeof(PopupManager),
 			typeof(PopupADEnergyCharge), typeof(PopupADView), typeof(PopupBuilding), typeof(PopupCashShop),
 			typeof(PopupCharacterInfo), typeof(PopupCharacterLevelUp), typeof(PopupCharacterSelect),
 			typeof(PopupCharacterSetting), typeof(PopupCharacterUpgrade), typeof(PopupCharacterUpgradeGuide),
@@ -122,8 +122,8 @@ public static class SceneTable
 		objects.iconMarker = Template(objects.transform, "iconMarker", typeof(CurseStack));
 
 		Transform ui = UIRootAndCamera();
-		Panels(ui, typeof(PanelLoading), typeof(PanelBattle));
-		Transform popups = Popups(ui,
+		Manager(ui, typeof(PanelManager), typeof(PanelLoading), typeof(PanelBattle));
+		Transform popups = Manager(ui, typeof(PopupManager),
 			typeof(PopupTutorialBattle), typeof(PopupStageAlarm), typeof(PopupReadyForBattle), typeof(PopupPause),
 			typeof(PopupGameOver), typeof(PopupResult), typeof(PopupCharacterLevelUp), typeof(PopupADView),
 			typeof(PopupADEnergyCharge), typeof(PopupMessageBox), typeof(PopupMessageBoxYN), typeof(PopupStageSelect2),
@@ -217,22 +217,13 @@ public static class SceneTable
 		return root;
 	}
 
-	/// <summary>PanelManager with one child per panel type.</summary>
-	static Transform Panels(Transform parent, params Type[] panels)
+	/// <summary>A PanelManager or PopupManager with one child per panel or popup type.</summary>
+	static Transform Manager(Transform parent, Type manager, params Type[] children)
 	{
-		Transform manager = Obj("PanelManager", parent, typeof(PanelManager)).transform;
-		foreach (Type t in panels)
-			Obj(t.Name, manager, t);
-		return manager;
-	}
-
-	/// <summary>PopupManager with one child per popup type.</summary>
-	static Transform Popups(Transform parent, params Type[] popups)
-	{
-		Transform manager = Obj("PopupManager", parent, typeof(PopupManager)).transform;
-		foreach (Type t in popups)
-			Obj(t.Name, manager, t);
-		return manager;
+		Transform t = Obj(manager.Name, parent, manager).transform;
+		foreach (Type c in children)
+			Obj(c.Name, t, c);
+		return t;
 	}
 
 	static void PopupGDPRWithController(Transform popups)

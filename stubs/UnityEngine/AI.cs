@@ -7,8 +7,6 @@ namespace UnityEngine.AI
 	public struct NavMeshHit
 	{
 		public Vector3 position { get; set; }
-		public float distance { get; set; }
-		public bool hit { get; set; }
 	}
 
 	public static class NavMesh
@@ -17,7 +15,7 @@ namespace UnityEngine.AI
 
 		public static bool SamplePosition(Vector3 sourcePosition, out NavMeshHit hit, float maxDistance, int areaMask)
 		{
-			hit = new NavMeshHit { position = sourcePosition, distance = 0f, hit = true };
+			hit = new NavMeshHit { position = sourcePosition };
 			return true;
 		}
 	}
@@ -31,15 +29,9 @@ namespace UnityEngine.AI
 		public float acceleration { get; set; } = 8f;
 		public float angularSpeed { get; set; } = 120f;
 		public float radius { get; set; } = 0.5f;
-		public float stoppingDistance { get; set; }
 		public bool isStopped { get; set; }
-		public bool updatePosition { get; set; } = true;
-		public bool updateRotation { get; set; } = true;
 		public Vector3 velocity { get; set; }
 		public bool isOnNavMesh { get { return enabled && gameObject.activeInHierarchy; } }
-		public bool hasPath { get { return m_HasPath; } }
-		public Vector3 destination { get { return m_Destination; } set { SetDestination(value); } }
-		public float remainingDistance { get { return m_HasPath ? Vector3.Distance(transform.position, m_Destination) : 0f; } }
 
 		public bool SetDestination(Vector3 target)
 		{
@@ -68,16 +60,16 @@ namespace UnityEngine.AI
 			Vector3 to = m_Destination - pos;
 			float dist = to.magnitude;
 			float step = speed * Time.deltaTime;
-			if (dist <= Mathf.Max(stoppingDistance, 0.001f) || step <= 0f)
+			if (dist <= 0.001f)
 			{
-				if (dist <= Mathf.Max(stoppingDistance, 0.001f))
-					m_HasPath = false;
+				m_HasPath = false;
 				return;
 			}
+			if (step <= 0f)
+				return;
 			Vector3 dir = to / dist;
-			if (updatePosition)
-				transform.position = step >= dist ? m_Destination : pos + dir * step;
-			if (updateRotation && (dir.x != 0f || dir.z != 0f))
+			transform.position = step >= dist ? m_Destination : pos + dir * step;
+			if (dir.x != 0f || dir.z != 0f)
 				transform.rotation = Quaternion.LookRotation(new Vector3(dir.x, 0f, dir.z));
 			if (step >= dist)
 				m_HasPath = false;

@@ -6,9 +6,7 @@ namespace UnityEngine
 {
 	public class AndroidJavaObject : IDisposable
 	{
-		public AndroidJavaObject(string className, params object[] args) { ClassName = className; }
-
-		internal string ClassName { get; private set; }
+		public AndroidJavaObject(string className, params object[] args) { }
 
 		static ReturnType Answer<ReturnType>(string methodName)
 		{
@@ -23,17 +21,9 @@ namespace UnityEngine
 
 		public ReturnType Call<ReturnType>(string methodName, params object[] args) { return Answer<ReturnType>(methodName); }
 
-		public void CallStatic(string methodName, params object[] args) { }
-
 		public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) { return Answer<ReturnType>(methodName); }
 
-		public FieldType Get<FieldType>(string fieldName) { return Answer<FieldType>(fieldName); }
-
 		public FieldType GetStatic<FieldType>(string fieldName) { return Answer<FieldType>(fieldName); }
-
-		public void Set<FieldType>(string fieldName, FieldType val) { }
-
-		public void SetStatic<FieldType>(string fieldName, FieldType val) { }
 
 		public void Dispose() { }
 	}

@@ -1,19 +1,14 @@
 // Stand-in for legacy Animation (any clip name answers a blank clip of 1 s; isPlaying turns false after the
-// clip's length at its speed, in scaled time), Animator (plain), AnimationCurve and Keyframe.
+// clip's length at its speed, in scaled time), AnimationCurve and Keyframe.
 // Clip events and lengths, which clip assets carry in Unity, come from the text file
 // Resources/Animations/events.txt: lines "clipName time functionName" and "clipName length seconds"; each frame
 // after Update, a playing clip sends the events it passed.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
 	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
-
-	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-
-	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8 }
 
 	public class AnimationClip : Object
 	{
@@ -21,7 +16,6 @@ namespace UnityEngine
 
 		public float length { get; set; } = 1f;
 		public float frameRate { get; set; } = 30f;
-		public WrapMode wrapMode { get; set; }
 
 		/// <summary>A blank clip with the events the events file lists for its name.</summary>
 		internal static AnimationClip Blank(string name)
@@ -48,20 +42,15 @@ namespace UnityEngine
 		internal float m_EventTime;		// clip time up to which events were sent
 
 		public AnimationClip clip { get; internal set; }
-		public string name { get; internal set; }
 		public float speed { get; set; } = 1f;
 		public float length { get { return clip.length; } }
-		public WrapMode wrapMode { get; set; }
-		public float time { get { return (Time.time - m_StartTime) * speed; } set { m_StartTime = Time.time - (speed == 0f ? 0f : value / speed); } }
+		public float time { get { return (Time.time - m_StartTime) * speed; } }
 	}
 
 	public class Animation : Behaviour
 	{
 		Dictionary<string, AnimationState> m_States = new Dictionary<string, AnimationState>();
 		AnimationState m_Playing;
-
-		public AnimationClip clip { get; set; }
-		public WrapMode wrapMode { get; set; }
 
 		AnimationState State(string name)
 		{
@@ -70,7 +59,7 @@ namespace UnityEngine
 			AnimationState s;
 			if (!m_States.TryGetValue(name, out s))
 			{
-				s = new AnimationState { name = name, clip = AnimationClip.Blank(name) };
+				s = new AnimationState { clip = AnimationClip.Blank(name) };
 				m_States[name] = s;
 			}
 			return s;
@@ -86,17 +75,14 @@ namespace UnityEngine
 			{
 				if (m_Playing == null || !enabled || !gameObject.activeInHierarchy)
 					return false;
-				if (m_Playing.wrapMode == WrapMode.Loop || wrapMode == WrapMode.Loop)
-					return true;
 				return m_Playing.time < m_Playing.length;
 			}
 		}
 
-		public bool Play() { return Play(clip != null ? clip.name : null); }
+		/// <summary>Nothing sets a default clip here, so there is none to play.</summary>
+		public bool Play() { return false; }
 
-		public bool Play(string animation) { return Play(animation, PlayMode.StopSameLayer); }
-
-		public bool Play(string animation, PlayMode mode)
+		public bool Play(string animation)
 		{
 			AnimationState s = State(animation);
 			if (s == null)
@@ -107,15 +93,7 @@ namespace UnityEngine
 			return true;
 		}
 
-		public void CrossFade(string animation) { Play(animation); }
-
 		public void Stop() { m_Playing = null; }
-
-		public void Stop(string name)
-		{
-			if (m_Playing != null && m_Playing.name == name)
-				m_Playing = null;
-		}
 
 		/// <summary>Sends the events of the playing clip that its time passed since the last frame.</summary>
 		void SendEvents()
@@ -123,29 +101,11 @@ namespace UnityEngine
 			AnimationState s = m_Playing;
 			if (s == null || s.clip.m_Events.Count == 0 || !enabled || !gameObject.activeInHierarchy)
 				return;
-			float length = s.length, t = s.time;
-			bool loop = s.wrapMode == WrapMode.Loop || wrapMode == WrapMode.Loop;
-			if (loop && length > 0f && t > length)
-			{
-				t %= length;
-				if (t < s.m_EventTime)
-				{
-					float from = s.m_EventTime;
-					s.m_EventTime = -1f;
-					Send(s, from, length);
-				}
-			}
-			else if (t > length)
-				t = length;
+			float t = Math.Min(s.time, s.length);
 			float after = s.m_EventTime;
 			s.m_EventTime = t;
-			Send(s, after, t);
-		}
-
-		void Send(AnimationState s, float after, float upTo)
-		{
 			foreach (KeyValuePair<float, string> e in s.clip.m_Events.ToArray())
-				if (e.Key > after && e.Key <= upTo && m_Playing == s && !m_Destroyed)
+				if (e.Key > after && e.Key <= t && m_Playing == s && !m_Destroyed)
 					gameObject.SendMessage(e.Value, SendMessageOptions.DontRequireReceiver);
 		}
 
@@ -184,8 +144,6 @@ namespace UnityEngine
 			this.keys = keys ?? new Keyframe[0];
 			Array.Sort(this.keys, (a, b) => a.time.CompareTo(b.time));
 		}
-
-		public int length { get { return keys.Length; } }
 
 		/// <summary>Cubic Hermite between the keys around time, clamped at the ends.</summary>
 		public float Evaluate(float time)

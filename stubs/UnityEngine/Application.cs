@@ -15,7 +15,6 @@ namespace UnityEngine
 		public static float deltaTime { get; private set; }
 		public static float unscaledDeltaTime { get; private set; }
 		public static float time { get; private set; }
-		public static float unscaledTime { get; private set; }
 		public static float realtimeSinceStartup { get; private set; }
 		public static int frameCount { get; private set; }
 
@@ -31,14 +30,13 @@ namespace UnityEngine
 			unscaledDeltaTime = STEP;
 			deltaTime = STEP * s_TimeScale;
 			time += deltaTime;
-			unscaledTime += STEP;
 			realtimeSinceStartup += STEP;
 		}
 
 		internal static void Reset()
 		{
 			s_TimeScale = 1f;
-			deltaTime = unscaledDeltaTime = time = unscaledTime = realtimeSinceStartup = 0f;
+			deltaTime = unscaledDeltaTime = time = realtimeSinceStartup = 0f;
 			frameCount = 0;
 		}
 	}
@@ -91,8 +89,6 @@ namespace UnityEngine
 
 		public static void Quit() { Host.QuitRequested = true; }
 
-		public static void CaptureScreenshot(string filename) { }
-
 		public static void CaptureScreenshot(string filename, int superSize) { }
 	}
 
@@ -136,8 +132,6 @@ namespace UnityEngine
 		public static bool GetKeyDown(KeyCode key) { return s_Down.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return s_Up.Contains(key); }
 		public static float GetAxis(string axisName) { return 0f; }
-		public static Vector3 mousePosition { get { return Vector3.zero; } }
-		public static int touchCount { get { return 0; } }
 
 		/// <summary>The host presses a key: it is down (and held) for the next frame, up in the one after.</summary>
 		internal static void Press(KeyCode key) { lock (s_Pending) s_Pending.Add(key); }

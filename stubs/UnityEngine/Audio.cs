@@ -12,11 +12,7 @@ namespace UnityEngine
 		public AudioDataLoadState loadState { get; set; } = AudioDataLoadState.Loaded;
 	}
 
-	public class AudioListener : Behaviour
-	{
-		public static float volume { get; set; } = 1f;
-		public static bool pause { get; set; }
-	}
+	public class AudioListener : Behaviour { }
 
 	public class AudioSource : Behaviour
 	{
@@ -38,15 +34,9 @@ namespace UnityEngine
 			}
 		}
 
-		public float time { get { return m_StartTime < 0f ? 0f : Time.time - m_StartTime; } set { m_StartTime = Time.time - value; } }
-
 		public void Play() { m_StartTime = Time.time; }
 
 		public void Stop() { m_StartTime = -1f; }
-
-		public void Pause() { m_StartTime = -1f; }
-
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
 
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { }
 	}

@@ -31,7 +31,7 @@ namespace UnityEngine
 				&& (t.Namespace == null || !t.Namespace.StartsWith("System"));
 		}
 
-		internal static Object Make(Object original, Transform parent, bool setPose, Vector3 position, Quaternion rotation, bool worldSpace = false)
+		internal static Object Make(Object original, Transform parent, bool setPose, Vector3 position, Quaternion rotation)
 		{
 			if (original == null)
 			{
@@ -52,7 +52,7 @@ namespace UnityEngine
 						CopyFields(c, kv.Value, map);
 				r.name = src.name + "(Clone)";
 				if (parent != null)
-					r.m_Transform.SetParent(parent, setPose || worldSpace);
+					r.m_Transform.SetParent(parent, setPose);
 				if (setPose)
 				{
 					r.m_Transform.position = position;
@@ -184,27 +184,17 @@ namespace UnityEngine
 		internal static void Fill(List<GameObject> objects)
 		{
 			foreach (GameObject go in objects.ToArray())
-				FillObject(go, 0);
-		}
-
-		static void FillObject(GameObject go, int depth)
-		{
-			foreach (Component c in go.m_Components.ToArray())
-				if (!(c is Transform))
-					FillComponent(c, depth);
-		}
-
-		static void FillComponent(Component c, int depth)
-		{
-			FillFields(c, c.gameObject, depth, true);
+				FillObject(go, 0, true);
 		}
 
 		/// <summary>At creation, before the builder sets anything: empty lists and arrays, [Serializable] members.</summary>
-		internal static void FillContainers(GameObject go)
+		internal static void FillContainers(GameObject go) { FillObject(go, 0, false); }
+
+		static void FillObject(GameObject go, int depth, bool objects)
 		{
-			foreach (Component c in go.m_Components)
+			foreach (Component c in go.m_Components.ToArray())
 				if (!(c is Transform))
-					FillFields(c, go, 0, false);
+					FillFields(c, go, depth, objects);
 		}
 
 		/// <summary>Fills the serialized fields of a component, or of a [Serializable] member that owner's component holds;
@@ -255,7 +245,7 @@ namespace UnityEngine
 				if (t == typeof(Transform))
 					return go.m_Transform;
 				Component c = go.AddComponent(t);
-				FillObject(go, depth + 1);
+				FillObject(go, depth + 1, true);
 				return c;
 			}
 			if (t.IsAbstract || t == typeof(Object))

@@ -1,5 +1,5 @@
 // Stand-in for Unity's coroutines and yield instructions: null/true = one frame, WaitForSeconds (scaled),
-// WaitForSecondsRealtime, WaitForEndOfFrame, WaitForFixedUpdate, nested IEnumerator/Coroutine run to their
+// WaitForEndOfFrame, WaitForFixedUpdate, nested IEnumerator/Coroutine run to their
 // end first, AsyncOperation waits until done (WWW is an IEnumerator that keeps waiting until done).
 using System;
 using System.Collections;
@@ -14,13 +14,6 @@ namespace UnityEngine
 		internal float m_Seconds;
 
 		public WaitForSeconds(float seconds) { m_Seconds = seconds; }
-	}
-
-	public class WaitForSecondsRealtime : YieldInstruction
-	{
-		internal float m_Seconds;
-
-		public WaitForSecondsRealtime(float time) { m_Seconds = time; }
 	}
 
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
@@ -40,21 +33,14 @@ namespace UnityEngine
 
 	public class AsyncOperation : YieldInstruction
 	{
-		internal Func<bool> m_IsDone = () => true;
+		internal bool m_Done;
 		internal Func<bool> m_Load;
-		internal bool m_AllowSceneActivation = true;
 
-		public bool isDone { get { return m_IsDone(); } }
+		public bool isDone { get { return m_Done; } }
 
 		public float progress { get { return isDone ? 1f : 0.9f; } }
 
-		public int priority { get; set; }
-
-		public bool allowSceneActivation
-		{
-			get { return m_AllowSceneActivation; }
-			set { m_AllowSceneActivation = value; }
-		}
+		public bool allowSceneActivation { get; set; } = true;
 	}
 
 	public sealed class Coroutine : YieldInstruction
@@ -71,7 +57,6 @@ namespace UnityEngine
 		int m_Phase;
 		int m_Frame;
 		float m_Until;
-		bool m_Realtime;
 		Func<bool> m_Ready;
 
 		internal static void Clear() { s_All.Clear(); }
@@ -145,15 +130,9 @@ namespace UnityEngine
 			m_Phase = PHASE_UPDATE;
 			m_Frame = Time.frameCount + 1;
 			m_Until = 0f;
-			m_Realtime = false;
 			m_Ready = null;
 			if (y is WaitForSeconds ws)
 				m_Until = Time.time + ws.m_Seconds;
-			else if (y is WaitForSecondsRealtime wr)
-			{
-				m_Until = Time.realtimeSinceStartup + wr.m_Seconds;
-				m_Realtime = true;
-			}
 			else if (y is WaitForEndOfFrame)
 			{
 				m_Phase = PHASE_END;
@@ -179,7 +158,7 @@ namespace UnityEngine
 				return false;
 			if (m_Ready != null)
 				return m_Ready();
-			return (m_Realtime ? Time.realtimeSinceStartup : Time.time) >= m_Until - 1e-4f;
+			return Time.time >= m_Until - 1e-4f;
 		}
 
 		internal static void Resume(int phase)

@@ -10,17 +10,9 @@ namespace UnityEngine
 
 		public static void Log(object message) { }
 
-		public static void Log(object message, Object context) { }
-
-		public static void LogWarning(object message) { }
-
-		public static void LogWarning(object message, Object context) { }
-
 		public static void LogError(object message) { Host.Log("error: " + message); }
 
 		public static void LogError(object message, Object context) { LogError(message); }
-
-		public static void LogException(Exception exception) { Host.LogException(exception); }
 
 		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration, bool depthTest) { }
 
@@ -32,13 +24,11 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		internal Type m_Type0, m_Type1, m_Type2;
+		internal Type m_Type0, m_Type1;
 
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
 
 		public RequireComponent(Type requiredComponent, Type requiredComponent2) : this(requiredComponent) { m_Type1 = requiredComponent2; }
-
-		public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) : this(requiredComponent, requiredComponent2) { m_Type2 = requiredComponent3; }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]
@@ -50,16 +40,12 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class RangeAttribute : Attribute
 	{
-		public readonly float min, max;
-
-		public RangeAttribute(float min, float max) { this.min = min; this.max = max; }
+		public RangeAttribute(float min, float max) { }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class MultilineAttribute : Attribute
 	{
-		public MultilineAttribute() { }
-
 		public MultilineAttribute(int lines) { }
 	}
 

@@ -52,10 +52,7 @@ namespace UnityEngine
 		{
 			HashSet<GameObject> set = new HashSet<GameObject>(built);
 			foreach (GameObject go in built)
-			{
 				go.m_Asset = false;
-				go.m_Scene = SceneManagement.SceneManager.s_ActiveName;
-			}
 			foreach (GameObject go in built)
 			{
 				Transform p = go.m_Transform.m_Parent;
@@ -68,7 +65,7 @@ namespace UnityEngine
 
 		#region Lifecycle
 
-		internal static Component AddComponent(GameObject go, Type type, bool required)
+		internal static Component AddComponent(GameObject go, Type type)
 		{
 			if (go == null || type == null || !typeof(Component).IsAssignableFrom(type) || type.IsAbstract)
 			{
@@ -78,9 +75,9 @@ namespace UnityEngine
 			if (type == typeof(Transform))
 				return go.m_Transform;
 			foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type t in new Type[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
+				foreach (Type t in new Type[] { rc.m_Type0, rc.m_Type1 })
 					if (t != null && !t.IsAbstract && go.GetComponent(t) == null)
-						AddComponent(go, t, true);
+						AddComponent(go, t);
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.m_GameObject = go;
 			go.m_Components.Add(c);
@@ -102,13 +99,13 @@ namespace UnityEngine
 		static void Awake(MonoBehaviour mb)
 		{
 			mb.m_Awoken = true;
-			Messages.Call(mb, "Awake", null);
+			Messages.Call(mb, "Awake");
 		}
 
 		static void Enable(MonoBehaviour mb)
 		{
 			mb.m_OnEnableCalled = true;
-			Messages.Call(mb, "OnEnable", null);
+			Messages.Call(mb, "OnEnable");
 		}
 
 		static void Disable(MonoBehaviour mb)
@@ -116,7 +113,17 @@ namespace UnityEngine
 			if (!mb.m_OnEnableCalled)
 				return;
 			mb.m_OnEnableCalled = false;
-			Messages.Call(mb, "OnDisable", null);
+			Messages.Call(mb, "OnDisable");
+		}
+
+		/// <summary>After go's activeSelf or parent changed: Activate or Deactivate if activeInHierarchy changed from was.</summary>
+		internal static void ActiveChanged(GameObject go, bool was)
+		{
+			bool now = go.activeInHierarchy;
+			if (!was && now)
+				Activate(go);
+			else if (was && !now)
+				Deactivate(go);
 		}
 
 		/// <summary>go became active in the hierarchy: Awake and OnEnable down its tree.</summary>
@@ -197,9 +204,7 @@ namespace UnityEngine
 				if (c is MonoBehaviour mb)
 				{
 					Disable(mb);
-					mb.StopAllCoroutines();
-					if (mb.m_Awoken)
-						Messages.Call(mb, "OnDestroy", null);
+					Destroying(mb);
 					s_Behaviours.Remove(mb);
 				}
 				c.m_Destroyed = true;
@@ -216,11 +221,7 @@ namespace UnityEngine
 				return;
 			foreach (Component c in go.m_Components.ToArray())
 				if (c is MonoBehaviour mb && !mb.m_Destroyed)
-				{
-					mb.StopAllCoroutines();
-					if (mb.m_Awoken)
-						Messages.Call(mb, "OnDestroy", null);
-				}
+					Destroying(mb);
 			foreach (Transform child in go.m_Transform.m_Children.ToArray())
 				DestroyTree(child.m_GameObject);
 			go.m_Destroyed = true;
@@ -231,6 +232,14 @@ namespace UnityEngine
 					s_Behaviours.Remove(mb);
 			}
 			s_Objects.Remove(go);
+		}
+
+		/// <summary>mb is about to be destroyed: its coroutines stop and, if it woke, OnDestroy runs.</summary>
+		static void Destroying(MonoBehaviour mb)
+		{
+			mb.StopAllCoroutines();
+			if (mb.m_Awoken)
+				Messages.Call(mb, "OnDestroy");
 		}
 
 		static void RunDestroys()
@@ -291,7 +300,7 @@ namespace UnityEngine
 				if (mb.m_Started || mb.m_Destroyed || !mb.isActiveAndEnabled)
 					continue;
 				mb.m_Started = true;
-				object r = Messages.Call(mb, "Start", null);
+				object r = Messages.Call(mb, "Start");
 				if (r is System.Collections.IEnumerator e && !mb.m_Destroyed)
 					Coroutine.Start(mb, e, null);
 			}
@@ -301,7 +310,7 @@ namespace UnityEngine
 		{
 			foreach (MonoBehaviour mb in s_Behaviours.ToArray())
 				if (mb.m_Started && !mb.m_Destroyed && mb.isActiveAndEnabled)
-					Messages.Call(mb, message, null);
+					Messages.Call(mb, message);
 		}
 
 		#endregion

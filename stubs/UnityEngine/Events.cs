@@ -1,46 +1,12 @@
-// Stand-in for UnityEngine.Events: UnityEvent and UnityEvent<T0> with listeners added in code.
+// Stand-in for UnityEngine.Events: UnityEvent<T0>, whose listeners are wired in the Inspector; scenes are not
+// written here, so none is wired and Invoke calls nothing.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine.Events
 {
-	public delegate void UnityAction();
-
-	public delegate void UnityAction<T0>(T0 arg0);
-
-	[Serializable]
-	public class UnityEvent
-	{
-		List<UnityAction> m_Listeners = new List<UnityAction>();
-
-		public void AddListener(UnityAction call) { m_Listeners.Add(call); }
-
-		public void RemoveListener(UnityAction call) { m_Listeners.Remove(call); }
-
-		public void RemoveAllListeners() { m_Listeners.Clear(); }
-
-		public void Invoke()
-		{
-			foreach (UnityAction a in m_Listeners.ToArray())
-				a();
-		}
-	}
-
 	[Serializable]
 	public abstract class UnityEvent<T0>
 	{
-		List<UnityAction<T0>> m_Listeners = new List<UnityAction<T0>>();
-
-		public void AddListener(UnityAction<T0> call) { m_Listeners.Add(call); }
-
-		public void RemoveListener(UnityAction<T0> call) { m_Listeners.Remove(call); }
-
-		public void RemoveAllListeners() { m_Listeners.Clear(); }
-
-		public void Invoke(T0 arg0)
-		{
-			foreach (UnityAction<T0> a in m_Listeners.ToArray())
-				a(arg0);
-		}
+		public void Invoke(T0 arg0) { }
 	}
 }

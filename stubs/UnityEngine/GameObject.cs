@@ -11,13 +11,10 @@ namespace UnityEngine
 		internal bool m_ActiveSelf = true;
 		internal bool m_Asset;			// a template (loaded prefab, or an object being built): not in the scene
 		internal bool m_DontDestroy;
-		internal string m_Scene;
 
 		public GameObject() : this("New Game Object") { }
 
-		public GameObject(string name) : this(name, new Type[0]) { }
-
-		public GameObject(string name, params Type[] components)
+		public GameObject(string name)
 		{
 			this.name = name;
 			m_Transform = new Transform();
@@ -28,10 +25,7 @@ namespace UnityEngine
 				m_Asset = true;
 				Engine.s_BuildList.Add(this);
 			}
-			m_Scene = SceneManagement.SceneManager.s_ActiveName;
 			Engine.s_Objects.Add(this);
-			foreach (Type t in components)
-				AddComponent(t);
 		}
 
 		public Transform transform { get { return m_Transform; } }
@@ -43,8 +37,6 @@ namespace UnityEngine
 		public bool isStatic { get; set; }
 
 		public string tag { get; set; } = "Untagged";
-
-		public SceneManagement.Scene scene { get { return new SceneManagement.Scene(m_Scene); } }
 
 		#region Activation
 
@@ -67,11 +59,7 @@ namespace UnityEngine
 				return;
 			bool was = activeInHierarchy;
 			m_ActiveSelf = value;
-			bool now = activeInHierarchy;
-			if (!was && now)
-				Engine.Activate(this);
-			else if (was && !now)
-				Engine.Deactivate(this);
+			Engine.ActiveChanged(this, was);
 		}
 
 		#endregion
@@ -80,7 +68,7 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
-		public Component AddComponent(Type componentType) { return Engine.AddComponent(this, componentType, true); }
+		public Component AddComponent(Type componentType) { return Engine.AddComponent(this, componentType); }
 
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
 
@@ -92,25 +80,10 @@ namespace UnityEngine
 			return null;
 		}
 
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in m_Components)
-				if (!c.m_Destroyed && c.GetType().Name == type)
-					return c;
-			return null;
-		}
-
 		public T[] GetComponents<T>()
 		{
 			List<T> list = new List<T>();
 			Collect(typeof(T), list, false, true);
-			return list.ToArray();
-		}
-
-		public Component[] GetComponents(Type type)
-		{
-			List<Component> list = new List<Component>();
-			Collect(type, list, false, true);
 			return list.ToArray();
 		}
 
@@ -123,15 +96,6 @@ namespace UnityEngine
 			return list.Count > 0 ? list[0] : default(T);
 		}
 
-		public Component GetComponentInChildren(Type type) { return GetComponentInChildren<Component>(type, false); }
-
-		T GetComponentInChildren<T>(Type type, bool includeInactive)
-		{
-			List<T> list = new List<T>();
-			Collect(type, list, true, includeInactive);
-			return list.Count > 0 ? list[0] : default(T);
-		}
-
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 
 		public T[] GetComponentsInChildren<T>(bool includeInactive)
@@ -139,19 +103,6 @@ namespace UnityEngine
 			List<T> list = new List<T>();
 			Collect(typeof(T), list, true, includeInactive);
 			return list.ToArray();
-		}
-
-		public T GetComponentInParent<T>()
-		{
-			for (Transform t = m_Transform; t != null; t = t.m_Parent)
-			{
-				if (!t.m_GameObject.activeInHierarchy)
-					continue;
-				Component c = t.m_GameObject.GetComponent(typeof(T));
-				if (c != null)
-					return (T)(object)c;
-			}
-			return default(T);
 		}
 
 		internal void Collect<T>(Type type, List<T> list, bool children, bool includeInactive)
@@ -171,35 +122,16 @@ namespace UnityEngine
 
 		#region Messages
 
-		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-
-		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-
 		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
 			bool received = false;
 			foreach (Component c in m_Components.ToArray())
-				if (c is MonoBehaviour mb && !mb.m_Destroyed && Messages.Send(mb, methodName, value, true))
+				if (c is MonoBehaviour mb && !mb.m_Destroyed && Messages.Send(mb, methodName, value))
 					received = true;
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
-
-		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-
-		public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-		{
-			if (!activeInHierarchy)
-				return;
-			SendMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
-			foreach (Transform child in m_Transform.m_Children.ToArray())
-				child.m_GameObject.BroadcastMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
 		}
 
 		#endregion

@@ -109,7 +109,7 @@ namespace UnityEngine
 		{
 			foreach (MonoBehaviour mb in Engine.s_Behaviours.ToArray())
 				if (!mb.m_Destroyed)
-					Messages.Call(mb, "OnApplicationQuit", null);
+					Messages.Call(mb, "OnApplicationQuit");
 		}
 
 		#endregion

@@ -31,24 +31,19 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls the message without an argument; answers what it returned.</summary>
-		internal static object Call(MonoBehaviour mb, string name, object arg)
+		internal static object Call(MonoBehaviour mb, string name)
 		{
 			MethodInfo[] m = Find(mb.GetType(), name);
-			if (m[0] == null && m[1] == null)
-				return null;
-			return Invoke(mb, m[0] != null && arg == null ? m[0] : (m[1] ?? m[0]), arg);
+			MethodInfo pick = m[0] ?? m[1];
+			return pick == null ? null : Invoke(mb, pick, null);
 		}
 
 		/// <summary>SendMessage: one-parameter method gets value; a method without parameters ignores it.</summary>
-		internal static bool Send(MonoBehaviour mb, string name, object value, bool hasValue)
+		internal static bool Send(MonoBehaviour mb, string name, object value)
 		{
 			MethodInfo[] m = Find(mb.GetType(), name);
-			MethodInfo pick = null;
+			MethodInfo pick = m[0] ?? m[1];
 			if (m[1] != null && (value == null ? !m[1].GetParameters()[0].ParameterType.IsValueType : m[1].GetParameters()[0].ParameterType.IsInstanceOfType(value)))
-				pick = m[1];
-			else if (m[0] != null)
-				pick = m[0];
-			else if (m[1] != null)
 				pick = m[1];
 			if (pick == null)
 				return false;

@@ -51,9 +51,7 @@ namespace UnityEngine
 				Engine.DestroyLater(obj, t);
 		}
 
-		public static void DestroyImmediate(Object obj) { DestroyImmediate(obj, false); }
-
-		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
+		public static void DestroyImmediate(Object obj)
 		{
 			if (obj)
 				Engine.DestroyNow(obj);
@@ -76,8 +74,6 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original, Transform parent) { return Clone.Make(original, parent, false, Vector3.zero, Quaternion.identity); }
 
-		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) { return Clone.Make(original, parent, false, Vector3.zero, Quaternion.identity, instantiateInWorldSpace); }
-
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone.Make(original, null, true, position, rotation); }
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) { return Clone.Make(original, parent, true, position, rotation); }
@@ -87,8 +83,6 @@ namespace UnityEngine
 		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Instantiate((Object)original, parent); }
 
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Instantiate((Object)original, position, rotation); }
-
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object { return (T)Instantiate((Object)original, position, rotation, parent); }
 
 		#endregion
 

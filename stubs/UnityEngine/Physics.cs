@@ -49,27 +49,16 @@ namespace UnityEngine
 
 	public class SphereCollider : Collider
 	{
-		public Vector3 center { get; set; } = Vector3.zero;
 		public float radius { get; set; } = 0.5f;
 
 		internal override void LocalBox(out Vector3 c, out Vector3 s)
 		{
-			c = center;
+			c = Vector3.zero;
 			s = Vector3.one * (radius * 2f);
 		}
 	}
 
-	public class MeshCollider : Collider
-	{
-		public Mesh sharedMesh { get; set; }
-		public bool convex { get; set; }
-
-		internal override void LocalBox(out Vector3 c, out Vector3 s)
-		{
-			c = sharedMesh == null ? Vector3.zero : sharedMesh.bounds.center;
-			s = sharedMesh == null ? Vector3.one : sharedMesh.bounds.size;
-		}
-	}
+	public class MeshCollider : Collider { }
 
 	public class Rigidbody : Component
 	{
@@ -79,11 +68,7 @@ namespace UnityEngine
 	{
 		internal Collider m_Collider;
 
-		public Collider collider { get { return m_Collider; } }
 		public Transform transform { get { return m_Collider == null ? null : m_Collider.transform; } }
-		public Vector3 point { get; internal set; }
-		public Vector3 normal { get; internal set; }
-		public float distance { get; internal set; }
 	}
 
 	public static class Physics
@@ -151,13 +136,7 @@ namespace UnityEngine
 				return;
 			foreach (Component c in to.gameObject.m_Components.ToArray())
 				if (c is MonoBehaviour mb && !mb.m_Destroyed && mb.m_Enabled)
-					Messages.Send(mb, message, other, true);
-		}
-
-		static Vector3 Clamp(Vector3 p, Bounds b)
-		{
-			Vector3 lo = b.center - b.extents, hi = b.center + b.extents;
-			return new Vector3(Mathf.Clamp(p.x, lo.x, hi.x), Mathf.Clamp(p.y, lo.y, hi.y), Mathf.Clamp(p.z, lo.z, hi.z));
+					Messages.Send(mb, message, other);
 		}
 
 		/// <summary>The colliders that the box meets along its way (sampled sweep of an axis-aligned box).</summary>
@@ -177,14 +156,9 @@ namespace UnityEngine
 				Bounds b = c.bounds;
 				for (float d = 0f; ; d += step)
 				{
-					float dist = Math.Min(d, maxDistance);
-					if (Overlap(new Bounds(center + dir * dist, size), b))
+					if (Overlap(new Bounds(center + dir * Math.Min(d, maxDistance), size), b))
 					{
-						RaycastHit h = new RaycastHit { m_Collider = c };
-						h.distance = dist;
-						h.point = Clamp(center + dir * dist, b);
-						h.normal = -dir;
-						hits.Add(h);
+						hits.Add(new RaycastHit { m_Collider = c });
 						break;
 					}
 					if (d >= maxDistance)

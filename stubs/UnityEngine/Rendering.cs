@@ -8,7 +8,6 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float orthographicSize { get; set; } = 5f;
-		public bool orthographic { get; set; }
 		public float fieldOfView { get; set; } = 60f;
 		public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 
@@ -32,11 +31,9 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Pixels per world unit at the given depth in front of the camera.</summary>
+		/// <summary>Pixels per world unit at the given depth in front of the (perspective) camera.</summary>
 		float PixelsPerUnit(float z)
 		{
-			if (orthographic)
-				return Screen.height / (2f * orthographicSize);
 			float d = Math.Max(Math.Abs(z), 0.001f);
 			return Screen.height / (2f * d * (float)Math.Tan(fieldOfView * 0.5f * Math.PI / 180.0));
 		}
@@ -74,7 +71,6 @@ namespace UnityEngine
 
 		public Texture mainTexture { get; set; }
 		public int renderQueue { get; set; } = 2000;
-		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 
 		public void SetColor(string name, Color value) { m_Colors[name] = value; }
 
@@ -85,8 +81,7 @@ namespace UnityEngine
 	{
 		Material m_Material;
 
-		public bool enabled { get; set; } = true;
-		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
+		public bool isVisible { get { return gameObject.activeInHierarchy; } }
 
 		public Material sharedMaterial
 		{
@@ -119,16 +114,11 @@ namespace UnityEngine
 		}
 
 		bool m_OwnMaterial;
-
-		public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
 	}
 
 	public class MeshRenderer : Renderer { }
 
-	public class SkinnedMeshRenderer : Renderer
-	{
-		public Mesh sharedMesh { get; set; }
-	}
+	public class SkinnedMeshRenderer : Renderer { }
 
 	public class Mesh : Object
 	{
@@ -137,83 +127,39 @@ namespace UnityEngine
 
 	public class MeshFilter : Component
 	{
-		Mesh m_Mesh;
-
-		public Mesh sharedMesh { get { return m_Mesh; } set { m_Mesh = value; } }
-
-		public Mesh mesh
-		{
-			get
-			{
-				if (m_Mesh == null)
-					m_Mesh = new Mesh();
-				return m_Mesh;
-			}
-			set { m_Mesh = value; }
-		}
+		public Mesh sharedMesh { get; set; }
 	}
 
-	public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
-
-	public class Texture : Object
-	{
-		public virtual int width { get; set; } = 2;
-		public virtual int height { get; set; } = 2;
-		public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-	}
+	public class Texture : Object { }
 
 	public class Texture2D : Texture
 	{
-		byte[] m_Data = new byte[0];
-
 		public Texture2D() { }
 
-		public Texture2D(int width, int height)
-		{
-			this.width = width;
-			this.height = height;
-		}
+		public Texture2D(int width, int height) { }
 
-		/// <summary>Keeps the bytes; a PNG's size is read from its header, anything else answers false.</summary>
+		/// <summary>Answers whether the bytes are a PNG (nothing is drawn, so they are not kept).</summary>
 		public bool LoadImage(byte[] data)
 		{
-			if (data == null || data.Length < 24 || data[0] != 0x89 || data[1] != (byte)'P')
-				return false;
-			m_Data = data;
-			width = (data[16] << 24) | (data[17] << 16) | (data[18] << 8) | data[19];
-			height = (data[20] << 24) | (data[21] << 16) | (data[22] << 8) | data[23];
-			return true;
+			return data != null && data.Length >= 24 && data[0] == 0x89 && data[1] == (byte)'P';
 		}
 	}
 
 	public class TextMesh : Component
 	{
 		public string text { get; set; } = "";
-		public Color color { get; set; } = Color.white;
 	}
 
 	public class ParticleSystem : Component
 	{
-		float m_StartTime = -1f;
-
 		public float duration { get; set; } = 1f;
 		public float startDelay { get; set; }
 		public float startLifetime { get; set; } = 1f;
-		public bool loop { get; set; }
 		public float time { get; set; }
-		public bool isPlaying { get { return m_StartTime >= 0f && (loop || Time.time - m_StartTime < startDelay + duration + startLifetime); } }
 
-		public void Play() { Play(true); }
+		public void Play() { }
 
-		public void Play(bool withChildren) { m_StartTime = Time.time; }
-
-		public void Stop() { Stop(true); }
-
-		public void Stop(bool withChildren) { m_StartTime = -1f; }
-
-		public void Clear() { Clear(true); }
-
-		public void Clear(bool withChildren) { }
+		public void Clear() { }
 
 		public void Simulate(float t, bool withChildren, bool restart) { time = t; }
 	}

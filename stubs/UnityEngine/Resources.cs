@@ -18,20 +18,16 @@ namespace UnityEngine
 
 		public TextAsset() { }
 
-		public TextAsset(string text) { m_Bytes = Encoding.UTF8.GetBytes(text ?? ""); }
-
 		internal TextAsset(byte[] bytes) { m_Bytes = bytes; }
 
-		public string text
-		{
-			get
-			{
-				string s = Encoding.UTF8.GetString(m_Bytes);
-				return s.Length > 0 && s[0] == '\uFEFF' ? s.Substring(1) : s;
-			}
-		}
+		public string text { get { return Decode(m_Bytes); } }
 
-		public byte[] bytes { get { return m_Bytes; } }
+		/// <summary>UTF-8 text without a leading byte-order mark.</summary>
+		internal static string Decode(byte[] bytes)
+		{
+			string s = Encoding.UTF8.GetString(bytes);
+			return s.Length > 0 && s[0] == '\uFEFF' ? s.Substring(1) : s;
+		}
 
 		public override string ToString() { return text; }
 	}
@@ -45,8 +41,8 @@ namespace UnityEngine
 		static Dictionary<string, Object> s_Cache = new Dictionary<string, Object>();
 		static Dictionary<string, Type> s_Types = new Dictionary<string, Type>();
 
-		/// <summary>The Resources folder; by default beside the running assemblies.</summary>
-		public static string Root { get; set; } = Path.Combine(AppContext.BaseDirectory, "Resources");
+		/// <summary>The Resources folder, beside the running assemblies.</summary>
+		static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
 
 		internal static void Clear() { s_Cache.Clear(); }
 
@@ -68,23 +64,6 @@ namespace UnityEngine
 			if (o != null)
 				s_Cache[key] = o;
 			return o;
-		}
-
-		public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
-
-		public static Object[] LoadAll(string path, Type systemTypeInstance)
-		{
-			List<Object> list = new List<Object>();
-			string dir = Path.Combine(Root, path);
-			if (!Directory.Exists(dir))
-				return list.ToArray();
-			foreach (string f in Directory.GetFiles(dir))
-			{
-				Object o = Load(Path.Combine(path, Path.GetFileNameWithoutExtension(f)).Replace('\\', '/'), systemTypeInstance);
-				if (o != null && !list.Contains(o))
-					list.Add(o);
-			}
-			return list.ToArray();
 		}
 
 		static string FindFile(string path, Type type)

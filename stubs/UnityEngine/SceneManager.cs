@@ -15,60 +15,35 @@ namespace UnityEngine.SceneManagement
 		internal Scene(string name) { m_Name = name; }
 
 		public string name { get { return m_Name; } }
-
-		public int buildIndex { get { return SceneManager.IndexOf(m_Name); } }
-
-		public bool isLoaded { get { return m_Name != null && SceneManager.s_Loaded.Contains(m_Name); } }
-
-		public bool IsValid() { return m_Name != null; }
 	}
 
 	public static class SceneManager
 	{
 		internal static string s_ActiveName;
-		internal static List<string> s_Loaded = new List<string>();
 		static List<KeyValuePair<string, LoadSceneMode>> s_Pending = new List<KeyValuePair<string, LoadSceneMode>>();
 		static List<AsyncOperation> s_PendingOps = new List<AsyncOperation>();
 
 		public static Scene GetActiveScene() { return new Scene(s_ActiveName); }
 
-		internal static int IndexOf(string name) { return new List<string>(Host.Scenes.Keys).IndexOf(name); }
-
-		static string NameOf(int index)
-		{
-			List<string> names = new List<string>(Host.Scenes.Keys);
-			return index >= 0 && index < names.Count ? names[index] : null;
-		}
-
 		public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
 
 		public static void LoadScene(string sceneName, LoadSceneMode mode) { s_Pending.Add(new KeyValuePair<string, LoadSceneMode>(sceneName, mode)); }
 
-		public static void LoadScene(int sceneBuildIndex) { LoadScene(NameOf(sceneBuildIndex), LoadSceneMode.Single); }
-
-		public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode) { LoadScene(NameOf(sceneBuildIndex), mode); }
-
-		public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
-
 		public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
 		{
 			AsyncOperation op = new AsyncOperation();
-			bool done = false;
 			int frame = Time.frameCount;
-			op.m_IsDone = () => done;
 			op.m_Load = () =>
 			{
-				if (done || Time.frameCount <= frame || !op.m_AllowSceneActivation)
+				if (op.m_Done || Time.frameCount <= frame || !op.allowSceneActivation)
 					return false;
 				LoadNow(sceneName, mode);
-				done = true;
+				op.m_Done = true;
 				return true;
 			};
 			s_PendingOps.Add(op);
 			return op;
 		}
-
-		public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode) { return LoadSceneAsync(NameOf(sceneBuildIndex), mode); }
 
 		internal static void RunPending()
 		{
@@ -97,10 +72,7 @@ namespace UnityEngine.SceneManagement
 				foreach (GameObject go in Engine.s_Objects.ToArray())
 					if (!go.m_Destroyed && !go.m_Asset && !go.m_DontDestroy && go.m_Transform.m_Parent == null)
 						Engine.DestroyNow(go);
-				s_Loaded.Clear();
-				s_ActiveName = sceneName;
 			}
-			s_Loaded.Add(sceneName);
 			string active = s_ActiveName;
 			s_ActiveName = sceneName;
 			Host.Log("scene: " + sceneName);
@@ -122,7 +94,6 @@ namespace UnityEngine.SceneManagement
 		internal static void Reset()
 		{
 			s_ActiveName = null;
-			s_Loaded.Clear();
 			s_Pending.Clear();
 			s_PendingOps.Clear();
 		}

@@ -7,7 +7,6 @@ namespace UnityEngine.SocialPlatforms
 	public interface IUserProfile
 	{
 		string userName { get; }
-		string id { get; }
 		Texture2D image { get; }
 	}
 
@@ -19,10 +18,8 @@ namespace UnityEngine.SocialPlatforms
 
 	public interface IScore
 	{
-		string leaderboardID { get; }
 		long value { get; }
 		int rank { get; }
-		string userID { get; }
 	}
 
 	public interface ISocialPlatform
@@ -37,7 +34,6 @@ namespace UnityEngine.SocialPlatforms
 	internal class LocalUser : ILocalUser
 	{
 		public string userName { get { return ""; } }
-		public string id { get { return "0"; } }
 		public Texture2D image { get { return null; } }
 		public bool authenticated { get { return false; } }
 

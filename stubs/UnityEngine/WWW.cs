@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 
 namespace UnityEngine
@@ -15,10 +14,6 @@ namespace UnityEngine
 		internal List<KeyValuePair<string, string>> m_Fields = new List<KeyValuePair<string, string>>();
 
 		public void AddField(string fieldName, string value) { m_Fields.Add(new KeyValuePair<string, string>(fieldName, value ?? "")); }
-
-		public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
-
-		public byte[] data { get { return new FormUrlEncodedContent(m_Fields).ReadAsByteArrayAsync().Result; } }
 	}
 
 	public class WWW : CustomYieldInstruction, IDisposable
@@ -28,14 +23,13 @@ namespace UnityEngine
 		Task m_Task;
 		byte[] m_Bytes;
 		string m_Error;
-
-		public string url { get; private set; }
+		string m_Url;
 
 		public WWW(string url) : this(url, (WWWForm)null) { }
 
 		public WWW(string url, WWWForm form)
 		{
-			this.url = url;
+			m_Url = url;
 			m_Task = Task.Run(() => Fetch(url, form));
 		}
 
@@ -77,20 +71,11 @@ namespace UnityEngine
 
 		public bool isDone { get { return m_Task.IsCompleted; } }
 
-		public float progress { get { return isDone ? 1f : 0f; } }
-
 		public string error { get { return isDone ? m_Error : null; } }
 
 		public byte[] bytes { get { return isDone && m_Bytes != null ? m_Bytes : new byte[0]; } }
 
-		public string text
-		{
-			get
-			{
-				string s = Encoding.UTF8.GetString(bytes);
-				return s.Length > 0 && s[0] == '\uFEFF' ? s.Substring(1) : s;
-			}
-		}
+		public string text { get { return TextAsset.Decode(bytes); } }
 
 		public Texture2D texture
 		{
@@ -102,7 +87,7 @@ namespace UnityEngine
 			}
 		}
 
-		public AudioClip GetAudioClip(bool threeD, bool stream, AudioType audioType) { return new AudioClip { name = Path.GetFileNameWithoutExtension(url) }; }
+		public AudioClip GetAudioClip(bool threeD, bool stream, AudioType audioType) { return new AudioClip { name = Path.GetFileNameWithoutExtension(m_Url) }; }
 
 		public void Dispose() { }
 	}

@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
 
-public class CashAndEnergyTests : AccountTest
+public class CashAndEnergyTests : GameTest
 {
 	[Fact]
 	public void CashShopPurchaseIsRefusedUnlessTheStoreCompletesIt()

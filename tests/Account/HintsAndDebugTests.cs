@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-public class HintsAndDebugTests : AccountTest
+public class HintsAndDebugTests : GameTest
 {
 	[Fact]
 	public void GarrisonTutorialDontShowAgainIsKept()

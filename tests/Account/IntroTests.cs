@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-public class IntroTests : AccountTest
+public class IntroTests : GameTest
 {
 	[Fact]
 	public void IntroPassesConsentOutsideTheEUAndOpensTheLobby()

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class KingdomTests : AccountTest
+public class KingdomTests : GameTest
 {
 	[Fact]
 	public void AccountRewardIsClaimedOnceAndOnlyWhenTheLevelIsReached()

@@ -9,7 +9,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-public class OptionsTests : AccountTest
+public class OptionsTests : GameTest
 {
 	PopupOption Options()
 	{
@@ -54,9 +54,7 @@ public class OptionsTests : AccountTest
 	[Fact]
 	public void LanguageChangeIsAskedSavedAndReloadsTheTitle()
 	{
-		PanelMain main = Garrison();
-		PopupOption option = Popup<PopupOption>();
-		Click(main.btnOption);
+		PopupOption option = Options();
 		UIToggle[] buttons = option.gridLanguage.GetComponentsInChildren<UIToggle>();
 		Assert.Equal("Korean", buttons[1].GetComponent<UILabel>().text);
 		Assert.True(buttons[0].value);

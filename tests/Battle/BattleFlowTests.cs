@@ -17,12 +17,12 @@ public class BattleFlowTests : BattleGameTest
 		PopupReadyForBattle ready = Popup<PopupReadyForBattle>();
 
 		Click(ready.btnEnableCash[0]);
-		Click(Popup<PopupMessageBoxYN>().btnOK);
+		Answer(true);
 		Assert.False(BattleManager.HaveBuff(eIN_GAME_BUFF.ABSORB));
 
 		GameManager.ACCOUNT.totalCash = GameManager.BATTLE_BUFF_PRICE;
 		Click(ready.btnEnableCash[0]);
-		Click(Popup<PopupMessageBoxYN>().btnOK);
+		Answer(true);
 		Assert.True(BattleManager.HaveBuff(eIN_GAME_BUFF.ABSORB));
 		Assert.Equal(0, GameManager.ACCOUNT.totalCash);
 		Assert.False(ready.btnEnableCash[0].gameObject.activeSelf);

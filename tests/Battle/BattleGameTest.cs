@@ -14,10 +14,6 @@ public abstract class BattleGameTest : GameTest
 		Load(GameManager.SCENE_BATTLE, 5f);
 	}
 
-	protected static bool IsActive<T>() where T : PopupBase { return PopupManager.IsActive<T>(); }
-
-	protected static T Popup<T>() where T : PopupBase { return PopupManager.GetInstance<T>(); }
-
 	/// <summary>Hits as a landed bullet does (BaseBullet.CheckTarget → TakeDamage), so the test decides who is hit and when.</summary>
 	protected static void Hit(BaseUnit from, BaseUnit target, int times = 1)
 	{

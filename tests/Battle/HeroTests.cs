@@ -1,17 +1,10 @@
 // Jobs 13-16 (choose or buy a hero, try a hero, hero info, level up with gold and materials) and issue 9 fix 2.
 using System.Linq;
-using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
 public class HeroTests : BattleGameTest
 {
-	void Garrison()
-	{
-		PlayerPrefs.SetInt("GARRISON_TUTORIAL", 1);
-		Load(GameManager.SCENE_GARRISON, 3f);
-	}
-
 	static UICharacterItem Hero<T>(string index) where T : PopupBase
 	{
 		return Popup<T>().GetComponentsInChildren<UICharacterItem>().First(i => i.dataRow.m_UniqueIndex == index);
@@ -20,7 +13,7 @@ public class HeroTests : BattleGameTest
 	[Fact]
 	public void BuyingAHeroWithCashUnlocksAndSelectsItOnlyWhenPaid()
 	{
-		Garrison();
+		Garrison(true);
 		Click("btnCharacter");
 		Assert.True(IsActive<PopupCharacterSelect>());
 		PopupCharacterSelect select = Popup<PopupCharacterSelect>();
@@ -29,13 +22,13 @@ public class HeroTests : BattleGameTest
 
 		// Short of cash: confirmed, but nothing is unlocked.
 		Click(select.btnBuy);
-		Click(Popup<PopupMessageBoxYN>().btnOK);
+		Answer(true);
 		Assert.NotEqual(eCHARACTER_STATE.UNLOCK, GameManager.CHARACTER.GetCharacterState("5"));
 		Assert.Equal("1", BattleManager.SELECT_CHARACTER);
 
 		GameManager.ACCOUNT.totalCash = price + 5;
 		Click(select.btnBuy);
-		Click(Popup<PopupMessageBoxYN>().btnOK);
+		Answer(true);
 		Assert.Equal(eCHARACTER_STATE.UNLOCK, GameManager.CHARACTER.GetCharacterState("5"));
 		Assert.Equal("5", BattleManager.SELECT_CHARACTER);
 		Assert.Equal(5, GameManager.ACCOUNT.totalCash);
@@ -50,7 +43,7 @@ public class HeroTests : BattleGameTest
 	[Fact]
 	public void TryingALockedHeroPlaysTheExperienceStageAtLevel30()
 	{
-		Garrison();
+		Garrison(true);
 		Click("btnCharacter");
 		Click(Hero<PopupCharacterSelect>("7").btnToggle);
 		Click(Popup<PopupCharacterSelect>().btnExperience, 5f);
@@ -67,7 +60,7 @@ public class HeroTests : BattleGameTest
 	{
 		// Arthur wears body armour (+100 HP, fixed value 2 on MAX_HP).
 		DataItem.SetItem("1", ePART_TYPE.BODY, new DataItem(1021, 0));
-		Garrison();
+		Garrison(true);
 		Click("btnCharacterInfo");
 		Assert.True(IsActive<PopupCharacterInfo>());
 		string shown = Popup<PopupCharacterInfo>().txtHp.text;
@@ -80,7 +73,7 @@ public class HeroTests : BattleGameTest
 	[Fact]
 	public void LevellingUpSpendsGoldAndMaterialsAndRefusesWhenShort()
 	{
-		Garrison();
+		Garrison(true);
 		Click("btnCharacterManagerment");
 		PopupCharacterSetting setting = Popup<PopupCharacterSetting>();
 		Assert.True(IsActive<PopupCharacterSetting>());

@@ -1,5 +1,4 @@
 // Job 17: holy-grail point upgrades and their reset.
-using UnityEngine;
 using Xunit;
 
 public class HolyGrailTests : BattleGameTest
@@ -7,9 +6,8 @@ public class HolyGrailTests : BattleGameTest
 	[Fact]
 	public void AnUpgradeSpendsPointsRaisesTheStatAndAResetRefundsForGems()
 	{
-		PlayerPrefs.SetInt("GARRISON_TUTORIAL", 1);
 		GameManager.SHOW_UPGRADE_GUIDE = false;
-		Load(GameManager.SCENE_GARRISON, 3f);
+		Garrison(true);
 		Click("btnCharacterUpgrade");
 		PopupCharacterUpgrade popup = Popup<PopupCharacterUpgrade>();
 		Assert.True(IsActive<PopupCharacterUpgrade>());

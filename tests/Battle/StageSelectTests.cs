@@ -8,8 +8,7 @@ public class StageSelectTests : GameTest
 {
 	void OpenStageList()
 	{
-		PlayerPrefs.SetInt("GARRISON_TUTORIAL", 1);
-		Load(GameManager.SCENE_GARRISON, 3f);
+		Garrison(true);
 		Click("btnBattle");
 		Assert.True(PopupManager.IsActive<PopupStageSelect1>());
 	}

@@ -5,34 +5,6 @@ using Xunit;
 /// <summary>Jobs B.5-9: camp view, unlock and build, finish/collect/rush, upgrade, demolish.</summary>
 public class BuildTests : GameTest
 {
-	static void Tap(Component c, float seconds = 0.5f)
-	{
-		Assert.True(c.gameObject.activeInHierarchy, c.name + " is not shown");
-		Click(c, seconds);
-	}
-
-	static void Tap(GameObject menu, string button) { Tap(menu.GetComponentsInChildren<UIButton>(true).First(b => b.name == button)); }
-
-	static UIBuildInfo Slot(int index)
-	{
-		return Object.FindObjectsOfType<UIBuildInfo>().Single(s => s.mIndex == index);
-	}
-
-	/// <summary>The garrison as the player reaches it, past the tutorial page.</summary>
-	void LoadGarrison()
-	{
-		Load("01_GarrisonScene", 4f);
-		Click("btnContinue");
-	}
-
-	static void Put(int slot, eBUILD_TYPE type, eBUILD_STATE state, int level = 1, int wave = 0)
-	{
-		GameManager.BUILD.SetType(slot, type);
-		GameManager.BUILD.SetState(slot, state);
-		GameManager.BUILD.SetLevel(slot, level);
-		GameManager.BUILD.SetWave(slot, wave);
-	}
-
 	static int Saved(string key) { return EncryptedPlayerPrefs.GetInt(key); }
 
 	[Fact]
@@ -40,7 +12,7 @@ public class BuildTests : GameTest
 	{
 		GameManager.review = eREVIEW.READY;
 		GameManager.ready_review = true;
-		Load("01_GarrisonScene", 4f);
+		Garrison();
 		Assert.NotNull(Find<BuildRoot>());
 		Assert.NotNull(Find<CampCamera>());
 		Assert.IsType<PanelMain>(PanelManager._ActivePanel);
@@ -49,33 +21,42 @@ public class BuildTests : GameTest
 		Assert.True(Slot(2).btnLock.gameObject.activeSelf);
 
 		Click("btnContinue");
-		Assert.True(PopupManager.IsActive<PopupMessageBoxYN>());
-		Tap(PopupManager.GetInstance<PopupMessageBoxYN>().btnOK);
+		Answer(true);
 		Assert.Equal((int)eREVIEW.OK, PlayerPrefs.GetInt("IS_REVIEW"));
 	}
 
 	[Fact]
-	public void UnlockedSlotIsBuiltAndTheMaterialsAreSpent()
+	public void UnlockedSlotIsBuiltOnlyWithItsMaterialsAndSpendsThem()
 	{
 		GameManager.ACCOUNT.accountLevel = 5;
 		GameManager.STAGE.SetStageState(1002, eSTAGE_STATE.CLEAR);
-		GameManager.AddMaterial(eITEM_INDEX.COIN, 1500);
+		GameManager.AddMaterial(eITEM_INDEX.COIN, 999);
 		GameManager.AddMaterial(eITEM_INDEX.MAT_205, 7);
 		GameManager.AddMaterial(eITEM_INDEX.MAT_202, 3);
-		LoadGarrison();
+		Garrison(true);
 
 		UIBuildInfo slot = Slot(2);
-		Tap(slot.btnUnLock);
+		Click(slot.btnUnLock);
 		Assert.Equal((int)eBUILD_STATE.BLANK, Saved("BUILD_STATE_2"));
 		PopupManager.CloseAll();
 		Assert.True(slot.goBtnAdd.activeSelf);
 
-		Tap(slot.btnAdd);
-		UIBuildListItem mill = Object.FindObjectsOfType<UIBuildListItem>().Single(i => i.mRow.m_Type == "GRAIN_MILL");
-		Tap(mill.btnBuy);
+		// One coin short of a grain mill: the popup offers the exchange shop, not Yes.
+		Click(slot.btnAdd);
+		Click(Object.FindObjectsOfType<UIBuildListItem>().Single(i => i.mRow.m_Type == "GRAIN_MILL").btnBuy);
 		PopupConstruction construction = PopupManager.GetInstance<PopupConstruction>();
+		Assert.False(construction.goCan.activeSelf);
+		Assert.True(construction.goCannot.activeSelf);
+		Click(construction.btnFailCancel);
+		Assert.Equal((int)eBUILD_STATE.BLANK, Saved("BUILD_STATE_2"));
+		Assert.Equal(999, Saved("TOTAL_MAT_COIN"));
+		PopupManager.CloseAll();
+
+		GameManager.AddMaterial(eITEM_INDEX.COIN, 501);
+		Click(slot.btnAdd);
+		Click(Object.FindObjectsOfType<UIBuildListItem>().Single(i => i.mRow.m_Type == "GRAIN_MILL").btnBuy);
 		Assert.True(construction.goCan.activeSelf);
-		Tap(construction.btnYes);
+		Click(construction.btnYes);
 
 		Assert.Equal((int)eBUILD_TYPE.GRAIN_MILL, Saved("BUILD_TYPE_2"));
 		Assert.Equal((int)eBUILD_STATE.CONSTRUCT, Saved("BUILD_STATE_2"));
@@ -88,37 +69,6 @@ public class BuildTests : GameTest
 	}
 
 	[Fact]
-	public void NothingIsBuiltOrUpgradedWithoutItsMaterials()
-	{
-		GameManager.ACCOUNT.accountLevel = 9;
-		GameManager.AddMaterial(eITEM_INDEX.COIN, 999);
-		GameManager.AddMaterial(eITEM_INDEX.MAT_205, 5);
-		GameManager.AddMaterial(eITEM_INDEX.MAT_202, 3);
-		Put(0, eBUILD_TYPE.EMPTY, eBUILD_STATE.BLANK);
-		Put(1, eBUILD_TYPE.GRAIN_MILL, eBUILD_STATE.COMPLETE);
-		LoadGarrison();
-
-		// One coin short of a grain mill: the popup offers the exchange shop, not Yes.
-		Tap(Slot(0).btnAdd);
-		Tap(Object.FindObjectsOfType<UIBuildListItem>().Single(i => i.mRow.m_Type == "GRAIN_MILL").btnBuy);
-		PopupConstruction construction = PopupManager.GetInstance<PopupConstruction>();
-		Assert.False(construction.goCan.activeSelf);
-		Assert.True(construction.goCannot.activeSelf);
-		Tap(construction.btnFailCancel);
-		Assert.Equal((int)eBUILD_STATE.BLANK, Saved("BUILD_STATE_0"));
-		Assert.Equal(999, Saved("TOTAL_MAT_COIN"));
-		PopupManager.CloseAll();
-
-		// The same for the upgrade of the mill in slot 1.
-		Tap(Slot(1).btnMenu);
-		Tap(Slot(1).menuProduct.goMenu, "btnUpgrade");
-		PopupUpgrade upgrade = PopupManager.GetInstance<PopupUpgrade>();
-		Assert.False(upgrade.goCan.activeSelf);
-		Assert.True(upgrade.goCannot.activeSelf);
-		Assert.Equal(1, Saved("BUILD_LEVEL_1"));
-	}
-
-	[Fact]
 	public void BuildingIsFinishedCollectedOrRushedWithCash()
 	{
 		Put(0, eBUILD_TYPE.GRAIN_MILL, eBUILD_STATE.CONSTRUCT);
@@ -126,9 +76,9 @@ public class BuildTests : GameTest
 		// Three battle waves finish the mill in slot 0 (m_BuildWave 3).
 		for (int i = 0; i < 3; ++i)
 			GameManager.BUILD.WaveUp();
-		LoadGarrison();
+		Garrison(true);
 
-		Tap(Slot(0).btnComplete);
+		Click(Slot(0).btnComplete);
 		Assert.Equal((int)eBUILD_STATE.COMPLETE, Saved("BUILD_STATE_0"));
 		Assert.Equal(0, Saved("BUILD_WAVE_0"));
 
@@ -136,23 +86,22 @@ public class BuildTests : GameTest
 		GameManager.BUILD.WaveUp();
 		GameManager.BUILD.WaveUp();
 		Put(1, eBUILD_TYPE.WOOD_MILL, eBUILD_STATE.CONSTRUCT);
-		LoadGarrison();
-		Tap(Slot(0).btnComplete, 2f);
+		Garrison(true);
+		Click(Slot(0).btnComplete, 2f);
 		Assert.Equal(5, Saved("TOTAL_MAT_MAT_202"));
 		Assert.Equal(0, Saved("BUILD_WAVE_0"));
 
 		// Rushing slot 1 costs 20 gems (m_CashBuild): refused with 19, paid with 39.
-		PopupMessageBoxYN yn = PopupManager.GetInstance<PopupMessageBoxYN>();
-		Tap(Slot(1).btnReadySoon);
-		Tap(yn.btnOK);
+		Click(Slot(1).btnReadySoon);
+		Answer(true);
 		Assert.Equal(19, Saved("TOTAL_MAT_CASH"));
 		Assert.Equal(0, Saved("BUILD_WAVE_1"));
 		Assert.Equal((int)eBUILD_STATE.CONSTRUCT, Saved("BUILD_STATE_1"));
 		Assert.False(Slot(1).goBuildComplete.activeSelf);
 
 		GameManager.ACCOUNT.totalCash = 39;
-		Tap(Slot(1).btnReadySoon);
-		Tap(yn.btnOK);
+		Click(Slot(1).btnReadySoon);
+		Answer(true);
 		Assert.Equal(19, Saved("TOTAL_MAT_CASH"));
 		Assert.Equal(3, Saved("BUILD_WAVE_1"));
 		Assert.True(Slot(1).goBuildComplete.activeSelf);
@@ -162,19 +111,28 @@ public class BuildTests : GameTest
 	public void UpgradeSpendsMaterialsOrCashAndRestartsConstruction()
 	{
 		GameManager.ACCOUNT.accountLevel = 9;
-		GameManager.AddMaterial(eITEM_INDEX.COIN, 2000);
+		GameManager.AddMaterial(eITEM_INDEX.COIN, 1999);
 		GameManager.AddMaterial(eITEM_INDEX.MAT_205, 10);
 		GameManager.AddMaterial(eITEM_INDEX.MAT_202, 6);
 		GameManager.ACCOUNT.totalCash = 39;
 		Put(0, eBUILD_TYPE.GRAIN_MILL, eBUILD_STATE.COMPLETE, 1, 1);
 		Put(1, eBUILD_TYPE.WOOD_MILL, eBUILD_STATE.COMPLETE);
-		LoadGarrison();
+		Garrison(true);
 
-		Tap(Slot(0).btnMenu);
-		Tap(Slot(0).menuProduct.goMenu, "btnUpgrade");
+		// One coin short: no Yes, and the level stays.
+		Click(Slot(0).btnMenu);
+		Click("btnUpgrade");
 		PopupUpgrade upgrade = PopupManager.GetInstance<PopupUpgrade>();
+		Assert.False(upgrade.goCan.activeSelf);
+		Assert.True(upgrade.goCannot.activeSelf);
+		Assert.Equal(1, Saved("BUILD_LEVEL_0"));
+		PopupManager.CloseAll();
+
+		GameManager.AddMaterial(eITEM_INDEX.COIN, 1);
+		Click(Slot(0).btnMenu);
+		Click("btnUpgrade");
 		Assert.True(upgrade.goCan.activeSelf);
-		Tap(upgrade.btnYes);
+		Click(upgrade.btnYes);
 		Assert.Equal(2, Saved("BUILD_LEVEL_0"));
 		Assert.Equal((int)eBUILD_STATE.CONSTRUCT, Saved("BUILD_STATE_0"));
 		Assert.Equal(0, Saved("BUILD_WAVE_0"));
@@ -183,18 +141,18 @@ public class BuildTests : GameTest
 		Assert.Equal(0, Saved("TOTAL_MAT_MAT_202"));
 
 		// With cash (40 gems for level 2): refused with 39, paid with 40.
-		Tap(Slot(1).btnMenu);
-		Tap(Slot(1).menuProduct.goMenu, "btnUpgrade");
-		Tap(upgrade.btnBuildCash);
+		Click(Slot(1).btnMenu);
+		Click("btnUpgrade");
+		Click(upgrade.btnBuildCash);
 		Assert.True(PopupManager.IsActive<PopupMessageBoxYN>());
 		Assert.Equal(1, Saved("BUILD_LEVEL_1"));
 		Assert.Equal(39, Saved("TOTAL_MAT_CASH"));
 		PopupManager.CloseAll();
 
 		GameManager.ACCOUNT.totalCash = 40;
-		Tap(Slot(1).btnMenu);
-		Tap(Slot(1).menuProduct.goMenu, "btnUpgrade");
-		Tap(upgrade.btnBuildCash);
+		Click(Slot(1).btnMenu);
+		Click("btnUpgrade");
+		Click(upgrade.btnBuildCash);
 		Assert.Equal(2, Saved("BUILD_LEVEL_1"));
 		Assert.Equal(0, Saved("TOTAL_MAT_CASH"));
 	}
@@ -203,13 +161,13 @@ public class BuildTests : GameTest
 	public void DemolishLeavesAnEmptySlotToBuildOn()
 	{
 		Load("00_TitleScene");
-		LoadGarrison();
+		Garrison(true);
 		UIBuildInfo slot = Slot(0);
 		Assert.Equal(eBUILD_TYPE.ARMOR_SHOP, slot.mType);
 
-		Tap(slot.btnMenu);
-		Tap(slot.menuStore.goMenu, "btnDestroy");
-		Tap(PopupManager.GetInstance<PopupDistroy>().btnYes);
+		Click(slot.btnMenu);
+		Click("btnDestroy");
+		Click(PopupManager.GetInstance<PopupDistroy>().btnYes);
 		Assert.Equal((int)eBUILD_TYPE.EMPTY, Saved("BUILD_TYPE_0"));
 		Assert.Equal((int)eBUILD_STATE.BLANK, Saved("BUILD_STATE_0"));
 		Assert.True(slot.goBtnAdd.activeSelf);

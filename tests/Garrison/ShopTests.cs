@@ -7,23 +7,11 @@ using Xunit;
 /// <summary>Jobs C.10-12: weapon/armor shop, medal shop, colosseum entry; spending refused when short.</summary>
 public class ShopTests : GameTest
 {
-	static void Tap(Component c, float seconds = 0.5f)
-	{
-		Assert.True(c.gameObject.activeInHierarchy, c.name + " is not shown");
-		Click(c, seconds);
-	}
-
-	static UIBuildInfo Slot(int index)
-	{
-		return Object.FindObjectsOfType<UIBuildInfo>().Single(s => s.mIndex == index);
-	}
-
-	/// <summary>Opens the garrison past its tutorial page, then the slot's menu and one of its buttons.</summary>
+	/// <summary>Opens the garrison (its tutorial seen), then the slot's menu and one of its buttons.</summary>
 	void OpenFromSlot(int index, string button)
 	{
-		Load("01_GarrisonScene", 4f);
-		Click("btnContinue");
-		Tap(Slot(index).btnMenu);
+		Garrison(true);
+		Click(Slot(index).btnMenu);
 		Click(button);
 	}
 
@@ -33,60 +21,49 @@ public class ShopTests : GameTest
 	}
 
 	[Fact]
-	public void WeaponShopBuyIsRefusedWhenShortAndEquipsWhenPaid()
+	public void WeaponShopBuyIsRefusedWhenShortEquipsWhenPaidAndSurvivesAReload()
 	{
 		Load("00_TitleScene");
 		OpenFromSlot(1, "btnShop");
 		PopupWeaponShop shop = PopupManager.GetInstance<PopupWeaponShop>();
 		Assert.True(PopupManager.IsActive<PopupWeaponShop>());
 		Assert.Equal(8, ShopList().Count(i => i.itemData.hasData));
+		var before = ShopList().Select(i => (i.itemData.mItemIndex, i.itemData.mBonus)).ToList();
+		Assert.False(string.IsNullOrEmpty(EncryptedPlayerPrefs.GetString(PopupWeaponShop.MakeSaveKey(eBUILD_TYPE.WEAPON_SHOP, 1, 1))));
 
 		// A premium item (slot 0, the chosen hero's) with no gems, then a coin item one coin short.
 		UIWeaponListItem premium = ShopList()[0];
-		Tap(premium.btnBG);
-		Tap(shop.btnBuy);
+		Click(premium.btnBG);
+		Click(shop.btnBuy);
 		UIWeaponListItem item = ShopList().Skip(2).First(i => i.dataRow.m_UnitStyle == BattleManager.SELECT_CHARACTER);
+		int slot = item.itemSlot, index = item.itemData.mItemIndex, bonus = item.itemData.mBonus;
 		GameManager.ACCOUNT.totalCoin = item.coinPrice - 1;
-		Tap(item.btnBG);
-		Tap(shop.btnBuy);
+		Click(item.btnBG);
+		Click(shop.btnBuy);
 		Assert.Equal(0, EncryptedPlayerPrefs.GetInt("TOTAL_MAT_CASH"));
 		Assert.Equal(item.coinPrice - 1, EncryptedPlayerPrefs.GetInt("TOTAL_MAT_COIN"));
-		Assert.False(GameManager.IsSoldOut(1, 0) || GameManager.IsSoldOut(1, item.itemSlot));
+		Assert.False(GameManager.IsSoldOut(1, 0) || GameManager.IsSoldOut(1, slot));
 		Assert.False(DataItem.GetItem(item.dataRow.m_UnitStyle, (ePART_TYPE)item.dataRow.m_Part).hasData);
 
 		GameManager.ACCOUNT.totalCoin = item.coinPrice + 5;
-		Tap(shop.btnBuy);
+		Click(shop.btnBuy);
 		Assert.Equal(5, EncryptedPlayerPrefs.GetInt("TOTAL_MAT_COIN"));
-		Assert.Equal(1, PlayerPrefs.GetInt("SHOP_SOLD_OUT_1_" + item.itemSlot));
+		Assert.Equal(1, PlayerPrefs.GetInt("SHOP_SOLD_OUT_1_" + slot));
 		Assert.True(item.goSoldOut.activeSelf);
-		Assert.Equal(item.itemData.mItemIndex, DataItem.GetItem(item.dataRow.m_UnitStyle, (ePART_TYPE)item.dataRow.m_Part).mItemIndex);
+		Assert.Equal(index, DataItem.GetItem(item.dataRow.m_UnitStyle, (ePART_TYPE)item.dataRow.m_Part).mItemIndex);
 		Assert.True(PopupManager.IsActive<PopupPaid>());
 		Assert.False(shop.btnBuy.isEnabled);
-	}
 
-	[Fact]
-	public void WeaponShopListAndEquippedItemSurviveAReload()
-	{
-		Load("00_TitleScene");
-		GameManager.ACCOUNT.totalCoin = 100000;
-		OpenFromSlot(1, "btnShop");
-		var before = ShopList().Select(i => (i.itemData.mItemIndex, i.itemData.mBonus)).ToList();
-		Assert.False(string.IsNullOrEmpty(EncryptedPlayerPrefs.GetString(PopupWeaponShop.MakeSaveKey(eBUILD_TYPE.WEAPON_SHOP, 1, 1))));
-		UIWeaponListItem item = ShopList().Skip(2).First(i => i.dataRow.m_UnitStyle == BattleManager.SELECT_CHARACTER);
-		int slot = item.itemSlot, index = item.itemData.mItemIndex, bonus = item.itemData.mBonus;
-		Tap(item.btnBG);
-		Tap(PopupManager.GetInstance<PopupWeaponShop>().btnBuy);
-
+		// The list, the sold-out mark and the equipped item survive a reload.
 		OpenFromSlot(1, "btnShop");
 		Assert.Equal(before, ShopList().Select(i => (i.itemData.mItemIndex, i.itemData.mBonus)).ToList());
 		Assert.True(ShopList()[slot].goSoldOut.activeSelf);
-
 		DataItem equipped = DataItem.GetItem(item.dataRow.m_UnitStyle, (ePART_TYPE)item.dataRow.m_Part);
 		Assert.Equal(index, equipped.mItemIndex);
 		Assert.Equal(bonus, equipped.mBonus);
 		// Choosing the same item again shows it as the one equipped.
-		PopupWeaponShop shop = PopupManager.GetInstance<PopupWeaponShop>();
-		Tap(ShopList()[slot].btnBG);
+		shop = PopupManager.GetInstance<PopupWeaponShop>();
+		Click(ShopList()[slot].btnBG);
 		Assert.True(shop.goEquipOn.activeSelf);
 		Assert.Equal(equipped.mRow.ToValueString(bonus), shop.txtEquipStat.text);
 	}
@@ -94,8 +71,7 @@ public class ShopTests : GameTest
 	[Fact]
 	public void MedalShopSpendsMedalsOnlyWhenThereAreEnough()
 	{
-		GameManager.BUILD.SetType(0, eBUILD_TYPE.COLOSSEUM);
-		GameManager.BUILD.SetState(0, eBUILD_STATE.COMPLETE);
+		Put(0, eBUILD_TYPE.COLOSSEUM, eBUILD_STATE.COMPLETE);
 		OpenFromSlot(0, "btnColosseumShop");
 		PopupColosseumShop shop = PopupManager.GetInstance<PopupColosseumShop>();
 		Assert.True(PopupManager.IsActive<PopupColosseumShop>());
@@ -103,14 +79,14 @@ public class ShopTests : GameTest
 		int reward = item.dataRow.m_ItemIndex, count = item.itemCount, price = item.itemPrice;
 
 		GameManager.ACCOUNT.totalMedal = price - 1;
-		Tap(item.btnBG);
-		Tap(shop.btnBuy);
+		Click(item.btnBG);
+		Click(shop.btnBuy);
 		Assert.Equal(price - 1, EncryptedPlayerPrefs.GetInt("TOTAL_MAT_MEDAL"));
 		Assert.Equal(0, GameManager.GetMaterial((eITEM_INDEX)reward));
 		Assert.False(item.isSoldOut);
 
 		GameManager.ACCOUNT.totalMedal = price;
-		Tap(shop.btnBuy);
+		Click(shop.btnBuy);
 		Assert.Equal(0, EncryptedPlayerPrefs.GetInt("TOTAL_MAT_MEDAL"));
 		Assert.Equal(count, EncryptedPlayerPrefs.GetInt("TOTAL_MAT_" + (eITEM_INDEX)reward));
 		Assert.Equal(1, EncryptedPlayerPrefs.GetInt("SHOP_LIST_MEDAL_0_1_0"));
@@ -121,20 +97,19 @@ public class ShopTests : GameTest
 	[Fact]
 	public void ColosseumEntryNeedsEnergyThenStartsItsBattle()
 	{
-		GameManager.BUILD.SetType(0, eBUILD_TYPE.COLOSSEUM);
-		GameManager.BUILD.SetState(0, eBUILD_STATE.COMPLETE);
+		Put(0, eBUILD_TYPE.COLOSSEUM, eBUILD_STATE.COMPLETE);
 		GameManager.UseEnergy(GameManager.MAX_ENERGY - 1);
 		OpenFromSlot(0, "btnColosseumEnter");
 		PopupColosseumEnter enter = PopupManager.GetInstance<PopupColosseumEnter>();
 		Assert.Equal("-2", enter.txtEnergyCost.text);
 
 		// One energy left of the two it costs: the charge popup instead of the battle.
-		Tap(enter.btnStart);
+		Click(enter.btnStart);
 		Assert.True(PopupManager.IsActive<PopupADEnergyCharge>());
 		Assert.Equal("01_GarrisonScene", SceneManager.GetActiveScene().name);
 
 		GameManager.FullEnergy();
-		Tap(enter.btnStart, 0.1f);
+		Click(enter.btnStart, 0.1f);
 		Assert.Equal("02_BattleScene", SceneManager.GetActiveScene().name);
 		Assert.Equal(10003, BattleManager.SELECT_STAGE);
 		Assert.Equal(GameManager.MAX_ENERGY - 2, GameManager.GetEnergy());

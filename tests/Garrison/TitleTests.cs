@@ -2,31 +2,30 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>Jobs A.1-4: start game, consent, opening, quit.</summary>
+/// <summary>Jobs A.1-4: boot and start game, consent, opening, quit.</summary>
 public class TitleTests : GameTest
 {
-	static void Tap(Component c, float seconds = 0.5f)
-	{
-		Assert.True(c.gameObject.activeInHierarchy, c.name + " is not shown");
-		Click(c, seconds);
-	}
-
 	[Fact]
-	public void StartPlaysTheOpeningOnceThenGoesToTheGarrison()
+	public void BootLoadsTheTitleWhoseStartPlaysTheOpeningOnceThenGoesToTheGarrison()
 	{
 		Host.CreateSceneObject("InitScene", null, typeof(InitScene));
 		Run(1f);
+		Assert.Equal("00_TitleScene", SceneManager.GetActiveScene().name);
+		// The first play seeds the two shops.
+		Assert.Equal(eBUILD_TYPE.ARMOR_SHOP, GameManager.BUILD.GetType(0));
+		Assert.Equal(eBUILD_TYPE.WEAPON_SHOP, GameManager.BUILD.GetType(1));
+		Assert.Equal(eBUILD_STATE.COMPLETE, GameManager.BUILD.GetState(0));
 		PanelTitle title = Find<PanelTitle>();
 		Assert.False(title.btnStart.enabled);
 		Run(2f);
 		Assert.True(title.btnStart.enabled);
 
-		Tap(title.btnStart);
+		Click(title.btnStart);
 		Assert.Equal("04_OpeningScene", SceneManager.GetActiveScene().name);
 		Assert.Equal(0, PlayerPrefs.GetInt("SHOW_OPENNING", 1));
 
 		Load("00_TitleScene", 3f);
-		Tap(Find<PanelTitle>().btnStart);
+		Click(Find<PanelTitle>().btnStart);
 		Assert.Equal("01_GarrisonScene", SceneManager.GetActiveScene().name);
 	}
 
@@ -52,11 +51,11 @@ public class TitleTests : GameTest
 		PopupAccessTerms terms = PopupManager.GetInstance<PopupAccessTerms>();
 		Assert.True(PopupManager.IsActive<PopupAccessTerms>());
 
-		Tap(terms.tgAccess0);
+		Click(terms.tgAccess0);
 		Assert.True(PopupManager.IsActive<PopupAccessTerms>());
 		Assert.False(Find<PanelTitle>().btnStart.enabled);
 
-		Tap(terms.tgAccess1);
+		Click(terms.tgAccess1);
 		Assert.False(PopupManager.IsActive<PopupAccessTerms>());
 		Assert.Equal(1, PlayerPrefs.GetInt("ACCESS_TERMS_KOR"));
 		Assert.True(Find<PanelTitle>().btnStart.enabled);
@@ -113,11 +112,11 @@ public class TitleTests : GameTest
 		PopupExit exit = PopupManager.GetInstance<PopupExit>();
 		Assert.True(PopupManager.IsActive<PopupExit>());
 		Assert.Equal(STR.SYS_POPUP_GAME_EXIT, exit.txtMessage.text);
-		Tap(exit.btnMoreGame);
+		Click(exit.btnMoreGame);
 		Assert.False(PopupManager.IsActive<PopupExit>());
 		Assert.True(PopupManager.IsActive<PopupMoreGame>());
 
-		Load("01_GarrisonScene", 4f);
+		Garrison();
 		PopupManager.CloseAll();
 		Host.PressKey(KeyCode.Escape);
 		Run(0.2f);

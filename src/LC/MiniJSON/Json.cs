@@ -8,8 +8,8 @@ using System.Text.Json;
 namespace LC.MiniJSON
 {
 	/// <summary>
-	/// JSON to and from plain objects: Dictionary&lt;string,object&gt;, List&lt;object&gt;, long, double,
-	/// string, bool and null.
+	/// JSON text to plain objects (Dictionary&lt;string,object&gt;, List&lt;object&gt;, long, double,
+	/// string, bool and null), and maps of numbers back to JSON text.
 	/// </summary>
 	public static class Json
 	{
@@ -74,24 +74,12 @@ namespace LC.MiniJSON
 		{
 			if (value == null)
 				sb.Append("null");
-			else if (value is string || value is char)
-				SerializeString(value.ToString(), sb);
-			else if (value is bool)
-				sb.Append((bool)value ? "true" : "false");
+			else if (value is string)
+				SerializeString((string)value, sb);
 			else if (value is IDictionary)
 				SerializeObject((IDictionary)value, sb);
-			else if (value is IList)
-				SerializeArray((IList)value, sb);
-			else if (value is float)
-				sb.Append(((float)value).ToString("R", CultureInfo.InvariantCulture));
-			else if (value is double || value is decimal)
-				sb.Append(Convert.ToDouble(value).ToString("R", CultureInfo.InvariantCulture));
-			else if (value is Enum)
-				sb.Append(Convert.ToInt64(value));
-			else if (value is IConvertible)
-				sb.Append(Convert.ToString(value, CultureInfo.InvariantCulture));
 			else
-				SerializeString(value.ToString(), sb);
+				sb.Append(Convert.ToString(value, CultureInfo.InvariantCulture));
 		}
 
 		static void SerializeObject(IDictionary dict, StringBuilder sb)
@@ -108,20 +96,6 @@ namespace LC.MiniJSON
 				first = false;
 			}
 			sb.Append('}');
-		}
-
-		static void SerializeArray(IList list, StringBuilder sb)
-		{
-			bool first = true;
-			sb.Append('[');
-			foreach (object item in list)
-			{
-				if (!first)
-					sb.Append(',');
-				SerializeValue(item, sb);
-				first = false;
-			}
-			sb.Append(']');
 		}
 
 		static void SerializeString(string s, StringBuilder sb)

@@ -32,9 +32,6 @@ namespace UnityEngine
 		public static Color operator +(Color a, Color b) { return new Color(a.r + b.r, a.g + b.g, a.b + b.b, a.a + b.a); }
 		public static Color operator -(Color a, Color b) { return new Color(a.r - b.r, a.g - b.g, a.b - b.b, a.a - b.a); }
 
-		public static bool operator ==(Color lhs, Color rhs) { return lhs.Equals(rhs); }
-		public static bool operator !=(Color lhs, Color rhs) { return !lhs.Equals(rhs); }
-
 		public bool Equals(Color other) { return r.Equals(other.r) && g.Equals(other.g) && b.Equals(other.b) && a.Equals(other.a); }
 		public override bool Equals(object other) { return other is Color && Equals((Color)other); }
 		public override int GetHashCode() { return HashCode.Combine(r, g, b, a); }

@@ -25,7 +25,7 @@ namespace UnityEngine.Purchasing
 		public ConfigurationBuilder AddProduct(string id, ProductType type)
 		{
 			m_Products.RemoveAll(p => p.id == id);
-			m_Products.Add(new ProductDefinition(id, type));
+			m_Products.Add(new ProductDefinition(id));
 			return this;
 		}
 	}
