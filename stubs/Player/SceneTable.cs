@@ -65,6 +65,8 @@ public static class SceneTable
 	{
 		KeepSDKManager();
 		GarrisonScene scene = Add<GarrisonScene>("GarrisonScene", null);
+		// Nothing in code creates it: it reports achievements once a player is signed in.
+		Add<AchievementSystem>("AchievementSystem", null);
 		Transform ui = UIRootAndCamera();
 		Transform panels = Manager(ui, typeof(PanelManager), typeof(PanelLoading), typeof(PanelMain));
 		WirePanelMain(panels.GetComponentInChildren<PanelMain>(true));
