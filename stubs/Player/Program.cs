@@ -3,9 +3,12 @@
 // key NAME, click NAME, wait SECONDS, screen, quit; a line starting with # is a comment. Scene loads and
 // Debug.LogError lines are printed by Host.Log.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Text;
+using System.Threading;
 using UnityEngine;
 
 public static class Program
@@ -28,11 +31,22 @@ public static class Program
 		Host.LoadScene(first);
 		Host.RunSeconds(SECONDS_AFTER_COMMAND);
 
-		string line;
-		while (!Host.QuitRequested && (line = Console.In.ReadLine()) != null)
+		// Typed at a terminal, the game keeps running at its frame rate between commands; read from a file or
+		// a pipe, frames run only after each command, so a script's run repeats.
+		BlockingCollection<string> lines = new BlockingCollection<string>();
+		TextReader input = new StreamReader(Console.OpenStandardInput());
+		new Thread(() => { string l; while ((l = input.ReadLine()) != null) lines.Add(l); lines.CompleteAdding(); })
+			{ IsBackground = true }.Start();
+		while (!Host.QuitRequested && !lines.IsCompleted)
 		{
-			if (!Command(line.Trim()))
-				break;
+			string line;
+			if (lines.TryTake(out line, Console.IsInputRedirected ? Timeout.Infinite : (int)(Time.STEP * 1000)))
+			{
+				if (!Command(line.Trim()))
+					break;
+			}
+			else if (!lines.IsCompleted)
+				Host.Frame();
 		}
 		Host.ApplicationQuit();
 		return 0;
