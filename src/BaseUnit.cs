@@ -607,7 +607,7 @@ public class BaseUnit : MonoBehaviour
 
 	public void PlayAnimation(string key, bool isLoop = false, QueueMode queue = QueueMode.PlayNow)
 	{
-		// A repeat request for the current clip is ignored unless forced; a missing clip leaves
+		// A repeat request for the current clip is ignored unless isLoop is set; a missing clip leaves
 		// playAnimationName unchanged.
 		if(playAnimationName == key && isLoop == false) return;
 		AnimationClip clip = animation.GetClip(key);

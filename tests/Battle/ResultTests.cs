@@ -1,4 +1,4 @@
-// Job 28's buttons (Retry, Next) and issue 9 fix 5, and the code's own path for a missing table row.
+// Job 28's buttons (Retry, Next, double reward) and issue 9 fix 5, and the code's own path for a missing table row.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -56,5 +56,33 @@ public class ResultTests : BattleGameTest
 		Assert.Contains("level max", Popup<PopupResult>().txtCharacterExp.text);
 		Click(Popup<PopupResult>().btnNext);
 		Assert.False(IsActive<PopupStageSelect2>());
+	}
+
+	[Fact]
+	public void TheDoubleRewardPaysAgainOnlyAfterALoadedAd()
+	{
+		StartBattle(1004);
+		KillAll();
+		PopupResult result = Popup<PopupResult>();
+		int coin = GameManager.ACCOUNT.totalCoin;
+		int material = GameManager.GetMaterial(BattleManager.stageDropMaterial);
+		Assert.True(coin > 0 && material > 0, "coin and material were picked up");
+
+		// No ad loaded: the ad fails and nothing is paid twice.
+		Click(result.btnBonus2X);
+		PopupADView view = Popup<PopupADView>();
+		Assert.True(IsActive<PopupADView>());
+		Click(view.btnDoubleShow);
+		Assert.Equal(STR.POPUP_AD_FAIL, Message);
+		OK();
+		Assert.Equal(coin, GameManager.ACCOUNT.totalCoin);
+
+		GoogleMobileAds.Api.RewardBasedVideoAd.Instance.TestLoad();
+		Click(result.btnBonus2X);
+		Click(view.btnDoubleShow);
+		Assert.Equal(2 * coin, GameManager.ACCOUNT.totalCoin);
+		Assert.Equal(2 * material, GameManager.GetMaterial(BattleManager.stageDropMaterial));
+		Assert.False(result.btnBonus2X.gameObject.activeSelf);
+		Assert.Empty(Errors);
 	}
 }
