@@ -46,7 +46,7 @@ public abstract class GameTest : IDisposable
 				|| x.Namespace != null && (x.Namespace.StartsWith("Google") || x.Namespace.StartsWith("UnityEngine.Purchasing")));
 			var types = new HashSet<Type>();
 			foreach (Type t in typeof(GameManager).Assembly.GetTypes().Concat(stubs))
-				for (Type b = t; b != null && b.Assembly != typeof(MonoBehaviour).Assembly; b = b.BaseType)
+				for (Type b = t; b != null && (b == t || b.Assembly != typeof(MonoBehaviour).Assembly); b = b.BaseType)
 					if (!b.ContainsGenericParameters)
 						types.Add(b);
 			foreach (Type t in types)
