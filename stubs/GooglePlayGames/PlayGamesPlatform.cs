@@ -1,10 +1,12 @@
-// Stand-in for GooglePlayGames.PlayGamesPlatform (Google Play Games plugin 0.9.x). Nobody is ever signed in:
-// Authenticate answers false, reports answer false, leaderboard data is not valid, the UIs show nothing.
-// Activate makes it Social.Active. Its user is the engine stand-in's signed-out LocalUser.
+// Stand-in for GooglePlayGames.PlayGamesPlatform and PlayGamesLocalUser (Google Play Games plugin 0.9.x). Nobody is
+// signed in: Authenticate answers false, reports answer false, leaderboard data is not valid, the UIs show nothing,
+// and the saved games answer AuthenticationError. Only a test's own call to TestSignIn signs a player in, for the
+// saved games. Activate makes it Social.Active.
 using System;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
 using GooglePlayGames.BasicApi;
+using GooglePlayGames.BasicApi.SavedGame;
 
 namespace GooglePlayGames
 {
@@ -12,7 +14,7 @@ namespace GooglePlayGames
 	{
 		static readonly PlayGamesPlatform s_Instance = new PlayGamesPlatform();
 
-		readonly ILocalUser m_LocalUser = new LocalUser();
+		readonly PlayGamesLocalUser m_LocalUser = new PlayGamesLocalUser();
 
 		PlayGamesPlatform()
 		{
@@ -33,6 +35,14 @@ namespace GooglePlayGames
 		}
 
 		public ILocalUser localUser { get { return m_LocalUser; } }
+
+		public ISavedGameClient SavedGame { get { return new SavedGameClient(m_LocalUser.m_PlayerId); } }
+
+		// For tests only: signs the player in, as if the player had chosen that account.
+		public void TestSignIn(string playerId)
+		{
+			m_LocalUser.m_PlayerId = playerId;
+		}
 
 		public void SignOut()
 		{
@@ -63,6 +73,21 @@ namespace GooglePlayGames
 
 		public void ShowLeaderboardUI()
 		{
+		}
+	}
+
+	public class PlayGamesLocalUser : ILocalUser
+	{
+		internal string m_PlayerId;
+
+		public string userName { get { return ""; } }
+		public Texture2D image { get { return null; } }
+		public bool authenticated { get { return m_PlayerId != null; } }
+
+		public void Authenticate(Action<bool> callback)
+		{
+			if (callback != null)
+				callback(authenticated);
 		}
 	}
 }
