@@ -1,7 +1,8 @@
 // Stand-in for NGUI 3.x controls and input (UIWidgetContainer, UIGrid, UIButtonColor, UIButton, UIToggle,
 // UIProgressBar, UISlider, UIScrollBar, UIInput, UIScrollView, UIDragScrollView, UICenterOnChild, UIDragDropItem,
 // UIEventListener, UICamera, NGUITools). Controls hold their values; UIGrid lays out its active children;
-// UICamera.Notify sends a message that UIEventListener and UIToggle receive, as a tap does in NGUI.
+// UICamera.Notify sends a message that UIEventListener and UIToggle receive, as a tap does in NGUI; UICamera.IsHit
+// tells whether a touch reaches an object.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -343,6 +344,21 @@ public class UICamera : MonoBehaviour
 	void OnDisable()
 	{
 		s_List.Remove(this);
+	}
+
+	/// <summary>
+	/// Whether a touch on the object reaches it, as NGUI's raycast decides: its widget must be enabled and not
+	/// faded out; an object without one, not under a faded-out widget or panel.
+	/// </summary>
+	public static bool IsHit(GameObject go)
+	{
+		if (!NGUITools.GetActive(go))
+			return false;
+		UIWidget w = go.GetComponent<UIWidget>();
+		if (w != null)
+			return w.enabled && w.finalAlpha > 0.001f;
+		UIRect rect = NGUITools.FindInParents<UIRect>(go);
+		return rect == null || rect.finalAlpha > 0.001f;
 	}
 
 	/// <summary>

@@ -5,6 +5,18 @@ using UnityEngine;
 public abstract class UIRect : MonoBehaviour
 {
 	public abstract float alpha { get; set; }
+
+	/// <summary>
+	/// The alpha as drawn: multiplied by that of the nearest widget or panel above.
+	/// </summary>
+	public float finalAlpha
+	{
+		get
+		{
+			UIRect parent = (transform.parent != null) ? NGUITools.FindInParents<UIRect>(transform.parent.gameObject) : null;
+			return (parent != null) ? parent.finalAlpha * alpha : alpha;
+		}
+	}
 }
 
 public class UIWidget : UIRect

@@ -124,33 +124,36 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		static HashSet<KeyCode> s_Pending = new HashSet<KeyCode>();
+		static Dictionary<KeyCode, int> s_Pending = new Dictionary<KeyCode, int>();
 		static HashSet<KeyCode> s_Down = new HashSet<KeyCode>();
-		static HashSet<KeyCode> s_Up = new HashSet<KeyCode>();
+		static HashSet<KeyCode> s_Last = new HashSet<KeyCode>();
 
 		public static bool GetKey(KeyCode key) { return s_Down.Contains(key); }
-		public static bool GetKeyDown(KeyCode key) { return s_Down.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return s_Up.Contains(key); }
+		public static bool GetKeyDown(KeyCode key) { return s_Down.Contains(key) && !s_Last.Contains(key); }
+		public static bool GetKeyUp(KeyCode key) { return s_Last.Contains(key) && !s_Down.Contains(key); }
 		public static float GetAxis(string axisName) { return 0f; }
 
-		/// <summary>The host presses a key: it is down (and held) for the next frame, up in the one after.</summary>
-		internal static void Press(KeyCode key) { lock (s_Pending) s_Pending.Add(key); }
+		/// <summary>The host presses a key: it is down (and held) for the next frames, up in the one after.</summary>
+		internal static void Press(KeyCode key, int frames) { lock (s_Pending) s_Pending[key] = frames; }
 
 		internal static void NextFrame()
 		{
-			s_Up = s_Down;
+			s_Last = s_Down;
+			s_Down = new HashSet<KeyCode>();
 			lock (s_Pending)
-			{
-				s_Down = new HashSet<KeyCode>(s_Pending);
-				s_Pending.Clear();
-			}
+				foreach (KeyCode key in new List<KeyCode>(s_Pending.Keys))
+				{
+					s_Down.Add(key);
+					if (--s_Pending[key] <= 0)
+						s_Pending.Remove(key);
+				}
 		}
 
 		internal static void Reset()
 		{
 			s_Pending.Clear();
 			s_Down.Clear();
-			s_Up.Clear();
+			s_Last.Clear();
 		}
 	}
 }

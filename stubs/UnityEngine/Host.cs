@@ -99,10 +99,17 @@ namespace UnityEngine
 		/// <summary>Runs frames until that much unscaled time has passed.</summary>
 		public static void RunSeconds(float seconds)
 		{
-			Run(Math.Max(1, (int)Math.Ceiling(seconds / Time.STEP - 0.001)));
+			Run(Frames(seconds));
 		}
 
-		public static void PressKey(KeyCode key) { Input.Press(key); }
+		/// <summary>The frames that run in that much unscaled time (at least one).</summary>
+		public static int Frames(float seconds)
+		{
+			return Math.Max(1, (int)Math.Ceiling(seconds / Time.STEP - 0.001));
+		}
+
+		/// <summary>Holds the key down for that many frames (one: a press).</summary>
+		public static void PressKey(KeyCode key, int frames = 1) { Input.Press(key, frames); }
 
 		/// <summary>As the player does when it closes: OnApplicationQuit to every live behaviour.</summary>
 		public static void ApplicationQuit()
