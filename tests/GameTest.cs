@@ -26,7 +26,7 @@ public abstract class GameTest : IDisposable
 		SceneTable.Fill();
 	}
 
-	public void Dispose()
+	public virtual void Dispose()
 	{
 		Host.Reset(DataFolder);
 		if (Directory.Exists(DataFolder))

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.AndroidJavaObject/AndroidJavaClass: a plain device. Calls answer a plain object,
-// "" for strings and default otherwise; an app lookup (getLaunchIntentForPackage) answers none (not installed).
+// "" for strings and default otherwise; the network country (getNetworkCountryIso) is PROGRAM_COUNTRY, else "";
+// an app lookup (getLaunchIntentForPackage) answers none (not installed).
 using System;
 
 namespace UnityEngine
@@ -11,7 +12,7 @@ namespace UnityEngine
 		static ReturnType Answer<ReturnType>(string methodName)
 		{
 			if (typeof(ReturnType) == typeof(string))
-				return (ReturnType)(object)"";
+				return (ReturnType)(object)(methodName == "getNetworkCountryIso" ? Application.s_Country ?? "" : "");
 			if (typeof(ReturnType) == typeof(AndroidJavaObject) && methodName != "getLaunchIntentForPackage")
 				return (ReturnType)(object)new AndroidJavaObject(methodName);
 			return default(ReturnType);

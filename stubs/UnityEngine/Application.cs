@@ -1,5 +1,7 @@
 // Stand-in for UnityEngine.Time, Application, Screen, Input, KeyCode, Handheld and their enums.
-// Time is a fixed step per frame (no wall clock); input keys come from the host.
+// Time is a fixed step per frame (no wall clock); input keys come from the host. The device settings PROGRAM_SERVER
+// (a URL on this machine: the network is reachable and WWW sends other hosts there) and PROGRAM_COUNTRY (the network
+// country) are unset by default: no network, no country.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -58,13 +60,18 @@ namespace UnityEngine
 	public static class Application
 	{
 		static string s_DataFolder;
+		internal static string s_Server = Environment.GetEnvironmentVariable("PROGRAM_SERVER");
+		internal static string s_Country = Environment.GetEnvironmentVariable("PROGRAM_COUNTRY");
 
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 		public static bool isPlaying { get { return true; } }
 		public static string identifier { get { return "com.program.game"; } }
 		public static string version { get { return "1.0.0"; } }
 		public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
-		public static NetworkReachability internetReachability { get { return NetworkReachability.NotReachable; } }
+		public static NetworkReachability internetReachability
+		{
+			get { return string.IsNullOrEmpty(s_Server) ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork; }
+		}
 		public static int targetFrameRate { get; set; } = -1;
 		public static string dataPath { get { return AppContext.BaseDirectory.TrimEnd('/', '\\'); } }
 

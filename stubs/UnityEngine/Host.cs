@@ -114,7 +114,15 @@ namespace UnityEngine
 
 		#endregion
 
-		/// <summary>Back to a fresh player: no objects, scenes, coroutines, time or input; PlayerPrefs in dataFolder.</summary>
+		/// <summary>The device settings PROGRAM_SERVER and PROGRAM_COUNTRY (null: unset).</summary>
+		public static void Device(string server, string country)
+		{
+			Application.s_Server = server;
+			Application.s_Country = country;
+		}
+
+		/// <summary>Back to a fresh player: no objects, scenes, coroutines, time or input; PlayerPrefs in dataFolder;
+		/// the device settings unset.</summary>
 		public static void Reset(string dataFolder)
 		{
 			foreach (GameObject go in Engine.s_Objects.ToArray())
@@ -129,6 +137,7 @@ namespace UnityEngine
 			Social.Reset();
 			Resources.Clear();
 			Application.SetDataFolder(dataFolder);
+			Device(null, null);
 			PlayerPrefs.Reload();
 			QuitRequested = false;
 			UseInvariantCulture();

@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.WWW and WWWForm: file:// reads the file; http(s) goes through HttpClient on a
-// background task, but only to this machine (127.0.0.1 / localhost): other hosts answer the error Unity gives
-// when the host cannot be resolved, since no other network is reachable here.
+// background task, but only to this machine (127.0.0.1 / localhost): a request for another host goes to the server
+// that PROGRAM_SERVER names, with its path, query and form (as a hosts file would point that host here); without
+// it, other hosts answer the error Unity gives when the host cannot be resolved.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -51,6 +52,8 @@ namespace UnityEngine
 					return;
 				}
 				Uri uri = new Uri(url);
+				if (!uri.IsLoopback && !string.IsNullOrEmpty(Application.s_Server))
+					uri = new Uri(new Uri(Application.s_Server), uri.PathAndQuery);
 				if (!uri.IsLoopback)
 				{
 					m_Error = "Cannot resolve destination host";

@@ -1,10 +1,4 @@
 // Jobs 33-36 (options: settings, language, cloud save, support and the Mobi door check) and coupons.
-using System;
-using System.Collections.Generic;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -93,74 +87,19 @@ public class OptionsTests : GameTest
 	}
 
 	[Fact]
-	public void MobiDoorGrantsTheServersAnswerAndNothingWhenTheServerIsAway()
+	public void ContactOpensTheHelpPageAndMobiDoorGivesNothingWithoutTheServer()
 	{
 		PopupOption option = Options();
 
 		Click(option.btnContact);
 		Assert.Contains("open url: https://support.example/hc/en-us", Log);
 
-		// No server: the check's error path.
+		// No server: the check's error path (PublisherServerTests pays a grant).
 		Click(option.btnMobiDoor);
 		RunUntil(() => Message != null);
 		Assert.Equal(STR.SYS_POPUP_MOBI_DOOR_REQUEST_EMPTY, Message);
 		Assert.Equal(0, GameManager.ACCOUNT.totalCash);
-		OK();
-
-		// A server on this machine that has 30 gems for the player.
-		TcpListener server = new TcpListener(IPAddress.Loopback, 0);
-		server.Start();
-		string request = null;
-		Thread thread = new Thread(() => { try { request = AnswerOnce(server, "30"); } catch (Exception) { } });
-		thread.Start();
-		Common.velrovoDoor_URL = "http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port + "/GameReward.aspx";
-		try
-		{
-			Click(option.btnMobiDoor);
-			RunUntil(() => Message != null);
-		}
-		finally
-		{
-			thread.Join(5000);
-			server.Stop();
-		}
-		Assert.Equal(30, GameManager.ACCOUNT.totalCash);
-		Assert.Equal(STR.SYS_POPUP_MOBI_DOOR_REQUEST_OK.Replace("[#CASH]", "30"), Message);
-		Assert.StartsWith("POST /GameReward.aspx", request);
-		Assert.Contains("idx=" + SDKManager.VELROVO.UserID + "&gameid=" + Common.velrovoGameID, request);
-		Assert.Equal(12, SDKManager.VELROVO.UserID.Length);
 		Assert.Empty(Errors);
-	}
-
-	/// <summary>Serves one HTTP request with the body given; answers the request's text.</summary>
-	static string AnswerOnce(TcpListener server, string body)
-	{
-		using (TcpClient client = server.AcceptTcpClient())
-		using (NetworkStream stream = client.GetStream())
-		{
-			StringBuilder text = new StringBuilder();
-			byte[] buffer = new byte[4096];
-			while (true)
-			{
-				int n = stream.Read(buffer, 0, buffer.Length);
-				if (n <= 0)
-					break;
-				text.Append(Encoding.ASCII.GetString(buffer, 0, n));
-				string s = text.ToString();
-				int head = s.IndexOf("\r\n\r\n");
-				if (head < 0)
-					continue;
-				int length = 0;
-				foreach (string line in s.Substring(0, head).Split("\r\n"))
-					if (line.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase))
-						length = int.Parse(line.Substring(15).Trim());
-				if (s.Length >= head + 4 + length)
-					break;
-			}
-			byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n" + body);
-			stream.Write(reply, 0, reply.Length);
-			return text.ToString();
-		}
 	}
 
 	[Fact]
