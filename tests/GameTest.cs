@@ -108,7 +108,7 @@ public abstract class GameTest : IDisposable
 
 	protected static void Run(float seconds) { Host.RunSeconds(seconds); }
 
-	/// <summary>Runs frames until the condition holds; a web request finishes on its own thread, in real time.</summary>
+	/// <summary>Runs frames until the condition holds.</summary>
 	protected static void RunUntil(Func<bool> done)
 	{
 		for (int i = 0; i < 500 && !done(); ++i)

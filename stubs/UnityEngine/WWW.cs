@@ -72,7 +72,8 @@ namespace UnityEngine
 
 		public override bool keepWaiting { get { return !isDone; } }
 
-		public bool isDone { get { return m_Task.IsCompleted; } }
+		/// <summary>Asked, a request waits for its answer (from this machine only), so runs repeat frame by frame.</summary>
+		public bool isDone { get { m_Task.Wait(); return true; } }
 
 		public string error { get { return isDone ? m_Error : null; } }
 

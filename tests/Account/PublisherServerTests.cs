@@ -4,7 +4,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class PublisherServerTests : GameTest
@@ -50,7 +49,7 @@ public class PublisherServerTests : GameTest
 	{
 		Garrison(true);
 		Click("btnCommunity");
-		RunUntil(() => IsActive<PopupMoreGame>());
+		Run(1f);
 		Assert.Equal(new[] { "com.example.brickfarm", "com.example.moonrunner", "com.example.tinychef" },
 			MoreGameManager.Instance.moreGamePackages.ConvertAll(p => p.aosPackage));
 		Assert.Equal(3, Popup<PopupMoreGame>().GetComponentsInChildren<MoreGameItemContainer>().Length);
@@ -63,13 +62,11 @@ public class PublisherServerTests : GameTest
 		Click(Garrison().btnOption);
 		File.WriteAllText(m_Grants, Common.velrovoGameID + " " + SDKManager.VELROVO.UserID + " 30\n");
 		Click(Popup<PopupOption>().btnMobiDoor);
-		RunUntil(() => Message != null);
 		Assert.Equal(STR.SYS_POPUP_MOBI_DOOR_REQUEST_OK.Replace("[#CASH]", "30"), Message);
 		Assert.Equal(30, GameManager.ACCOUNT.totalCash);
 		OK();
 
 		Click(Popup<PopupOption>().btnMobiDoor);
-		RunUntil(() => Message != null);
 		Assert.Equal(STR.SYS_POPUP_MOBI_DOOR_REQUEST_EMPTY, Message);
 		Assert.Equal(30, GameManager.ACCOUNT.totalCash);
 		Assert.Empty(Errors);
