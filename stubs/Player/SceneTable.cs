@@ -3,6 +3,7 @@
 // must be specific (list items, prefab templates, arrays with entries, buttons wired in the editor) is set here.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -74,7 +75,7 @@ public static class SceneTable
 			typeof(PopupADEnergyCharge), typeof(PopupADView), typeof(PopupBuilding), typeof(PopupCashShop),
 			typeof(PopupCharacterInfo), typeof(PopupCharacterLevelUp), typeof(PopupCharacterSelect),
 			typeof(PopupCharacterSetting), typeof(PopupCharacterUpgrade), typeof(PopupCharacterUpgradeGuide),
-			typeof(PopupCharacterUpgradeReset), typeof(PopupColosseumEnter), typeof(PopupColosseumShop),
+			typeof(PopupCharacterUpgradeReset), typeof(PopupCheat), typeof(PopupColosseumEnter), typeof(PopupColosseumShop),
 			typeof(PopupConstruction), typeof(PopupDistroy), typeof(PopupEnterCoupon), typeof(PopupExit),
 			typeof(PopupGoodsGuide), typeof(PopupKingdomBonus), typeof(PopupKingdomInfo), typeof(PopupLoading),
 			typeof(PopupMessageBox), typeof(PopupMessageBoxYN), typeof(PopupMoreGame), typeof(PopupOption),
@@ -282,6 +283,8 @@ public static class SceneTable
 		foreach (PopupBase p in popups.GetComponentsInChildren<PopupBase>(true))
 		{
 			Transform t = p.transform;
+			if (p.GetType().GetField("uiEquips") != null)
+				EquipSlots(p);
 			if (p is PopupBuilding building)
 				building.prefabListItem = Template(t, "prefabListItem", typeof(UIBuildListItem));
 			else if (p is PopupConstruction construction)
@@ -306,9 +309,13 @@ public static class SceneTable
 				setting.prefabCharacterIcon = Template(t, "prefabCharacterIcon", typeof(UICharacterItem));
 				setting.prefabSkillListItem = Template(t, "prefabSkillListItem", typeof(UISkillListItem));
 				setting.prefabUpgradeItem = Template(t, "prefabUpgradeItem", typeof(UICharacterUpgradeListItem));
+				setting.mCardList = UpgradeCards(t, out setting.goCardList, out setting.girdCardList);
 			}
 			else if (p is PopupCharacterUpgrade upgrade)
+			{
 				upgrade.prefabUpgradeItem = Template(t, "prefabUpgradeItem", typeof(UICharacterUpgradeListItem));
+				upgrade.mCardList = UpgradeCards(t, out upgrade.goCardList, out upgrade.girdCardList);
+			}
 			else if (p is PopupKingdomBonus bonus)
 				bonus.prefabItem = Template(t, "prefabItem", typeof(UIKingdomBonusListItem));
 			else if (p is PopupKingdomInfo info)
@@ -322,12 +329,91 @@ public static class SceneTable
 			}
 			else if (p is PopupWeaponShop shop)
 				shop.prefabItem = Template(t, "prefabItem", typeof(UIWeaponListItem));
+			else if (p is PopupColosseumShop medals)
+			{
+				// Slots 0 to 2 and the special slot 3 (UIMedalListItem.isSpecial).
+				for (int i = 0; i < 4; ++i)
+					medals.mItemList.Add(Add<UIMedalListItem>("mItemList" + i, t));
+			}
+			else if (p is PopupUpgrade raise)
+			{
+				// Yes shows with goCan, pay-with-cash with goCannot (too few materials).
+				raise.goCan = Obj("goCan", t);
+				raise.btnYes = Add<UIButton>("btnYes", raise.goCan.transform);
+				raise.goCannot = Obj("goCannot", t);
+				raise.btnBuildCash = Add<UIButton>("btnBuildCash", raise.goCannot.transform);
+			}
+			else if (p is PopupReadyForBattle ready)
+				BuffCards(ready);
+			else if (p is PopupResult result)
+			{
+				// Retry with a defeat, Retry and Next with a clear.
+				result.goTopRetry = Obj("goTopRetry", t);
+				result.goTopRetryNext = Obj("goTopRetryNext", t);
+				result.btnRetry = new UIButton[] { Add<UIButton>("btnRetry", result.goTopRetry.transform), Add<UIButton>("btnRetry", result.goTopRetryNext.transform) };
+				result.btnNext = Add<UIButton>("btnNext", result.goTopRetryNext.transform);
+			}
 			else if (p is PopupStageSelect1 stages)
 			{
 				GameObject page = Template(t, "prefabStageListItem", typeof(UIWidget), typeof(UIStageListItem));
 				page.GetComponent<UIStageListItem>().prefabStageButton = Template(page.transform, "prefabStageButton", typeof(UIStageButton));
 				stages.prefabStageListItem = page;
 			}
+		}
+	}
+
+	/// <summary>The equipment slots of a hero popup: one entry a part, in ePART_TYPE order, with the widgets it sets.</summary>
+	static void EquipSlots(PopupBase popup)
+	{
+		FieldInfo f = popup.GetType().GetField("uiEquips");
+		Type e = f.FieldType.GetGenericArguments()[0];
+		System.Collections.IList list = (System.Collections.IList)f.GetValue(popup);
+		foreach (ePART_TYPE part in Enum.GetValues(typeof(ePART_TYPE)))
+		{
+			Transform slot = Obj("uiEquips" + (int)part, popup.transform).transform;
+			object entry = Activator.CreateInstance(e);
+			foreach (FieldInfo w in e.GetFields())
+				w.SetValue(entry, Entry(w.FieldType, w.Name, slot));
+			list.Add(entry);
+		}
+	}
+
+	/// <summary>The holy-grail cards, one for each upgrade row a hero has, in the grid of the card list.</summary>
+	static List<UICharacterUpgradeCard> UpgradeCards(Transform parent, out GameObject cardList, out UIGrid grid)
+	{
+		cardList = Obj("goCardList", parent);
+		grid = Add<UIGrid>("girdCardList", cardList.transform);
+		List<UICharacterUpgradeCard> cards = new List<UICharacterUpgradeCard>();
+		Data_Cha_PointUpgradeList table = new Data_Cha_PointUpgradeList();
+		TableManager.LoadTable(TableManager.MEDIA_PATH + "Data_Cha_PointUpgrade", table);
+		int rows = table.m_Data.Values.GroupBy(r => r.m_Target).Max(g => g.Count());
+		for (int i = 0; i < rows; ++i)
+			cards.Add(Add<UICharacterUpgradeCard>("mCardList" + i, grid.transform));
+		return cards;
+	}
+
+	/// <summary>One card for each buff, indexed by eIN_GAME_BUFF, each holding its own labels and buttons.</summary>
+	static void BuffCards(PopupReadyForBattle ready)
+	{
+		int count = (int)eIN_GAME_BUFF.CLV_BONUS + 1;
+		ready.goCard = new GameObject[count];
+		ready.txtItemTitle = new UILabel[count];
+		ready.txtItemComment = new UILabel[count];
+		ready.txtCashCost = new UILabel[count];
+		ready.txtEnable = new UILabel[count];
+		ready.btnShowAds = new UIButton[count];
+		ready.btnEnableCash = new UIButton[count];
+		ready.btnEnabled = new UIButton[count];
+		for (int i = 0; i < count; ++i)
+		{
+			Transform card = (ready.goCard[i] = Obj("goCard" + i, ready.transform)).transform;
+			ready.txtItemTitle[i] = Add<UILabel>("txtItemTitle", card);
+			ready.txtItemComment[i] = Add<UILabel>("txtItemComment", card);
+			ready.txtCashCost[i] = Add<UILabel>("txtCashCost", card);
+			ready.txtEnable[i] = Add<UILabel>("txtEnable", card);
+			ready.btnShowAds[i] = Add<UIButton>("btnShowAds", card);
+			ready.btnEnableCash[i] = Add<UIButton>("btnEnableCash", card);
+			ready.btnEnabled[i] = Add<UIButton>("btnEnabled", card);
 		}
 	}
 
@@ -420,8 +506,7 @@ public static class SceneTable
 				System.Collections.IList v = (System.Collections.IList)f.GetValue(c);
 				if (v != null && v.Count > 0)
 					continue;
-				GameObject go = Obj(f.Name, c.transform, e == typeof(GameObject) ? new Type[0] : new[] { e });
-				object entry = e == typeof(GameObject) ? go : (object)go.GetComponent(e);
+				object entry = Entry(e, f.Name, c.transform);
 				if (t.IsArray)
 				{
 					Array a = Array.CreateInstance(e, 1);
@@ -435,6 +520,13 @@ public static class SceneTable
 					f.SetValue(c, v);
 				}
 			}
+	}
+
+	/// <summary>A named child answered as a GameObject or as its component of type t.</summary>
+	static object Entry(Type t, string name, Transform parent)
+	{
+		GameObject go = Obj(name, parent, t == typeof(GameObject) ? new Type[0] : new[] { t });
+		return t == typeof(GameObject) ? go : (object)go.GetComponent(t);
 	}
 
 	#endregion

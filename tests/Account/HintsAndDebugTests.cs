@@ -44,10 +44,10 @@ public class HintsAndDebugTests : GameTest
 	public void CheatPanelWorksOnlyWithItsKey()
 	{
 		Garrison();
-		// No code opens the panel: it is shown as a popup of the scene would be.
-		PopupCheat cheat = Host.Create<PopupCheat>("PopupCheat", null);
-		cheat.Show(null);
+		// No code opens the panel: it is shown as a popup of the garrison scene.
+		PopupManager.ActivePopup<PopupCheat>();
 		Run(0.2f);
+		PopupCheat cheat = Popup<PopupCheat>();
 		cheat.inputCash.value = "500";
 		Run(0.2f);
 		Assert.False(cheat.goCheatUI.activeSelf);
