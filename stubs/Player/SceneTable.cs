@@ -124,6 +124,11 @@ public static class SceneTable
 		objects.trapFrost = Template(objects.transform, "trapFrost", typeof(BombFrost));
 		objects.iconMarker = Template(objects.transform, "iconMarker", typeof(CurseStack));
 
+		// The time-out unit: once angry mode starts it shoots at the hero from afar.
+		Apocalypse apocalypse = Add<Apocalypse>("Apocalypse", null);
+		apocalypse.bulletMain.prefab = Resources.Load<GameObject>("Prefabs/Bullet/Apocalypse");
+		Obj("p_shot01", apocalypse.transform).transform.localPosition = new Vector3(0f, 8f, 0f);
+
 		Transform ui = UIRootAndCamera();
 		Manager(ui, typeof(PanelManager), typeof(PanelLoading), typeof(PanelBattle));
 		Transform popups = Manager(ui, typeof(PopupManager),

@@ -1,4 +1,4 @@
-// Job 21's buff cards before a battle.
+// Job 21's buff cards before a battle, and job 23's time-out: the Apocalypse ends a stage whose time ran out.
 using System.Linq;
 using Xunit;
 
@@ -28,4 +28,28 @@ public class ReadyAndTimeOutTests : BattleGameTest
 		Assert.Equal(new[] { false, false, false, true, true, true }, Popup<PopupReadyForBattle>().goCard.Select(c => c.activeSelf));
 	}
 
+	[Fact]
+	public void TheApocalypseEndsAStageWhoseTimeRanOut()
+	{
+		StartBattle(1004);
+		BaseUnit hero = BattleManager.player;
+		// The hero is kept alive until the time runs out.
+		while (!BattleManager.isAngryMode)
+		{
+			hero.hp = hero.maxHP;
+			Run(1f);
+		}
+		Assert.True(Find<PanelBattle>().apocalypse0.gameObject.activeSelf);
+		Run(3f);
+		Assert.False(hero.isAlive);
+		Assert.True(IsActive<PopupGameOver>());
+
+		// Without a revive the defeat shows Retry but not Next.
+		Click(Popup<PopupGameOver>().btnExit, 1f);
+		PopupResult result = Popup<PopupResult>();
+		Assert.True(result.btnRetry[0].gameObject.activeInHierarchy);
+		Assert.False(result.btnNext.gameObject.activeInHierarchy);
+		Assert.Equal(eSTAGE_STATE.DEFEAT, GameManager.STAGE.GetStageState(1004));
+		Assert.Empty(Errors);
+	}
 }
