@@ -1,4 +1,5 @@
 // Job 17: holy-grail point upgrades and their reset.
+using System.Linq;
 using Xunit;
 
 public class HolyGrailTests : BattleGameTest
@@ -17,6 +18,8 @@ public class HolyGrailTests : BattleGameTest
 		GameManager.ACCOUNT.totalUpPoint = 3;
 		Assert.True(popup.btnUpgrade.isEnabled);
 		Click(popup.btnUpgrade);
+		// Each of the hero's upgrade rows shows as a card.
+		Assert.Equal(TableManager._DATA_CHA_POINTUPGRADE.GetList("1").Count, popup.mCardList.Count(c => c.gameObject.activeInHierarchy));
 		UICharacterUpgradeCard card = popup.mCardList[0];
 		Data_Cha_PointUpgradeRow row = card.dataRow;
 		Assert.Equal(eUPGRADE_TYPE.P_ATK_UP, row.GetUpgradeType());

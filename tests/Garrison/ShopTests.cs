@@ -75,7 +75,9 @@ public class ShopTests : GameTest
 		OpenFromSlot(0, "btnColosseumShop");
 		PopupColosseumShop shop = PopupManager.GetInstance<PopupColosseumShop>();
 		Assert.True(PopupManager.IsActive<PopupColosseumShop>());
-		UIMedalListItem item = shop.mItemList[0];
+		// The special slot (3) of the four.
+		UIMedalListItem item = shop.mItemList[3];
+		Assert.True(item.isSpecial);
 		int reward = item.dataRow.m_ItemIndex, count = item.itemCount, price = item.itemPrice;
 
 		GameManager.ACCOUNT.totalMedal = price - 1;
@@ -89,7 +91,7 @@ public class ShopTests : GameTest
 		Click(shop.btnBuy);
 		Assert.Equal(0, EncryptedPlayerPrefs.GetInt("TOTAL_MAT_MEDAL"));
 		Assert.Equal(count, EncryptedPlayerPrefs.GetInt("TOTAL_MAT_" + (eITEM_INDEX)reward));
-		Assert.Equal(1, EncryptedPlayerPrefs.GetInt("SHOP_LIST_MEDAL_0_1_0"));
+		Assert.Equal(1, EncryptedPlayerPrefs.GetInt("SHOP_LIST_MEDAL_0_1_3"));
 		Assert.True(item.goSoldOut.activeSelf);
 		Assert.Equal("thank you.", PopupManager.GetInstance<PopupMessageBox>().txtMessage.text);
 	}
