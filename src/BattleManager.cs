@@ -26,14 +26,14 @@ public static class BattleManager
 	public static event Action<string> EventSelectCharacter;
 	public static event Action EventMonsterKill;
 
-	// The free starting hero, as GarrisonScene defaults to; the first tutorial battle comes before the garrison.
-	private static string m_SelectCharacter = "1";
+	// Kept in PlayerPrefs as GameManager keeps the player's other choices. Unsaved, it is the free starting hero, as
+	// GarrisonScene defaults to; the first tutorial battle comes before the garrison.
 	public static string SELECT_CHARACTER
 	{
-		get { return m_SelectCharacter; }
+		get { return PlayerPrefs.GetString("SELECT_CHARACTER", "1"); }
 		set
 		{
-			m_SelectCharacter = value;
+			PlayerPrefs.SetString("SELECT_CHARACTER", value);
 			if (EventSelectCharacter != null)
 				EventSelectCharacter(value);
 		}

@@ -175,6 +175,7 @@ public class GarrisonScene : MonoBehaviour
 
         mainObjectList.Add(Instantiate(res, Vector3.zero, Quaternion.identity) as GameObject);
         goMainCharacter.transform.localPosition = new Vector3(0, 0, -30f);
+        MakeOtherCharacter();
     }
 
     List<Data_ChaRow> mTableList = new List<Data_ChaRow>();

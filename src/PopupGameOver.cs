@@ -84,7 +84,7 @@ public class PopupGameOver : PopupBase {
 
 	private void Update()
 	{
-
+		NGUIExtensions.SetActive(this.btnContinueCoin, canFreeRevival);
 	}
 	
 	protected override void OnShow(IParam param)

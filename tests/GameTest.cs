@@ -99,6 +99,13 @@ public abstract class GameTest : IDisposable
 		return c;
 	}
 
+	/// <summary>Quits and starts the player again on the same saved data: no objects, the game's statics as at start.</summary>
+	protected void Restart()
+	{
+		Host.Reset(DataFolder);
+		ResetStatics();
+	}
+
 	/// <summary>Loads a scene as the game does, and lets it run its start.</summary>
 	protected void Load(string scene, float seconds = 1f)
 	{

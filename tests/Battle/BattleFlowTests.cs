@@ -1,5 +1,5 @@
 // Jobs 21, 22, 24, 25, 26 and 27: buffs before the battle, the controls, in-battle level-up, the helper knight, pause and
-// leave, game over and revive.
+// leave, game over and revive (by ad or cash).
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -75,8 +75,13 @@ public class BattleFlowTests : BattleGameTest
 	}
 
 	[Fact]
-	public void TheHelperKnightJoinsOncePerBattleInTheColosseum()
+	public void TheHelperKnightJoinsOncePerBattleInTheColosseumOnlyWithAnotherOwnedHero()
 	{
+		StartBattle(10003);
+		Click(Popup<PopupReadyForBattle>().btnClose, 1f);
+		Assert.False(Object.FindObjectOfType<PanelBattle>().btnHelper.gameObject.activeSelf);
+
+		GameManager.CHARACTER.SetCharacterState("5", eCHARACTER_STATE.UNLOCK);
 		StartBattle(10003);
 		Click(Popup<PopupReadyForBattle>().btnClose, 1f);
 		PanelBattle panel = Object.FindObjectOfType<PanelBattle>();
@@ -85,7 +90,7 @@ public class BattleFlowTests : BattleGameTest
 		Click(panel.btnHelper);
 		UnitPlayer helper = Object.FindObjectsOfType<UnitPlayer>().Single(u => u != BattleManager.player);
 		Assert.True(helper.isAiPlayer);
-		Assert.NotEqual(BattleManager.player.dataRow.m_UniqueIndex, helper.dataRow.m_UniqueIndex);
+		Assert.Equal("5", helper.dataRow.m_UniqueIndex);
 		Assert.False(panel.btnHelper.gameObject.activeSelf);
 	}
 
@@ -107,6 +112,33 @@ public class BattleFlowTests : BattleGameTest
 		Assert.True(IsActive<PopupResult>());
 		Assert.True(Popup<PopupResult>().goDefeatMessage.activeSelf);
 		Assert.Equal(eSTAGE_STATE.DEFEAT, GameManager.STAGE.GetStageState(1004));
+	}
+
+	[Fact]
+	public void AFallenHeroIsOfferedTheAdReviveTwiceAndAnAdThatFailsStillRevives()
+	{
+		StartBattle(1004);
+		Run(2f);
+		BaseUnit player = BattleManager.player;
+		PopupGameOver over = Popup<PopupGameOver>();
+		for (int revived = 0; revived < 3; ++revived)
+		{
+			Hit(UnitMonster.mMonsterList.First(m => m.isAlive), player, 10000);
+			Run(3f);
+			Assert.True(IsActive<PopupGameOver>());
+			Assert.Equal("Revives left: " + (3 - revived), over.txtRemainRevival.text);
+			if (revived == 2)
+				break;
+			Click(over.btnContinueCoin);
+			Assert.Equal(STR.POPUP_AD_FAIL_REVIVAL, Message);
+			OK();
+			Assert.False(IsActive<PopupGameOver>());
+			Assert.Equal(player.maxHP / 2, player.hp);
+			// The ad revive's angel wing guards the hero for 10 seconds.
+			Run(11f);
+		}
+		Assert.False(over.btnContinueCoin.gameObject.activeSelf);
+		Assert.Equal(2, BattleManager.revivalCount);
 	}
 
 	[Fact]

@@ -1,5 +1,6 @@
 // Jobs 13-16 (choose or buy a hero, try a hero, hero info, level up with gold and materials) and issue 9 fix 2.
 using System.Linq;
+using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
@@ -38,6 +39,33 @@ public class HeroTests : BattleGameTest
 		Click(select.btnChange);
 		Assert.Equal("1", BattleManager.SELECT_CHARACTER);
 		Assert.False(IsActive<PopupCharacterSelect>());
+	}
+
+	[Fact]
+	public void TheChosenHeroIsKeptAfterARestartAndOwnedHeroesStandBesideItInTheCamp()
+	{
+		GameManager.CHARACTER.SetCharacterState("2", eCHARACTER_STATE.UNLOCK);
+		Garrison(true);
+		Click("btnCharacter");
+		Click(Hero<PopupCharacterSelect>("2").btnToggle);
+		Click(Popup<PopupCharacterSelect>().btnChange);
+
+		Restart();
+		Garrison(true);
+		Assert.Equal("2", BattleManager.SELECT_CHARACTER);
+		// Lancelot in front; Arthur, unlocked as free when the list opened, beside him at half size.
+		Assert.Equal(new Vector3(0, 0, -30f), Find("lancelot(Clone)").transform.localPosition);
+		Assert.Equal(new Vector3(40f, 0, -55f), Find("arthur(Clone)").transform.localPosition);
+		Assert.Null(Find("gawain(Clone)"));
+	}
+
+	[Fact]
+	public void AHeroNotBoughtIsMarkedNewOnceItsLevelIsReached()
+	{
+		Assert.False(Garrison(true).spNewHero.gameObject.activeSelf);
+		// Lancelot sells for gold from kingdom level 3.
+		GameManager.ACCOUNT.accountLevel = 3;
+		Assert.True(Garrison(true).spNewHero.gameObject.activeSelf);
 	}
 
 	[Fact]
