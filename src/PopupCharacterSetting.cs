@@ -234,7 +234,7 @@ public class PopupCharacterSetting : PopupBase
         });
         NGUIExtensions.SetEventOnClick(btnUpgradeReset, delegate
         {
-            PopupManager.ActivePopup<PopupCharacterUpgradeReset>(null);
+            PopupManager.ActivePopup<PopupCharacterUpgradeReset>(new PopupCharacterUpgradeReset.Params { charKey = mCharacterSelectItem.dataRow.m_UniqueIndex });
         });
         NGUIExtensions.SetEventOnClick(btnUpgradeState, delegate
         {

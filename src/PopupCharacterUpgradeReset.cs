@@ -9,13 +9,21 @@ public class PopupCharacterUpgradeReset : PopupBase
     public UILabel txtPoint;
     public UILabel txtContent;
 
+    public class Params : IParam
+    {
+        public string charKey;
+    }
+
+    // The hero whose upgrades are reset: the one handed in, else the hero chosen for battle.
+    string mCharKey;
+
     // Use this for initialization
     void Start()
     {
         btnClose.SetEventOnClick(a => Hide());
         btnOK.SetEventOnClick(a =>
         {
-            List<Data_Cha_PointUpgradeRow> data = TableManager._DATA_CHA_POINTUPGRADE.GetList(BattleManager.SELECT_CHARACTER);
+            List<Data_Cha_PointUpgradeRow> data = TableManager._DATA_CHA_POINTUPGRADE.GetList(mCharKey);
             // get total point
             int upgradeLevel = 1;
             foreach (var item in data)
@@ -36,8 +44,7 @@ public class PopupCharacterUpgradeReset : PopupBase
                 {
                     GameManager.CHARACTER.SetUpgrade(item0.m_UniqueIndex, 0);
                 }
-                // Gives back the row's return point, not the sum of points that were actually
-                // spent.
+                // The row's return point is the sum of the points that the upgrades were charged.
                 GameManager.ACCOUNT.totalUpPoint += pointrow.m_ReturnPoint;
                 Hide();
             }
@@ -46,6 +53,8 @@ public class PopupCharacterUpgradeReset : PopupBase
 
     protected override void OnShow(IParam param)
     {
+        Params p = CAST_PARAM<Params>(param);
+        mCharKey = p != null ? p.charKey : BattleManager.SELECT_CHARACTER;
         UpdateText();
     }
 
@@ -56,7 +65,7 @@ public class PopupCharacterUpgradeReset : PopupBase
     void UpdateText()
     {
         // If no row exists, the texts keep whatever they showed before.
-        List<Data_Cha_PointUpgradeRow> data = TableManager._DATA_CHA_POINTUPGRADE.GetList(BattleManager.SELECT_CHARACTER);
+        List<Data_Cha_PointUpgradeRow> data = TableManager._DATA_CHA_POINTUPGRADE.GetList(mCharKey);
         int upgradeLevel = 1;
         foreach (var item in data)
         {

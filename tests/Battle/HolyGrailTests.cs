@@ -1,4 +1,5 @@
 // Job 17: holy-grail point upgrades and their reset.
+using System.Linq;
 using Xunit;
 
 public class HolyGrailTests : BattleGameTest
@@ -32,13 +33,40 @@ public class HolyGrailTests : BattleGameTest
 		PopupCharacterUpgradeReset reset = Popup<PopupCharacterUpgradeReset>();
 		Click(reset.btnOK);
 		Assert.Equal(1, GameManager.CHARACTER.GetUpgrade(row.m_UniqueIndex));
-		int points = GameManager.ACCOUNT.totalUpPoint;
 
 		GameManager.ACCOUNT.totalCash = level.m_ResetGem;
 		Click(reset.btnOK);
 		Assert.Equal(0, GameManager.CHARACTER.GetUpgrade(row.m_UniqueIndex));
-		Assert.Equal(points + level.m_ReturnPoint, GameManager.ACCOUNT.totalUpPoint);
+		Assert.Equal(3, GameManager.ACCOUNT.totalUpPoint);
 		Assert.Equal(0, GameManager.ACCOUNT.totalCash);
 		Assert.Equal(attack, popup.txtAtk.text);
+	}
+
+	[Fact]
+	public void AResetOnTheHolyTabResetsAndChargesTheHeroShownAndReturnsWhatWasSpent()
+	{
+		GameManager.SHOW_UPGRADE_GUIDE = false;
+		Garrison(true);
+		Click("btnCharacterManagerment");
+		PopupCharacterSetting setting = Popup<PopupCharacterSetting>();
+		Click(setting.GetComponentsInChildren<UICharacterItem>().First(i => i.dataRow.m_UniqueIndex == "2").btnToggle);
+		Click(setting.tgTabHolyBlessing);
+		GameManager.ACCOUNT.totalUpPoint = 2;
+		for (int i = 0; i < 2; ++i)
+		{
+			Click(setting.btnUpgrade);
+			Click(setting.mCardList[0].btnUpgrade, 4f);
+		}
+		Assert.Equal(2, GameManager.CHARACTER.GetUpgrade(setting.mCardList[0].dataRow.m_UniqueIndex));
+		Assert.Equal(0, GameManager.ACCOUNT.totalUpPoint);
+
+		GameManager.ACCOUNT.totalCash = TableManager._DATA_UPGRADEPOINT.GetRow(3).m_ResetGem;
+		Click(setting.btnUpgradeReset);
+		PopupCharacterUpgradeReset reset = Popup<PopupCharacterUpgradeReset>();
+		Assert.Equal("Reset this hero's holy grail upgrades for " + GameManager.ACCOUNT.totalCash + " gems? The points spent come back.", reset.txtContent.text);
+		Click(reset.btnOK);
+		Assert.Equal(0, GameManager.CHARACTER.GetUpgrade(setting.mCardList[0].dataRow.m_UniqueIndex));
+		Assert.Equal(2, GameManager.ACCOUNT.totalUpPoint);
+		Assert.Equal(0, GameManager.ACCOUNT.totalCash);
 	}
 }
