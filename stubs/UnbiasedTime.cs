@@ -1,12 +1,13 @@
-// Stand-in for UnbiasedTime (the cheat-proof clock asset). It answers the engine stand-in's clock: a fixed
-// epoch plus Time.realtimeSinceStartup, so energy recovery follows the frames and runs repeat.
+// Stand-in for UnbiasedTime (the cheat-proof clock asset). It answers the engine stand-in's clock: the machine's
+// time when the program started plus Time.realtimeSinceStartup, so it agrees with DateTime.Now as on a device and
+// energy recovery follows the frames.
 using System;
 using UnityEngine;
 
 public class UnbiasedTime
 {
 	static readonly UnbiasedTime s_Instance = new UnbiasedTime();
-	static readonly DateTime s_Epoch = new DateTime(2026, 1, 1, 0, 0, 0, DateTimeKind.Local);
+	static readonly DateTime s_Epoch = DateTime.Now - TimeSpan.FromSeconds(Time.realtimeSinceStartup);
 
 	public static UnbiasedTime Instance { get { return s_Instance; } }
 

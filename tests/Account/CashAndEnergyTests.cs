@@ -52,12 +52,30 @@ public class CashAndEnergyTests : GameTest
 	}
 
 	[Fact]
+	public void EachCashShopTabScrollsToItsOwnSection()
+	{
+		PanelMain main = Garrison();
+		Click(main.btnCashShop, 1f);
+		PopupCashShop shop = Popup<PopupCashShop>();
+		int[] types = shop.gridList.GetComponentsInChildren<UICashShopListItem>().Select(i => i.dataRow.m_Type).ToArray();
+		// Four rows are in view from the scrollbar's step on; each tab brings the first row of its section into view.
+		foreach ((UIToggle tab, eCASH_SHOP_TYPE type) in new[] { (shop.tgCash, eCASH_SHOP_TYPE.CASH), (shop.tgCoin, eCASH_SHOP_TYPE.EXCHANGE), (shop.tgPackage, eCASH_SHOP_TYPE.HERO_PACKAGE) })
+		{
+			Click(tab);
+			int top = Mathf.RoundToInt(shop.barScroll.value * (shop.barScroll.numberOfSteps - 1));
+			Assert.InRange(System.Array.IndexOf(types, (int)type), top, top + 3);
+		}
+	}
+
+	[Fact]
 	public void EnergyChargeByAdOnlyWhenLoadedAndByCashOnlyWhenPaid()
 	{
 		GameManager.UseEnergy(GameManager.MAX_ENERGY);
 		PanelMain main = Garrison();
 		Assert.Equal(0, GameManager.GetEnergy());
 		Assert.True(main.goEnergyEmpty.activeSelf);
+		// The wait for the next point, in minutes and seconds under 15 minutes.
+		Assert.Matches("^(0[0-9]|1[0-4]):[0-5][0-9]$", main.txtEnergyEmtpy.text);
 
 		Click(main.btnEnergy);
 		PopupADEnergyCharge charge = Popup<PopupADEnergyCharge>();
@@ -74,6 +92,7 @@ public class CashAndEnergyTests : GameTest
 
 		Click(main.btnEnergy);
 		Click(charge.btnCash);
+		Assert.Equal("Spend " + GameManager.ENERGY_PRICE + " gems?", Popup<PopupMessageBoxYN>().txtMessage.text);
 		Answer(true);
 		Assert.Equal(1, GameManager.GetEnergy());
 		Assert.True(charge.gameObject.activeInHierarchy);
@@ -130,6 +149,7 @@ public class CashAndEnergyTests : GameTest
 		Assert.False(main.btnFreeCoin.gameObject.activeSelf);
 		PopupADView view = Popup<PopupADView>();
 		Assert.True(view.gameObject.activeInHierarchy);
+		Assert.Equal("Watch an ad and get " + GameManager.GetAdsRewardCount(eAD_REWARD_TYPE.GEM_100) + " gems.", view.txtItem.text);
 
 		Click(view.btnShow);
 		Assert.Equal(20, GameManager.ACCOUNT.totalCash);

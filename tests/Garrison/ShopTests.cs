@@ -28,6 +28,7 @@ public class ShopTests : GameTest
 		PopupWeaponShop shop = PopupManager.GetInstance<PopupWeaponShop>();
 		Assert.True(PopupManager.IsActive<PopupWeaponShop>());
 		Assert.Equal(8, ShopList().Count(i => i.itemData.hasData));
+		Assert.Equal("Waves until a free refresh: 0/" + TableManager._DATA_BUILD.GetRow(eBUILD_TYPE.WEAPON_SHOP, 1).m_RewardWave, shop.txtRefreshMessage.text);
 		var before = ShopList().Select(i => (i.itemData.mItemIndex, i.itemData.mBonus)).ToList();
 		Assert.False(string.IsNullOrEmpty(EncryptedPlayerPrefs.GetString(PopupWeaponShop.MakeSaveKey(eBUILD_TYPE.WEAPON_SHOP, 1, 1))));
 
