@@ -26,6 +26,8 @@ public class MoreGameContainer : MonoBehaviour {
 		closeBGTexture.mainTexture = MoreGameManager.Instance.closeBGTexture;
 		moreBGTexture.mainTexture = MoreGameManager.Instance.moreBGTexture;
 		startBGTexture.mainTexture = MoreGameManager.Instance.startBGTexture;
+		closeBGTexture.SetEventOnClick((go) => { OnClose(); });
+		moreBGTexture.SetEventOnClick((go) => { OnClickMore(); });
 
 		int [] items;
 

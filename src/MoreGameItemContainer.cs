@@ -33,6 +33,7 @@ public class MoreGameItemContainer : MonoBehaviour {
 		GotItTexture.mainTexture = MoreGameManager.Instance.gotItTexture;
 
 		gotItButton.SetActive(installed);
+		ItemBGTexture.SetEventOnClick((go) => { OnClickItem(); });
 	}
 
 	public void OnClickItem(){

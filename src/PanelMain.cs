@@ -365,7 +365,7 @@ public class PanelMain : PanelBase
 		if(nEnergyEA == 0)
 		{
 			var dt = GameManager.energyTime.AddSeconds(900);
-			TimeSpan dt_span = dt - DateTime.Now;
+			TimeSpan dt_span = dt - GameManager.nowTime;
 			txtEnergyEmtpy.text = dt_span.Minutes.ToString("d2") + ":" + dt_span.Seconds.ToString("d2");
 		}
 		else

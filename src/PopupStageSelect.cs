@@ -277,7 +277,7 @@ public class PopupStageSelect : PopupBase
 			// Shows the time left until one energy at 900 seconds (15 minutes) after energyTime.
 			// Only minutes and seconds are shown, so a wait of an hour or more loses the hours.
 			System.DateTime full = GameManager.energyTime.AddSeconds( 900 );
-			System.TimeSpan left = full - System.DateTime.Now;
+			System.TimeSpan left = full - GameManager.nowTime;
 			txtEnergyEmtpy.text = left.Minutes.ToString( "d2" ) + ":" + left.Seconds.ToString( "d2" );
 		}
 		else

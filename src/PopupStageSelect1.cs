@@ -95,7 +95,7 @@ public class PopupStageSelect1 : PopupBase
 			// Shows the time left until one energy at 900 seconds after energyTime, as minutes and
 			// seconds only.
 			System.DateTime full = GameManager.energyTime.AddSeconds( 900 );
-			System.TimeSpan left = full - System.DateTime.Now;
+			System.TimeSpan left = full - GameManager.nowTime;
 			txtEnergyEmtpy.text = left.Minutes.ToString( "d2" ) + ":" + left.Seconds.ToString( "d2" );
 		}
 		else

@@ -1,6 +1,6 @@
 // Stand-in for UnbiasedTime (the cheat-proof clock asset). It answers the engine stand-in's clock: the machine's
-// time when the program started plus Time.realtimeSinceStartup, so it agrees with DateTime.Now as on a device and
-// energy recovery follows the frames.
+// time when the program started plus Time.realtimeSinceStartup, so energy recovery follows the frames (which the
+// player may run faster than the wall clock, so it can run ahead of DateTime.Now).
 using System;
 using UnityEngine;
 

@@ -1,7 +1,7 @@
 // Stand-in for GooglePlayGames.PlayGamesPlatform and PlayGamesLocalUser (Google Play Games plugin 0.9.x). Nobody is
 // signed in: Authenticate answers false, reports answer false, leaderboard data is not valid, the UIs show nothing,
 // and the saved games answer AuthenticationError. Only a test's own call to TestSignIn signs a player in, for the
-// saved games. Activate makes it Social.Active.
+// saved games, until SignOut. Activate makes it Social.Active.
 using System;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
@@ -46,6 +46,7 @@ namespace GooglePlayGames
 
 		public void SignOut()
 		{
+			m_LocalUser.m_PlayerId = null;
 		}
 
 		public void ReportProgress(string achievementID, double progress, Action<bool> callback)

@@ -267,15 +267,15 @@ public static class Program
 	}
 
 	/// <summary>
-	/// One line for each widget on the object; a plain UIWidget that takes taps (such as a slot's Add button) shows
-	/// whether it is enabled.
+	/// One line for each widget on the object; a plain UIWidget or UITexture that takes taps (such as a slot's Add
+	/// button, a more-games picture) shows whether it is enabled.
 	/// </summary>
 	static void WidgetLines(GameObject go, StringBuilder sb)
 	{
 		foreach (Component c in go.GetComponents<Component>())
 			foreach ((Type widget, string property) in WIDGETS)
 			{
-				if (widget == typeof(UIWidget) ? c.GetType() != widget || go.GetComponent<UIEventListener>() == null : !widget.IsInstanceOfType(c))
+				if (widget == typeof(UIWidget) ? c.GetType() != widget && !(c is UITexture) || go.GetComponent<UIEventListener>() == null : !widget.IsInstanceOfType(c))
 					continue;
 				object v = widget.GetProperty(property).GetValue(c);
 				sb.Append("  ").Append(go.name).Append(' ').Append(widget.Name).Append(": ")

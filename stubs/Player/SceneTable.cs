@@ -119,9 +119,15 @@ public static class SceneTable
 		Obj("EffectManager", null, typeof(EffectManager));
 
 		InGameObjectManager objects = Add<InGameObjectManager>("InGameObjectManager", null);
+		// The bombs an item leaves: areas that last 3 s, as Prefabs/Effect/WebTrap does.
 		objects.trapTwister = Template(objects.transform, "trapTwister", typeof(BombTwister));
-		objects.trapBurn = Template(objects.transform, "trapBurn", typeof(BombBurn));
-		objects.trapFrost = Template(objects.transform, "trapFrost", typeof(BombFrost));
+		objects.trapTwister.GetComponent<BombTwister>().lifeTime = 3f;
+		objects.trapTwister.GetComponent<BombTwister>().area = 15f;
+		objects.trapBurn = Trap(objects.transform, "trapBurn", typeof(BombBurn));
+		objects.trapBurn.GetComponent<BombBurn>().lifeTime = 3f;
+		objects.trapBurn.GetComponent<BombBurn>().targetType = BombBurn.eTARGET.MONSTER;
+		objects.trapFrost = Trap(objects.transform, "trapFrost", typeof(BombFrost));
+		objects.trapFrost.GetComponent<BombFrost>().lifeTime = 3f;
 		objects.iconMarker = Template(objects.transform, "iconMarker", typeof(CurseStack));
 
 		// The time-out unit: once angry mode starts it shoots at the hero from afar.
@@ -202,6 +208,8 @@ public static class SceneTable
 		MainLobbyController lobby = Add<MainLobbyController>("MainLobbyController", null);
 		lobby.uiRoot = UIRootAndCamera().GetComponent<UIRoot>();
 		lobby.gdprController = Gdpr(lobby.uiRoot.transform);
+		// The loading cover: hidden, shown by the code while it waits.
+		lobby.loadingTopPanel = Host.CreateSceneObject("loadingTopPanel", lobby.uiRoot.transform, false);
 		lobby.gdprButton = Button(lobby.uiRoot.transform, "gdprButton", lobby.OnClickGDPRButton).GetComponent<UIButton>();
 		Button(lobby.uiRoot.transform, "btnMoreGame", lobby.OnClickMoreGame);
 		Button(lobby.uiRoot.transform, "btnVelrovoDoor", lobby.OnStartVelrovoDoorCheck);
@@ -313,12 +321,12 @@ public static class SceneTable
 			{
 				setting.prefabCharacterIcon = Template(t, "prefabCharacterIcon", typeof(UICharacterItem));
 				setting.prefabSkillListItem = Template(t, "prefabSkillListItem", typeof(UISkillListItem));
-				setting.prefabUpgradeItem = Template(t, "prefabUpgradeItem", typeof(UICharacterUpgradeListItem));
+				setting.prefabUpgradeItem = UpgradeItem(t);
 				setting.mCardList = UpgradeCards(t, out setting.goCardList, out setting.girdCardList);
 			}
 			else if (p is PopupCharacterUpgrade upgrade)
 			{
-				upgrade.prefabUpgradeItem = Template(t, "prefabUpgradeItem", typeof(UICharacterUpgradeListItem));
+				upgrade.prefabUpgradeItem = UpgradeItem(t);
 				upgrade.mCardList = UpgradeCards(t, out upgrade.goCardList, out upgrade.girdCardList);
 			}
 			else if (p is PopupKingdomBonus bonus)
@@ -490,6 +498,24 @@ public static class SceneTable
 	{
 		GameObject holder = Host.CreateSceneObject("Templates", parent, false);
 		return Obj(name, holder.transform, components);
+	}
+
+	/// <summary>A bomb area template with a trigger box, as Prefabs/Effect/WebTrap has.</summary>
+	static GameObject Trap(Transform parent, string name, Type bomb)
+	{
+		GameObject trap = Template(parent, name, bomb, typeof(BoxCollider));
+		trap.GetComponent<BoxCollider>().isTrigger = true;
+		trap.GetComponent<BoxCollider>().size = new Vector3(30f, 10f, 30f);
+		return trap;
+	}
+
+	/// <summary>A state-list row: its upgrade button inside goType1, the UPGRADE look, so the VIEW look hides it.</summary>
+	static GameObject UpgradeItem(Transform parent)
+	{
+		UICharacterUpgradeListItem item = Template(parent, "prefabUpgradeItem", typeof(UICharacterUpgradeListItem)).GetComponent<UICharacterUpgradeListItem>();
+		item.goType1 = Obj("goType1", item.transform);
+		item.btnUpgrade = Add<UIButton>("btnUpgrade", item.goType1.transform);
+		return item.gameObject;
 	}
 
 	/// <summary>

@@ -137,6 +137,26 @@ public class CashAndEnergyTests : GameTest
 	}
 
 	[Fact]
+	public void AtZeroEnergyTheCountdownRunsOnTheGamesClockToTheNextPoint()
+	{
+		PanelMain main = Garrison(true);
+		GameManager.UseEnergy(8);
+		Run(1f);
+		// The saved time keeps whole seconds, so the last digit may be one off.
+		Assert.StartsWith("14:5", main.txtEnergyEmtpy.text);
+		Run(600f);
+		Assert.StartsWith("04:5", main.txtEnergyEmtpy.text);
+		Click(main.btnBattle);
+		Assert.StartsWith("04:5", Popup<PopupStageSelect1>().txtEnergyEmtpy.text);
+		Run(290f);
+		Assert.StartsWith("00:0", Popup<PopupStageSelect1>().txtEnergyEmtpy.text);
+		Assert.Equal(0, GameManager.GetEnergy());
+		Run(10f);
+		Assert.Equal(1, GameManager.GetEnergy());
+		Assert.True(main.goEnergyFill.activeSelf);
+	}
+
+	[Fact]
 	public void FreeGemsShowOnlyWithALoadedAdAndPay20()
 	{
 		PanelMain main = Garrison();

@@ -61,4 +61,17 @@ public class CloudSaveTests : GameTest
 		Assert.Equal(300, GameManager.ACCOUNT.totalCoin);
 		Assert.Empty(Errors);
 	}
+
+	[Fact]
+	public void SignOutInTheGarrisonLeavesNobodySignedIn()
+	{
+		PlayGamesPlatform.Instance.TestSignIn("player");
+		PanelMain main = Garrison(true);
+		Assert.True(SDKManager.GPGS.isLogin);
+		Click(main.btnSignOut);
+		Assert.False(SDKManager.GPGS.isLogin);
+		CloudManager.SaveToCloud();
+		Run(0.5f);
+		Assert.Equal(STR.POPUP_SAVE_DATA_FAIL, Message);
+	}
 }

@@ -1,15 +1,18 @@
 // Jobs that reach the publisher's servers: each test starts stubs/Server on a free port of this machine and sets
 // the device settings (PROGRAM_SERVER at it, PROGRAM_COUNTRY germany).
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 public class PublisherServerTests : GameTest
 {
 	readonly Server m_Server;
 	readonly string m_Grants;
+	readonly string m_Url;
 
 	public PublisherServerTests()
 	{
@@ -19,7 +22,8 @@ public class PublisherServerTests : GameTest
 		free.Stop();
 		m_Grants = Path.Combine(DataFolder, "grants.txt");
 		m_Server = new Server(port, Server.Folder, m_Grants);
-		Host.Device("http://127.0.0.1:" + port, "de");
+		m_Url = "http://127.0.0.1:" + port;
+		Host.Device(m_Url, "de");
 	}
 
 	public override void Dispose()
@@ -45,14 +49,44 @@ public class PublisherServerTests : GameTest
 	}
 
 	[Fact]
-	public void CommunityShowsTheServersGames()
+	public void CommunityShowsTheServersGamesWhoseTapsOpenTheStoreAndClose()
 	{
 		Garrison(true);
 		Click("btnCommunity");
 		Run(1f);
 		Assert.Equal(new[] { "com.example.brickfarm", "com.example.moonrunner", "com.example.tinychef" },
 			MoreGameManager.Instance.moreGamePackages.ConvertAll(p => p.aosPackage));
-		Assert.Equal(3, Popup<PopupMoreGame>().GetComponentsInChildren<MoreGameItemContainer>().Length);
+		MoreGameItemContainer[] items = Popup<PopupMoreGame>().GetComponentsInChildren<MoreGameItemContainer>();
+		Assert.Equal(3, items.Length);
+
+		Click(items[0].ItemBGTexture);
+		Assert.Matches("^open url: market://details\\?id=com\\.example\\.", Log.Last());
+		Click("moreBGTexture");
+		Assert.Equal("open url: http://play.google.com/store/apps/dev?id=1000000000000000000", Log.Last());
+		Assert.True(IsActive<PopupMoreGame>());
+		Click("closeBGTexture");
+		Assert.False(IsActive<PopupMoreGame>());
+		Assert.Null(Find<MoreGameContainer>());
+		Assert.Empty(Errors);
+	}
+
+	[Fact]
+	public void OnTheLobbysSecondStartEscapeClosesTheListItOpened()
+	{
+		// Outside the EU, so the intro asks no consent.
+		Host.Device(m_Url, null);
+		Load("IntroLoading", 1f);
+		RunUntil(() => SceneManager.GetActiveScene().name == "Lobby");
+		Assert.Null(Find<MoreGameContainer>());
+		Restart();
+		Host.Device(m_Url, null);
+		Load("IntroLoading", 1f);
+		RunUntil(() => Find<MoreGameContainer>() != null);
+		Assert.NotNull(Find<MoreGameContainer>());
+
+		Host.PressKey(KeyCode.Escape, 1);
+		Run(0.5f);
+		Assert.Null(Find<MoreGameContainer>());
 		Assert.Empty(Errors);
 	}
 

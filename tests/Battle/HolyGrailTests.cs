@@ -71,4 +71,20 @@ public class HolyGrailTests : BattleGameTest
 		Assert.Equal(2, GameManager.ACCOUNT.totalUpPoint);
 		Assert.Equal(0, GameManager.ACCOUNT.totalCash);
 	}
+
+	[Fact]
+	public void TheStateListShowsTheLevelsWithoutAnUpgrade()
+	{
+		GameManager.SHOW_UPGRADE_GUIDE = false;
+		Garrison(true);
+		Click("btnCharacterManagerment");
+		PopupCharacterSetting setting = Popup<PopupCharacterSetting>();
+		Click(setting.tgTabHolyBlessing);
+		Click(setting.btnUpgradeState);
+
+		UICharacterUpgradeListItem[] rows = setting.GetComponentsInChildren<UICharacterUpgradeListItem>();
+		Assert.Equal(TableManager._DATA_CHA_POINTUPGRADE.GetList("1").Count, rows.Length);
+		Assert.All(rows, r => Assert.True(r.goType2.activeInHierarchy));
+		Assert.All(rows, r => Assert.False(r.btnUpgrade.gameObject.activeInHierarchy));
+	}
 }
