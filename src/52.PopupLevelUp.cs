@@ -66,7 +66,7 @@ public class PopupLevelUpNor : MonoBehaviour
 		foreach (var card in listCard)
 		{
 			// Each card takes the first queued row whose name is not on an earlier card. If every
-			// remaining name is taken, k runs to the end and mQueue[k] is out of range.
+			// remaining name is taken, the first queued row is used.
 			int k = 0;
 			for (int i = 0; i < mQueue.Count; ++i)
 			{
@@ -74,6 +74,8 @@ public class PopupLevelUpNor : MonoBehaviour
 					break;
 				k++;
 			}
+			if (k >= mQueue.Count)
+				k = 0;
 			names.Add(mQueue[k].m_Name);
 
 			card.SetData(mQueue[k], BattleManager.player);
