@@ -430,6 +430,8 @@ public class BaseUnit : MonoBehaviour
 	public void ClearItemTable()
 	{
 		mItemRow = new Data_Cha_ItemRow();
+		mItemLevelValues.Clear();
+		mItemRankValues.Clear();
 	}
 
 	public void AddItemTable(DataItem item)
@@ -449,8 +451,8 @@ public class BaseUnit : MonoBehaviour
 		else
 			mItemRankValues.Add(type, src.m_Rank);
 
-		// Item fixed values and ranks accumulate per level type across calls; ClearItemTable only
-		// resets mItemRow, not these dictionaries.
+		// Item fixed values and ranks accumulate per level type across calls; ClearItemTable
+		// resets mItemRow and these dictionaries.
 		mItemRow.Sum(src, item.mBonus);
 	}
 
@@ -646,8 +648,8 @@ public class BaseUnit : MonoBehaviour
 		int totalFrame = (int)(clip.length * clip.frameRate);
 
 		// totalFrame / frameRate is the clip length truncated to whole frames, so speed is
-		// proportional to both that length and sec.
-		animation[name].speed = (totalFrame / clip.frameRate) * sec;
+		// that length divided by sec.
+		animation[name].speed = (totalFrame / clip.frameRate) / sec;
 	}
 
 	public Transform GetTransformByName(string key)
