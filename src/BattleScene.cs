@@ -377,7 +377,7 @@ public class BattleScene : MonoBehaviour
             BattleManager.ChangeGameState(eGAME_STATE.PALYING);
         }
 
-        yield return coCheckForLevelUp();
+        StartCoroutine(coCheckForLevelUp());
     }
 
     private IEnumerator coCheckForGameOver()
