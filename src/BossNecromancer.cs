@@ -161,7 +161,7 @@ public class BossNecromancer : UnitBoss
         }
 
         yield return new WaitForEndOfFrame();
-        // Restarts itself each frame and nests one level deeper each time.
-        yield return coPlaySkillFX();
+        // Restarts itself each frame as a fresh coroutine and ends this one.
+        StartCoroutine(coPlaySkillFX());
     }
 }
