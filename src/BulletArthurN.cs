@@ -43,6 +43,7 @@ public class BulletArthurN : BaseBullet
         if (recoveryShield > 0)
         {
             mData.owner.RecoveryShield(recoveryShield);
+            recoveryShield = 0;
         }
 
         base.Hide(tf);
