@@ -65,14 +65,13 @@ public class GDPRController : MonoBehaviour {
 
 		UnityEngine.Debug.Log("gdpr - Common.gdprCountryCode : " + Common.gdprCountryCode);
 
-		// An unknown, "UN" or empty country code skips consent entirely and stores nothing in
-		// prefs.
+		// An unknown, "UN" or empty country code is resolved by asking the EU web server.
 		if(Common.gdprCountryCode == "none" || Common.gdprCountryCode == "UN" || Common.gdprCountryCode == string.Empty || Common.gdprCountryCode == string.Empty){
 
 			if(debugLabel.gameObject.activeInHierarchy){
 				debugLabel.text += "\nNone GDPR Country Code, Start Check EU Web Server : " + Common.gdprCountryCode;
 			}
-			PassGDPR();
+			StartCoroutine(CheckEUWebServer());
 
 		} else {
 

@@ -8,6 +8,7 @@ public class IntroTests : GameTest
 	[Fact]
 	public void IntroPassesConsentOutsideTheEUAndOpensTheLobby()
 	{
+		Host.Device(null, "kr");
 		Load("IntroLoading", 1f);
 		Assert.Equal("IntroLoading", SceneManager.GetActiveScene().name);
 		Assert.False(Common.isGDPRCountry);

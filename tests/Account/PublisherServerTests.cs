@@ -74,12 +74,12 @@ public class PublisherServerTests : GameTest
 	public void OnTheLobbysSecondStartEscapeClosesTheListItOpened()
 	{
 		// Outside the EU, so the intro asks no consent.
-		Host.Device(m_Url, null);
+		Host.Device(m_Url, "kr");
 		Load("IntroLoading", 1f);
 		RunUntil(() => SceneManager.GetActiveScene().name == "Lobby");
 		Assert.Null(Find<MoreGameContainer>());
 		Restart();
-		Host.Device(m_Url, null);
+		Host.Device(m_Url, "kr");
 		Load("IntroLoading", 1f);
 		RunUntil(() => Find<MoreGameContainer>() != null);
 		Assert.NotNull(Find<MoreGameContainer>());

@@ -100,6 +100,15 @@ public class TitleTests : GameTest
 		Assert.False(gdpr.isShow);
 		Assert.Equal(3, passed);
 		Assert.False(Prefs.GetBoolean(PrefsKeys.is_GDPR_EU_Country, true));
+
+		// An unknown country asks the EU web server; unreachable, it counts as the EU and asks.
+		Prefs.SetBoolean(PrefsKeys.isAgreeGDPR, false);
+		Common.gdprCountryCode = "none";
+		gdpr.StartCoroutine(gdpr.Initialize(() => passed++, true));
+		Run(0.5f);
+		Assert.True(gdpr.introGDPRCheckObject.activeInHierarchy);
+		Assert.Equal(3, passed);
+		Assert.True(Prefs.GetBoolean(PrefsKeys.is_GDPR_EU_Country));
 	}
 
 	[Fact]
