@@ -60,6 +60,8 @@ namespace LcUtil{
 
         public override bool Equals (object o)
         {
+            if (o is HashInt)
+                return _Value == ((HashInt)o)._Value;
             return _Value.Equals(o);
         }
         public override int GetHashCode ()
