@@ -8,6 +8,8 @@ public class NecromancerSkill : BaseBullet
 
     public float damageTic = 0.5f;
 
+    private Coroutine clearAttackListRoutine;
+
     // Constructors ////////////////////////////////////////////////////////
     public NecromancerSkill()
     {
@@ -18,8 +20,9 @@ public class NecromancerSkill : BaseBullet
         base.Shot(data);
         // Clears the damaged list every damageTic seconds, so a target standing in the area is hit
         // again on each tic.
-        StopCoroutine(coClearAttackList());
-        StartCoroutine(coClearAttackList());
+        if (clearAttackListRoutine != null)
+            StopCoroutine(clearAttackListRoutine);
+        clearAttackListRoutine = StartCoroutine(coClearAttackList());
         for (int i = 0; i < colliders.Length; i++)
         {
             colliders[i].SetActive(false);
@@ -32,7 +35,7 @@ public class NecromancerSkill : BaseBullet
     {
         yield return new WaitForSeconds(damageTic);
         damagedList.Clear();
-        yield return coClearAttackList();
+        clearAttackListRoutine = StartCoroutine(coClearAttackList());
     }
 
     /// <summary>

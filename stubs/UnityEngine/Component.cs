@@ -81,6 +81,12 @@ namespace UnityEngine
 					co.Stop();
 		}
 
+		public void StopCoroutine(Coroutine routine)
+		{
+			if (routine != null)
+				routine.Stop();
+		}
+
 		public void StopCoroutine(string methodName)
 		{
 			foreach (Coroutine co in m_Coroutines.ToArray())
