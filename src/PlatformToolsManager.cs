@@ -118,7 +118,7 @@ public class PlatformToolsManager : MonoBehaviour {
         string code = "none";
 
 #if UNITY_ANDROID
-    AndroidJavaObject telephonyManager = new AndroidJavaObject("android.telephony.TelephonyManager");
+    AndroidJavaObject telephonyManager = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity").Call<AndroidJavaObject>("getSystemService", "phone");
     code = telephonyManager.Call<string>("getNetworkCountryIso");
 #endif
 
