@@ -343,10 +343,9 @@ public class PopupCharacterSelect : PopupBase {
             var aShop = TableManager._DATA_SHOP_CHARACTER.GetRow(a.m_UniqueIndex);
             var bShop = TableManager._DATA_SHOP_CHARACTER.GetRow(b.m_UniqueIndex);
 
-            // Rows with no shop entry compare as -1 both ways, so their place in the sort is not
-            // defined.
+            // Rows with no shop entry sort after rows that have one.
             if (aShop == null || bShop == null)
-                return -1;
+                return (aShop == null ? 1 : 0) - (bShop == null ? 1 : 0);
 
             return (aShop.m_Order.CompareTo(bShop.m_Order));
         });
