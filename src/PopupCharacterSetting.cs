@@ -470,15 +470,14 @@ public class PopupCharacterSetting : PopupBase
             }
             this.mTableList.Add(row);
         }
-        // Heroes missing a shop row compare as -1 whichever side they are on. Their order against
-        // others is therefore undefined.
+        // Heroes missing a shop row are placed after those that have one.
         this.mTableList.Sort(delegate (Data_ChaRow a, Data_ChaRow b)
         {
             Data_Shop_CharacterRow row = TableManager._DATA_SHOP_CHARACTER.GetRow(a.m_UniqueIndex);
             Data_Shop_CharacterRow row2 = TableManager._DATA_SHOP_CHARACTER.GetRow(b.m_UniqueIndex);
             if ((row == null) || (row2 == null))
             {
-                return -1;
+                return (row == null) ? ((row2 == null) ? 0 : 1) : -1;
             }
             return row.m_Order.CompareTo(row2.m_Order);
         });
