@@ -122,6 +122,7 @@ public class PopupColosseumShop : PopupBase
 			// the current stock and sold-out flags untouched.
 			if(GameManager.UseCash(GameManager.REFRESH_PRICE) == true)
 			{
+				this.mSelectItem = null;
 				this.UpdateShopList(true);
 
 				// 다이아몬드 사용 분석

@@ -95,6 +95,17 @@ public class ShopTests : GameTest
 		Assert.Equal(1, EncryptedPlayerPrefs.GetInt("SHOP_LIST_MEDAL_0_1_3"));
 		Assert.True(item.goSoldOut.activeSelf);
 		Assert.Equal("thank you.", PopupManager.GetInstance<PopupMessageBox>().txtMessage.text);
+
+		// A paid refresh drops the choice, so Buy does not buy a slot's new, unseen item.
+		PopupManager.GetInstance<PopupMessageBox>().Hide();
+		Click(shop.mItemList[0].btnBG);
+		GameManager.ACCOUNT.totalCash = GameManager.REFRESH_PRICE;
+		GameManager.ACCOUNT.totalMedal = 100000;
+		Click(shop.btnRefresh);
+		Click(Popup<PopupShopRefresh>().btnOK);
+		Assert.Equal(0, GameManager.ACCOUNT.totalCash);
+		Click(shop.btnBuy);
+		Assert.Equal(100000, GameManager.ACCOUNT.totalMedal);
 	}
 
 	[Fact]
