@@ -102,6 +102,7 @@ public class PopupKingdomInfo : PopupBase
 	/// </summary>
 	protected override void OnHide()
 	{
+		this.mReciveList.Clear();
 	}
 
 	/// <summary>

@@ -21,6 +21,11 @@ public class KingdomTests : GameTest
 		UIKingdomInfoListItem level5 = items.First(i => i.dataRow.m_UniqueIndex == 5);  // level 5: 10 MAT_202
 
 		Assert.True(coin.goTouch.activeSelf);
+		// Closed before the claim lands: nothing is paid, and the reward can be claimed again.
+		Click(coin.btnMain, 0.5f);
+		Click(popup.btnClose);
+		Assert.Equal(0, GameManager.ACCOUNT.totalCoin);
+		Click(main.btnKingdomInfo);
 		Click(coin.btnMain, 2f);
 		Assert.Equal(1000, GameManager.ACCOUNT.totalCoin);
 		Assert.False(GameManager.ACCOUNT.HaveAccountReward(2));
