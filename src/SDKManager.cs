@@ -337,7 +337,7 @@ public class SDKManager:MonoBehaviour, IStoreListener
 		//초기화
 		public static void Init()
 		{
-			MobileAds.Initialize (appId_Reward);
+			MobileAds.Initialize (appId_Banner);
 
 			rewardBasedVideo = RewardBasedVideoAd.Instance;
 			rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
