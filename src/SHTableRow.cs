@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 
@@ -304,8 +305,8 @@ public class Data_ChaRow : BaseTableRow , System.ICloneable
 	//Doing Table Field
 	public override void DoField(string line)
 	{		
-		// float.TryParse uses the current culture. Where comma is the decimal separator, a cell
-		// such as "1.5" may fail to parse and leave 0.
+		// float.TryParse uses the invariant culture, so a cell such as "1.5" parses the same on
+		// every device.
 		string[] temp = line.Split(new[] { ',' });
 		int idx = 0; 
 		// The key stays as raw text, so any spaces around it become part of the key that GetRow
@@ -316,19 +317,19 @@ public class Data_ChaRow : BaseTableRow , System.ICloneable
 		m_Face = temp[idx++]; 
 		int.TryParse(temp[idx++], out m_Type);
 		int.TryParse(temp[idx++], out m_HP);
-		float.TryParse(temp[idx++], out m_HP_Regen);
-		float.TryParse(temp[idx++], out m_Skill_Coe);
-		float.TryParse(temp[idx++], out m_RotateSPD);
-		float.TryParse(temp[idx++], out m_ChargeTime);
+		float.TryParse(temp[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_HP_Regen);
+		float.TryParse(temp[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_Skill_Coe);
+		float.TryParse(temp[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_RotateSPD);
+		float.TryParse(temp[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_ChargeTime);
 		int.TryParse(temp[idx++], out m_ChargeMove1);
 		int.TryParse(temp[idx++], out m_ChargeMove2);
 		int.TryParse(temp[idx++], out m_ChargeMove3);
 		int.TryParse(temp[idx++], out m_ATK);
-		float.TryParse(temp[idx++], out m_AttackSPD);
-		float.TryParse(temp[idx++], out m_Cri_Prob);
-		float.TryParse(temp[idx++], out m_Cri_DMG);
+		float.TryParse(temp[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_AttackSPD);
+		float.TryParse(temp[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_Cri_Prob);
+		float.TryParse(temp[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_Cri_DMG);
 		int.TryParse(temp[idx++], out m_DEF);
-		float.TryParse(temp[idx++], out m_MoveSPD);
+		float.TryParse(temp[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_MoveSPD);
 		int.TryParse(temp[idx++], out m_Shield);
 		int.TryParse(temp[idx++], out m_ItemID);
 		int.TryParse(temp[idx++], out m_Exp);
@@ -416,7 +417,7 @@ public class Data_Cha_ItemRow : BaseTableRow , System.ICloneable
 	public override void DoField(string line)
 	{		
 		// Twenty-one columns. String and numeric cells alternate in this order, and the floats
-		// here use the same culture-dependent parsing.
+		// here use the same invariant-culture parsing.
 		string[] temp = line.Split(new[] { ',' });
 		int idx = 0; 
 		int.TryParse(temp[idx++], out m_UniqueIndex);
@@ -430,15 +431,15 @@ public class Data_Cha_ItemRow : BaseTableRow , System.ICloneable
 		int.TryParse(temp[idx++], out m_CashPrice);
 		int.TryParse(temp[idx++], out m_Part);
 		m_Type = temp[idx++]; 
-		float.TryParse(temp[idx++], out m_FixedValue);
+		float.TryParse(temp[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_FixedValue);
 		int.TryParse(temp[idx++], out m_ATK);
-		float.TryParse(temp[idx++], out m_AttackSPD);
-		float.TryParse(temp[idx++], out m_Cri_Prob);
-		float.TryParse(temp[idx++], out m_Cri_DMG);
+		float.TryParse(temp[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_AttackSPD);
+		float.TryParse(temp[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_Cri_Prob);
+		float.TryParse(temp[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_Cri_DMG);
 		int.TryParse(temp[idx++], out m_DEF);
-		float.TryParse(temp[idx++], out m_MoveSPD);
+		float.TryParse(temp[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_MoveSPD);
 		int.TryParse(temp[idx++], out m_HP);
-		float.TryParse(temp[idx++], out m_HP_Regen);
+		float.TryParse(temp[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_HP_Regen);
 		int.TryParse(temp[idx++], out m_Shield);
 	}
 	// Clone

@@ -1,8 +1,10 @@
 // Issue 7: the 29 tables TableManager loads, each with all its rows, read through the accessor a job uses.
 using System.Collections;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using UnityEngine;
 using Xunit;
 
 public class TablesTests : GameTest
@@ -52,6 +54,13 @@ public class TablesTests : GameTest
 		Assert.Equal("Sound/bgm_title", TableManager._SOUNDTABLE.GetRow("bgm_title").m_Path);        // sounds
 		Assert.Equal("Producer", TableManager._STRING_STAFF.GetRow(1).m_Text);
 		Assert.Equal("Korean", STR.To("SYS_UI_LANGUAGE_", 1));                                        // texts
+
+		// A device that writes decimals with a comma reads the tables the same.
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		Data_ChaList heroes = new Data_ChaList();
+		TableManager.LoadTable(TableManager.MEDIA_PATH + "Data_Cha", heroes);
+		Host.UseInvariantCulture();
+		Assert.Equal(1.5f, heroes.GetRow("1").m_AttackSPD);
 		Assert.Empty(Errors);
 	}
 }
