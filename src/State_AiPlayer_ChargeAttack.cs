@@ -14,7 +14,7 @@ public class State_AiPlayer_ChargeAttack : TFSM<State_AiPlayer_ChargeAttack>
     float changeDirectionTime = 0.0f;
     /// <summary>
     /// The target is kept across frames and across re-entries of this state, and it is chosen again
-    /// only when null.
+    /// only when null or dead.
     /// </summary>
     BaseUnit focusTarget = null;
 
@@ -49,7 +49,7 @@ public class State_AiPlayer_ChargeAttack : TFSM<State_AiPlayer_ChargeAttack>
         changeDirectionTime += Time.deltaTime;
         
         UnitPlayer player = mOwner as UnitPlayer;
-        if (null == focusTarget)
+        if (null == focusTarget || !focusTarget.isAlive)
         {
             // Copy the list so that removing dead units and sorting never changes the shared
             // monster list.
