@@ -12,7 +12,7 @@ public class State_AiPlayer_FollowAttack : TFSM<State_AiPlayer_FollowAttack>
 	UnitPlayer masterPalyer = null;
     float moveNextDelay = 0.0f;
     /// <summary>
-    /// The target stays cached across frames and re-entries, and it is replaced only when null or
+    /// The target stays cached across frames and re-entries, and it is replaced only when null, dead or
     /// out of AUTO_FOCUS_DISTANCE.
     /// </summary>
     BaseUnit focusTarget = null;
@@ -113,7 +113,7 @@ public class State_AiPlayer_FollowAttack : TFSM<State_AiPlayer_FollowAttack>
             }
         }
 
-        if (null == focusTarget)
+        if (null == focusTarget || !focusTarget.isAlive)
         {
             // Copy the list so the shared monster list is left unchanged.
             List<BaseUnit> monster = new List<BaseUnit>(UnitMonster.mMonsterList.ToArray());
