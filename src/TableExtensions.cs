@@ -91,9 +91,8 @@ static public class TableExtensions
     {
         foreach (var item in list.m_Data.Values)
         {
-            // Matches by substring, so the first row whose type contains the name wins, and
-            // enumeration order decides among overlaps.
-            if (item.m_Type.Contains(type))
+            // Matches the type name exactly, so the first row with that type wins.
+            if (item.m_Type == type)
             {
                 return item;
             }
