@@ -310,7 +310,7 @@ public class UIBuildInfo : MonoBehaviour
 		}
 
 		// Runs again for the next second, for as long as the object lives.
-		yield return coUpdateForSec();
+		StartCoroutine(coUpdateForSec());
 	}
 
 	/// <summary>
@@ -330,7 +330,8 @@ public class UIBuildInfo : MonoBehaviour
 	void OnEnable()
 	{
 		mAllList.RemoveAll(r => r == null);
-		mAllList.Add(this);
+		if (mAllList.Contains(this) == false)
+			mAllList.Add(this);
 	}
 
 	static List<UIBuildInfo> mAllList = new List<UIBuildInfo>();
