@@ -7,6 +7,7 @@ public class UIReactiveTweener : MonoBehaviour
 	public bool Replay = true;
 	public float loopTime;
 	UITweener[] 	mTweener;
+	Coroutine		mLoop;
 
 	void Awake()
 	{
@@ -44,21 +45,29 @@ public class UIReactiveTweener : MonoBehaviour
 		// A positive loopTime replays everything after that many seconds; zero or less plays once.
 		if (0.0f < loopTime)
 		{
-			StopCoroutine(coLoopPlay());
-			StartCoroutine(coLoopPlay());
+			if (mLoop != null)
+				StopCoroutine(mLoop);
+			mLoop = StartCoroutine(coLoopPlay());
 		}
 	}
     
 	IEnumerator coLoopPlay()
 	{
 		yield return new WaitForSeconds(loopTime);
+		mLoop = null;
 		// Play schedules the next wait again, so the loop keeps going until the object is
-		// disabled.
+		// disabled or Stop is called.
 		Play();
 	}
 
 	public void Stop()
 	{
+		if (mLoop != null)
+		{
+			StopCoroutine(mLoop);
+			mLoop = null;
+		}
+
 		if (mTweener == null)
 			return;
 		
@@ -68,6 +77,7 @@ public class UIReactiveTweener : MonoBehaviour
 			{
 				// Stop moves every tweener to its end state instead of leaving it partway through.
 				mTweener[i].Sample(1.0f, false);
+				mTweener[i].enabled = false;
 			}
 		}
 	}
