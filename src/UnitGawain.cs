@@ -276,6 +276,6 @@ public class UnitGawain : UnitPlayer
 
         yield return new UnityEngine.WaitForEndOfFrame();
 
-        yield return coPlayFX();
+        StartCoroutine(coPlayFX());
     }
 }
