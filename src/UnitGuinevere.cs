@@ -142,6 +142,7 @@ public class UnitGuinevere : UnitPlayer
             SetAnimationSpeed("Run_attack01", chargeShotSpeed[chargeLevel]);
             SetAnimationSpeed(ANIMATION_RUN_ATTACK_01, chargeShotSpeed[chargeLevel]);
             SetAnimationSpeed(ANIMATION_RUN_ATTACK_02, chargeShotSpeed[chargeLevel]);
+            SetAnimationSpeed(ANIMATION_IDLE_ATTACK, chargeShotSpeed[chargeLevel]);
         }
 
         base.OnChargeShot(dir);
