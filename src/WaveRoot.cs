@@ -292,7 +292,8 @@ public class WaveRoot : MonoBehaviour
 
             // A LOOP_BOSS row repeats every value seconds while the boss lives or is being
             // announced, then is discarded.
-            if (row.m_StartTrigger.Contains(eTRIGGER_START.LOOP_BOSS.ToString()))
+            if (mWaveQueue.Count > 0 && mWaveQueue[0] == row &&
+                row.m_StartTrigger.Contains(eTRIGGER_START.LOOP_BOSS.ToString()))
             {
                 List<BaseUnit> bosses = UnitMonster.mMonsterList.FindAll(a => a.unitType == eUNIT_TYPE.BOSS_1);
                 if (bosses != null && bosses.Count > 0 || isBossSpawning)
