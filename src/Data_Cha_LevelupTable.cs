@@ -4,6 +4,7 @@
 */
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// One row of the character level-up table, keyed by a string. Each stat has a per-level increase
@@ -46,26 +47,26 @@ public class Data_Cha_LevelupRow : BaseTableRow, System.ICloneable {
 
         m_UniqueIndex = ( ct[idx++] );
         // A cell that fails to parse, an empty cell included, leaves the field at 0 rather than
-        // throwing. float.TryParse uses the current culture, so "1.5" may fail where the decimal
-        // separator is a comma.
+        // throwing. float.TryParse uses the invariant culture, so "1.5" reads the same where the
+        // decimal separator is a comma.
         int.TryParse( ct[idx++], out m_UpATK );
         int.TryParse( ct[idx++], out m_UpDEF );
         int.TryParse( ct[idx++], out m_UpHP );
-        float.TryParse( ct[idx++], out m_UpSPD );
-        float.TryParse( ct[idx++], out m_UpAtkSPD );
-        float.TryParse( ct[idx++], out m_UpCri_Prob );
-        float.TryParse( ct[idx++], out m_UpCri_DMG );
-        float.TryParse( ct[idx++], out m_UpSkill_Pow );
-        float.TryParse( ct[idx++], out m_UpSkill_Charge );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_UpSPD );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_UpAtkSPD );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_UpCri_Prob );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_UpCri_DMG );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_UpSkill_Pow );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_UpSkill_Charge );
         int.TryParse( ct[idx++], out m_UpATK_Limit );
         int.TryParse( ct[idx++], out m_UpDEF_Limit );
         int.TryParse( ct[idx++], out m_UpHP_Limit );
-        float.TryParse( ct[idx++], out m_UpSPD_Limit );
-        float.TryParse( ct[idx++], out m_UpAtkSPD_Limit );
-        float.TryParse( ct[idx++], out m_UpCri_Prob_Limit );
-        float.TryParse( ct[idx++], out m_UpCri_DMG_Limit );
-        float.TryParse( ct[idx++], out m_UpSkill_Pow_Limit );
-        float.TryParse( ct[idx++], out m_UpSkill_Charge_Limit );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_UpSPD_Limit );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_UpAtkSPD_Limit );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_UpCri_Prob_Limit );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_UpCri_DMG_Limit );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_UpSkill_Pow_Limit );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_UpSkill_Charge_Limit );
 	}
 
 	public object Clone() { 

@@ -4,6 +4,7 @@
 */
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// One point-upgrade row. m_Upvalue is numeric, and m_ValueType is a free-text tag kept unparsed.
@@ -38,7 +39,7 @@ public class Data_Cha_PointUpgradeRow : BaseTableRow, System.ICloneable {
         m_Icon = ( ct[idx++] );
         m_Type = ( ct[idx++] );
         // An unparsable or empty value leaves m_Upvalue at 0 and m_MaxLevel at 0.
-        float.TryParse( ct[idx++], out m_Upvalue );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_Upvalue );
         m_ValueType = ( ct[idx++] );
         int.TryParse( ct[idx++], out m_MaxLevel );
 	}

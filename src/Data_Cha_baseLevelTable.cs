@@ -4,6 +4,7 @@
 */
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Base stats for one key. The key is a string, so lookups must match it exactly, including case
@@ -37,21 +38,21 @@ public class Data_Cha_baseLevelRow : BaseTableRow, System.ICloneable {
 		int idx = 0;
 
         m_UniqueIndex = ( ct[idx++] );
-        // Stats that fail to parse fall back to 0 silently. Parsing is culture-dependent, so a
-        // decimal comma locale can zero values written like "0.5".
-        float.TryParse( ct[idx++], out m_HP );
-        float.TryParse( ct[idx++], out m_HP_Regen );
-        float.TryParse( ct[idx++], out m_Skill_Coe );
-        float.TryParse( ct[idx++], out m_ATK );
-        float.TryParse( ct[idx++], out m_AttackSPD );
-        float.TryParse( ct[idx++], out m_Cri_Prob );
-        float.TryParse( ct[idx++], out m_Cri_DMG );
-        float.TryParse( ct[idx++], out m_DEF );
-        float.TryParse( ct[idx++], out m_MoveSPD );
+        // Stats that fail to parse fall back to 0 silently. Parsing uses the invariant culture, so
+        // values written like "0.5" read the same in a decimal comma locale.
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_HP );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_HP_Regen );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_Skill_Coe );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_ATK );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_AttackSPD );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_Cri_Prob );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_Cri_DMG );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_DEF );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_MoveSPD );
         // m_Shield is the only integer stat, so a fractional value in this cell fails to parse and
         // becomes 0.
         int.TryParse( ct[idx++], out m_Shield );
-        float.TryParse( ct[idx++], out m_Exp );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_Exp );
 	}
 
 	public object Clone() { 

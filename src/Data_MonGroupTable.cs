@@ -4,6 +4,7 @@
 */
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// One monster-group row. m_Index is stored as a string, and m_Group is an int that need not be
@@ -45,11 +46,11 @@ public class Data_MonGroupRow : BaseTableRow, System.ICloneable {
         // An empty or invalid chance cell gives 0. No range check is applied to either chance.
         int.TryParse( ct[idx++], out m_DropChance );
         int.TryParse( ct[idx++], out m_AppearChance );
-        float.TryParse( ct[idx++], out m_Scale );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_Scale );
         int.TryParse( ct[idx++], out m_Alert );
         m_AlertImage = ( ct[idx++] );
         // A lifetime that fails to parse becomes 0.
-        float.TryParse( ct[idx++], out m_LifeTime );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_LifeTime );
 	}
 
 	public object Clone() { 

@@ -4,6 +4,7 @@
 */
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Per-level increases for monsters plus a resource name, keyed by a string.
@@ -32,12 +33,12 @@ public class Data_MonLvRow : BaseTableRow, System.ICloneable {
 
         m_UniqueIndex = ( ct[idx++] );
         // A value that fails to parse becomes 0.
-        float.TryParse( ct[idx++], out m_Mon_UpAtk );
-        float.TryParse( ct[idx++], out m_Mon_UpDef );
-        float.TryParse( ct[idx++], out m_Mon_UpHp );
-        float.TryParse( ct[idx++], out m_Mon_UpSpd );
-        float.TryParse( ct[idx++], out m_Mon_UpExp );
-        float.TryParse( ct[idx++], out m_Mon_UpPoint );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_Mon_UpAtk );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_Mon_UpDef );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_Mon_UpHp );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_Mon_UpSpd );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_Mon_UpExp );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_Mon_UpPoint );
         m_Resource = ( ct[idx++] );
 	}
 

@@ -4,6 +4,7 @@
 */
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Base stats of one monster, keyed by a string.
@@ -35,14 +36,14 @@ public class Data_MonRow : BaseTableRow, System.ICloneable {
 
         m_UniqueIndex = ( ct[idx++] );
         m_Mon_Name = ( ct[idx++] );
-        // Stats that fail to parse become 0. Float parsing depends on the current culture.
-        float.TryParse( ct[idx++], out m_Mon_Atk );
-        float.TryParse( ct[idx++], out m_Mon_Def );
-        float.TryParse( ct[idx++], out m_Mon_Hp );
-        float.TryParse( ct[idx++], out m_Mon_Spd );
-        float.TryParse( ct[idx++], out m_Mon_Atype );
-        float.TryParse( ct[idx++], out m_Mon_Exp );
-        float.TryParse( ct[idx++], out m_Mon_Point );
+        // Stats that fail to parse become 0. Float parsing uses the invariant culture.
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_Mon_Atk );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_Mon_Def );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_Mon_Hp );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_Mon_Spd );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_Mon_Atype );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_Mon_Exp );
+        float.TryParse( ct[idx++], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_Mon_Point );
         // Action and drop are integers, so a fractional cell becomes 0.
         int.TryParse( ct[idx++], out m_Mon_Action );
         int.TryParse( ct[idx++], out m_Mon_Drop );

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -299,7 +300,7 @@ public class WaveRoot : MonoBehaviour
                 if (bosses != null && bosses.Count > 0 || isBossSpawning)
                 {
                     float value = 0;
-                    float.TryParse(row.m_StartTriggerValue, out value);
+                    float.TryParse(row.m_StartTriggerValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value);
                     if (value <= waveElapsedTime)
                     {
                         waveElapsedTime = 0;
@@ -337,7 +338,7 @@ public class WaveRoot : MonoBehaviour
         if(trigger.Contains(eTRIGGER_START.TIME.ToString()))
         {
             float triggerValue = 0;
-            float.TryParse(value, out triggerValue);
+            float.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out triggerValue);
             if (gameMode == eGAME_MODE.INFINITE)
             {
                 // In endless mode the wait shrinks by playWave percent, capped at 90; for example
