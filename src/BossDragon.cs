@@ -222,6 +222,6 @@ public class BossDragon : UnitBoss
         yield return new WaitForEndOfFrame();
         // Waits a frame and then restarts itself, so polling continues for the boss's whole
         // lifetime.
-        yield return coPlaySkillFX();
+        StartCoroutine(coPlaySkillFX());
     }
 }

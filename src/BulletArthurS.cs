@@ -4,14 +4,17 @@ using System.Collections.Generic;
 
 public class BulletArthurS : BaseBullet
 {
+    private Coroutine clearAttackListRoutine;
+
     // event
     public override void Shot(BulletParam data)
     {
         base.Shot(data);
 
         // Restarts the periodic list reset for the new shot.
-        StopCoroutine(coClearAttackList());
-        StartCoroutine(coClearAttackList());
+        if (clearAttackListRoutine != null)
+            StopCoroutine(clearAttackListRoutine);
+        clearAttackListRoutine = StartCoroutine(coClearAttackList());
     }
 
     public override void OnTriggerEnter(Collider other)
@@ -36,8 +39,8 @@ public class BulletArthurS : BaseBullet
     }
 
     /// <summary>
-    /// Every 0.25 s the hit list is emptied, letting the same units be damaged again; recursion
-    /// keeps it running until stopped.
+    /// Every 0.25 s the hit list is emptied, letting the same units be damaged again; restarting
+    /// itself keeps it running until stopped.
     /// </summary>
     IEnumerator coClearAttackList()
     {
@@ -46,6 +49,6 @@ public class BulletArthurS : BaseBullet
         damagedList.Clear();
 
 
-        yield return coClearAttackList();
+        clearAttackListRoutine = StartCoroutine(coClearAttackList());
     }
 }

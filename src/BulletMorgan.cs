@@ -30,6 +30,7 @@ public class BulletMorgan : BaseBullet
     protected UnityEngine.AI.NavMeshAgent mAgent;
     BaseUnit mTarget;
     List<BaseUnit> mEnemys = new List<BaseUnit>();
+    Coroutine clearAttackListRoutine;
     public GameObject[] mainObject;
     public GameObject[] prefabWebTrap;
     public GameObject prefabBombEffect;
@@ -81,8 +82,9 @@ public class BulletMorgan : BaseBullet
         StopCoroutine(coWaitForStart());
         StartCoroutine(coWaitForStart());
 
-        StopCoroutine(coClearAttackList());
-        StartCoroutine(coClearAttackList());
+        if (clearAttackListRoutine != null)
+            StopCoroutine(clearAttackListRoutine);
+        clearAttackListRoutine = StartCoroutine(coClearAttackList());
     }
     
     public override void OnTriggerEnter(Collider other)
@@ -138,7 +140,7 @@ public class BulletMorgan : BaseBullet
         yield return new WaitForSeconds(0.4f);
 
         damagedList.Clear();
-        yield return coClearAttackList();
+        clearAttackListRoutine = StartCoroutine(coClearAttackList());
     }
 
     protected override IEnumerator coWaitForHide()

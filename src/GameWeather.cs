@@ -125,7 +125,7 @@ public class GameWeather : MonoBehaviour {
 			yield return new WaitForSeconds (Random.Range (0.5f, 2f));
 		}
 		// Int Random.Range excludes its upper bound, so this gives 1, 2 or 3 strikes.
-		yield return coUpdateLighting (Random.Range (5f, 10f), Random.Range( 1, 4));
+		StartCoroutine (coUpdateLighting (Random.Range (5f, 10f), Random.Range( 1, 4)));
 	}
 	IEnumerator coPlayLightingSound()
 	{

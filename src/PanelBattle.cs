@@ -160,7 +160,7 @@ public class PanelBattle : PanelBase
 	}
 
 	/// <summary>
-	/// Recurses once per frame until the helper is gone, then hides the helper panel.
+	/// Restarts itself once per frame until the helper is gone, then hides the helper panel.
 	/// </summary>
 	IEnumerator coUpdateHelperUI()
 	{
@@ -182,7 +182,7 @@ public class PanelBattle : PanelBase
 			barHelperShield.value = 0;
 
 		yield return new WaitForEndOfFrame();
-		yield return coUpdateHelperUI();
+		StartCoroutine(coUpdateHelperUI());
 	}
 
 	protected override void OnShow(PanelBase.PanelParam param)
@@ -356,7 +356,7 @@ public class PanelBattle : PanelBase
 		}
 
 		yield return new WaitForSeconds(1f);
-		yield return coUpdateForSecond();
+		StartCoroutine(coUpdateForSecond());
 	}
 
 	void UpdateBuffUI()

@@ -97,7 +97,7 @@ public class TrapFire : MonoBehaviour
         Destroy(go);
 
 		// Restarting creates a fresh target list and waits again for a valid unit.
-		yield return coUpdate();
+		StartCoroutine(coUpdate());
     }
 
 	/// <summary>

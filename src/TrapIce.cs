@@ -95,7 +95,7 @@ public class TrapIce : MonoBehaviour
         goMainModel.SetActive(true);
         Destroy(go);
 
-        yield return coUpdate();
+        StartCoroutine(coUpdate());
     }
 
     /// <summary>

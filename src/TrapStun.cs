@@ -85,9 +85,8 @@ public class TrapStun : UnityEngine.MonoBehaviour
 
         UnityEngine.Object.Destroy(go);
 
-        // Rearming restarts the whole cycle by nesting a fresh coroutine, so each cycle adds one
-        // level of nesting.
-        yield return coUpdate();
+        // Rearming restarts the whole cycle as a fresh coroutine.
+        StartCoroutine(coUpdate());
     }
 
     private void TakeStun(UnityEngine.Vector3 pos)

@@ -99,7 +99,7 @@ public class TrapThorn : UnityEngine.MonoBehaviour
 
         UnityEngine.Object.Destroy(go);
 
-        yield return coUpdate();
+        StartCoroutine(coUpdate());
     }
 
     public void PlayHitEffect(BaseUnit target)

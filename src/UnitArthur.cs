@@ -135,7 +135,7 @@ public class UnitArthur : UnitPlayer
 
         yield return new UnityEngine.WaitForEndOfFrame();
 
-        yield return coPlayFX();
+        StartCoroutine(coPlayFX());
     }
 
     private System.Collections.IEnumerator coStartSkill()

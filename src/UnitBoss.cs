@@ -99,8 +99,8 @@ public class UnitBoss : UnitMonster
 			targetUnit.TakeKnockback(-dir, 50f, 100f);
 		}
 
-		// Recursion through yield nests one more coroutine each cycle instead of looping.
-		yield return coNearAttack();
+		// Each cycle restarts as a fresh coroutine.
+		StartCoroutine(coNearAttack());
 	}
 
 	public bool isNearCollision

@@ -338,7 +338,7 @@ public class UnitMonster : BaseUnit
 	#endregion Animation event
 
 	/// <summary>
-	/// Shows one queued number, waits 0.1s, and recurses; it waits while the queue is empty.
+	/// Shows one queued number, waits 0.1s, and restarts itself; it waits while the queue is empty.
 	/// </summary>
 	IEnumerator coDelayDamageUI()
 	{
@@ -349,6 +349,6 @@ public class UnitMonster : BaseUnit
 		UIDamageManager.Show( GetPositionByName("ui_point"), mDamageUIList[0].damage, mDamageUIList[0].isCritical );
 		mDamageUIList.RemoveAt(0);
 		yield return new WaitForSeconds(0.1f);
-		yield return coDelayDamageUI();
+		StartCoroutine(coDelayDamageUI());
 	}
 }

@@ -431,7 +431,7 @@ public class UnitPlayer : BaseUnit
 
     IEnumerator coTextUI()
     {
-        // Shows one queued popup every 0.1 seconds, oldest first, then recurses through a nested
+        // Shows one queued popup every 0.1 seconds, oldest first, then restarts itself as a fresh
         // coroutine.
         while (mUIQueue.Count == 0)
         {
@@ -441,7 +441,7 @@ public class UnitPlayer : BaseUnit
         UIDamageManager.Show(position, "+" + mUIQueue[0].value, mUIQueue[0].color);
         mUIQueue.RemoveAt(0);
         yield return new WaitForSeconds(0.1f);
-        yield return coTextUI();
+        StartCoroutine(coTextUI());
     }
 
     public override void TakeDamage(BaseUnit.DamageParam p)
