@@ -344,11 +344,10 @@ public class GarrisonScene : MonoBehaviour
         {
             Data_Shop_CharacterRow shopA = TableManager._DATA_SHOP_CHARACTER.GetRow(a.m_UniqueIndex);
             Data_Shop_CharacterRow shopB = TableManager._DATA_SHOP_CHARACTER.GetRow(b.m_UniqueIndex);
-            // Rows with no shop entry return -1, so they sort before the others but not in a fixed
-            // order.
+            // Rows with no shop entry sort after the others.
             if(shopA == null || shopB == null)
             {
-                return -1;
+                return (shopA == null ? 1 : 0) - (shopB == null ? 1 : 0);
             }
             return shopA.m_Order.CompareTo(shopB.m_Order);
         });
