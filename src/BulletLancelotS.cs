@@ -68,7 +68,10 @@ public class BulletLancelotS : BaseBullet
         // give 3 × 2 = 6.
         int recoverShield = damagedList.Count * Mathf.CeilToInt(mData.owner.maxShield * 0.002f);
         if (recoverShield > 0)
+        {
             mData.owner.RecoveryShield(recoverShield);
+            damagedList.Clear();
+        }
 
         base.Hide(tf);
     }
