@@ -1,4 +1,4 @@
-// Jobs 37-40 (cash shop, energy, free gems from a rewarded ad, more games) and the rules they rest on:
+// The cash shop, energy, free gems from a rewarded ad and more games, and the rules they rest on:
 // billing answers unpaid, an ad that is not loaded pays nothing, energy comes back one point per 900 s up to 8.
 using System.Linq;
 using GoogleMobileAds.Api;

@@ -1,4 +1,4 @@
-// Job 35 (cloud save and load from the options): the game's data goes to the signed-in player's saved game and
+// Cloud save and load from the options: the game's data goes to the signed-in player's saved game and
 // comes back; signed out, or with nothing saved yet, the calls end in the failure messages and change nothing.
 using GooglePlayGames;
 using Xunit;

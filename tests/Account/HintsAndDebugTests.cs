@@ -1,4 +1,4 @@
-// Jobs 41-44: tutorial hints' "don't show again", analytics PLAY_STEP, the cheat panel, the sound test scene.
+// Tutorial hints' "don't show again", analytics PLAY_STEP, the cheat panel, the sound test scene.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;

@@ -1,4 +1,4 @@
-// Jobs 29-32: account-level rewards, the kingdom bonus list, Play Games sign-in, the goods guide.
+// Account-level rewards, the kingdom bonus list, Play Games sign-in, the goods guide.
 using System.Linq;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 33-36 (options: settings, language, cloud save, support and the Mobi door check) and coupons.
+// Options (settings, language, cloud save, support and the Mobi door check) and coupons.
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;

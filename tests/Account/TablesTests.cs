@@ -1,4 +1,4 @@
-// Issue 7: the 29 tables TableManager loads, each with all its rows, read through the accessor a job uses.
+// The 29 tables TableManager loads, each with all its rows, read through the accessor a job uses.
 using System.Collections;
 using System.Globalization;
 using System.IO;

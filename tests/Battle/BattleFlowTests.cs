@@ -1,4 +1,4 @@
-// Jobs 21, 22, 24, 25, 26 and 27: buffs before the battle, the controls, in-battle level-up, the helper knight, pause and
+// Buffs before the battle, the controls, in-battle level-up, the helper knight, pause and
 // leave, game over and revive (by ad or cash).
 using System.Linq;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Jobs 13-16 (choose or buy a hero, try a hero, hero info, level up with gold and materials) and issue 9 fix 2.
+// Choose or buy a hero, try a hero, hero info (its items counted once), level up with gold and materials.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;

@@ -1,4 +1,4 @@
-// Job 17: holy-grail point upgrades and their reset.
+// Holy-grail point upgrades and their reset.
 using System.Linq;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Job 21's buff cards before a battle, and job 23's time-out: the Apocalypse ends a stage whose time ran out.
+// The buff cards before a battle, and the time-out: the Apocalypse ends a stage whose time ran out.
 using System.Linq;
 using Xunit;
 

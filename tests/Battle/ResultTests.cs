@@ -1,4 +1,4 @@
-// Job 28's buttons (Retry, Next, double reward) and issue 9 fix 5, and the code's own path for a missing table row.
+// The result's buttons (Retry, Next, double reward), Retry's energy cost, and the code's own path for a missing table row.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;

@@ -1,4 +1,4 @@
-// Jobs 20, 23 and 28 and issue 6: a stage from its Data_Stage_Info row, its waves, kills, drops and the saved result.
+// A stage from its Data_Stage_Info row, its waves, kills, drops and the saved result.
 using System.Linq;
 using UnityEngine;
 using Xunit;

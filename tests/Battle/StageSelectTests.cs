@@ -1,4 +1,4 @@
-// Job 18 (pick and start a stage with energy) and its rules: a locked stage, energy short of the cost.
+// Picking and starting a stage with energy, and its rules: a locked stage, energy short of the cost.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;

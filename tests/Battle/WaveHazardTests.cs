@@ -1,4 +1,4 @@
-// Job 23's boss wave, angry mode when the time runs out, and the rain's lightning.
+// The boss wave, angry mode when the time runs out, and the rain's lightning.
 using System.Linq;
 using UnityEngine;
 using Xunit;
