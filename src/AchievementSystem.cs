@@ -57,7 +57,7 @@ public class AchievementSystem : MonoBehaviour
 	{
 		if ( !isLogin ) return;
 
-		float max = 0.0f;
+		float builtCount = 0.0f;
 		for( int index = 0; index < GameManager.BUILD.MAX_BUILD; index ++ )
 		{
 			eBUILD_STATE state = GameManager.BUILD.GetState( index );
@@ -65,11 +65,11 @@ public class AchievementSystem : MonoBehaviour
 
 			// Counts every slot whose state is not NONE. With 5 such slots it reports 100 for the
 			// 4-slot goal and about 83.3 for the 6-slot goal.
-			if ( state != eBUILD_STATE.NONE ) max ++;
+			if ( state != eBUILD_STATE.NONE ) builtCount ++;
 		}
 		
-		Report( "ACHIEVEMENT_ID_TRAINNING_4", Mathf.Min( max / 4.0f, 1.0f ) * 100.0f );
-		Report( "ACHIEVEMENT_ID_TRAINNING_6", Mathf.Min( max / 6.0f, 1.0f ) * 100.0f );
+		Report( "ACHIEVEMENT_ID_TRAINNING_4", Mathf.Min( builtCount / 4.0f, 1.0f ) * 100.0f );
+		Report( "ACHIEVEMENT_ID_TRAINNING_6", Mathf.Min( builtCount / 6.0f, 1.0f ) * 100.0f );
 	}
 
 	/// <summary> 스테이지 체크. </summary>

@@ -31,7 +31,7 @@ public class BossNecromancer : UnitBoss
         int count = 2;
         // One random spread angle per volley. It is negated before each of the two muzzles, so the
         // two sides mirror each other.
-        float radian = UnityEngine.Random.Range(30f, 45f);
+        float spreadAngle = UnityEngine.Random.Range(30f, 45f);
         int nHP = Mathf.CeilToInt(hp * 100 / maxHP);
         if (nHP <= 30)
         {
@@ -40,7 +40,7 @@ public class BossNecromancer : UnitBoss
         int half = count / 2;
         for (int h = 0; h < 2; h++)
         {
-            radian *= -1;
+            spreadAngle *= -1;
             for (int i = 0; i < count; i++)
             {
                 var bullet = bulletNormal.Get();
@@ -49,11 +49,11 @@ public class BossNecromancer : UnitBoss
                 // so the pair straddles forward.
                 if (count % 2 == 1)
                 {
-                    p.direction = Quaternion.AngleAxis((half - i) * radian, Vector3.up) * forward;
+                    p.direction = Quaternion.AngleAxis((half - i) * spreadAngle, Vector3.up) * forward;
                 }
                 else
                 {
-                    p.direction = Quaternion.AngleAxis((half - i) * radian - radian * 0.5f, Vector3.up) * forward;
+                    p.direction = Quaternion.AngleAxis((half - i) * spreadAngle - spreadAngle * 0.5f, Vector3.up) * forward;
                 }
                 // Muzzles are named P_shot01 and P_shot02, one for each pass h.
                 p.startpos = GetPositionByName("P_shot0" + (h + 1));

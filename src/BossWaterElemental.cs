@@ -26,7 +26,7 @@ public class BossWaterElemental : UnitBoss
     void ShotNormal()
     {
         int count = 1;
-        float total = 10f;
+        float spreadAngle = 10f;
         int nHP = Mathf.CeilToInt(hp * 100 / maxHP);
         if (nHP <= 30)
         {
@@ -41,11 +41,11 @@ public class BossWaterElemental : UnitBoss
             var p = new BulletParam(this, false);
             if (count % 2 == 1)
             {
-                p.direction = Quaternion.AngleAxis((half - i) * total, Vector3.up) * forward;
+                p.direction = Quaternion.AngleAxis((half - i) * spreadAngle, Vector3.up) * forward;
             }
             else
             {
-                p.direction = Quaternion.AngleAxis((half - i) * total - total * 0.5f, Vector3.up) * forward;
+                p.direction = Quaternion.AngleAxis((half - i) * spreadAngle - spreadAngle * 0.5f, Vector3.up) * forward;
             }
             p.startpos = pointToShot;    
             bullet.speed = UnityEngine.Random.Range(50f, 200f);

@@ -23,10 +23,10 @@ public class BulletLancelotN : BaseBullet
         {
             // Lifetime is stretched by specialPointValue percent: speed 10, lifetime 2, value 50
             // gives distance 20, extra 10, time 3.
-            float additionalDistance = speed * lifeTime;
-            float additionalTime = additionalDistance * mData.owner.specialPointValue * 0.01f;
+            float baseDistance = speed * lifeTime;
+            float additionalDistance = baseDistance * mData.owner.specialPointValue * 0.01f;
 
-            time = (additionalDistance + additionalTime) / speed;
+            time = (baseDistance + additionalDistance) / speed;
         }
 
         yield return new WaitForFixedUpdate();

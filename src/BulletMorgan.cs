@@ -293,10 +293,10 @@ public class BulletMorgan : BaseBullet
         GameCamera.Shake( 0.2f );
 
         Vector3 myPos = transform.position;
-        var istrue = owner.HaveSp( eSPECIAL_TYPE.S_SHOT_UP_3 );
+        var hasShotUp3 = owner.HaveSp( eSPECIAL_TYPE.S_SHOT_UP_3 );
 
         // Radius doubles from 50 to 100 with S_SHOT_UP_3, which also adds burn.
-        float radious = ( istrue ) ? 100 : 50;
+        float radious = ( hasShotUp3 ) ? 100 : 50;
 
         foreach ( var monster in UnitMonster.mMonsterList )
         {
@@ -309,7 +309,7 @@ public class BulletMorgan : BaseBullet
             monster.TakeDamage( owner.GetDamageParam( monster, true ) );
             MonoBehaviourSingleton<EffectManager>.instance.PlayEffect( prefabBombEffect, monster.position );
 
-            if ( istrue )
+            if ( hasShotUp3 )
             {
                 monster.fsm.OnBurn( 3.0f, 2.0f );
             }

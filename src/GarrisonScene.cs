@@ -28,7 +28,7 @@ public class GarrisonScene : MonoBehaviour
         }
     }
 
-    private string lastMainObject = string.Empty;
+    private string lastCharacterKey = string.Empty;
     private List<GameObject> mainObjectList = new List<GameObject>();
 
     protected List<UIBuildInfo> uiBuildInfo = new List<UIBuildInfo>();
@@ -151,7 +151,7 @@ public class GarrisonScene : MonoBehaviour
         }
 
         // Only rebuilds when the selection changes, since this runs every frame from Update.
-        if (lastMainObject == BattleManager.SELECT_CHARACTER)
+        if (lastCharacterKey == BattleManager.SELECT_CHARACTER)
         {
             return;
         }
@@ -165,8 +165,8 @@ public class GarrisonScene : MonoBehaviour
         }
         mainObjectList.Clear();
 
-        lastMainObject = BattleManager.SELECT_CHARACTER;
-        Data_ChaRow dataRow = TableManager._DATA_CHA.GetRow(lastMainObject);
+        lastCharacterKey = BattleManager.SELECT_CHARACTER;
+        Data_ChaRow dataRow = TableManager._DATA_CHA.GetRow(lastCharacterKey);
         UnityEngine.Object res = Resources.Load("Prefabs/Camp/character/" + dataRow.m_Face);
         if (null == res)
         {
@@ -188,7 +188,7 @@ public class GarrisonScene : MonoBehaviour
         foreach(var row in mTableList)
         {
             string key = row.m_UniqueIndex;
-            if (key == lastMainObject)
+            if (key == lastCharacterKey)
             {
                 continue;
             }

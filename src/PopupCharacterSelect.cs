@@ -132,8 +132,7 @@ public class PopupCharacterSelect : PopupBase {
                         {
                             //캐릭터 구매 처리를 하도록 한다
                             string charType = mSelectItem.dataRow.m_UniqueIndex;
-                            // Holds the price, not a type; it is the amount sent to tracking.
-                            int    type = mSelectItem.shopRow.m_CashPrice;
+                            int    price = mSelectItem.shopRow.m_CashPrice;
 
                             //계산을 하면
                             if (GameManager.UseCash(mSelectItem.shopRow.m_CashPrice))
@@ -152,7 +151,7 @@ public class PopupCharacterSelect : PopupBase {
                                 // shows as owned and selected.
                                 UpdateSelectInfo();
 
-                                AnalyticsManager.GemTrackingUse( type , eTRACKING_TYPE.characterShop , eTRACKING_ID.unlockCharacter(charType) );
+                                AnalyticsManager.GemTrackingUse( price , eTRACKING_TYPE.characterShop , eTRACKING_ID.unlockCharacter(charType) );
                             }
                         }
                     } );
@@ -166,7 +165,7 @@ public class PopupCharacterSelect : PopupBase {
                         {
                             //캐릭터 구매 처리를 하도록 한다
                             string charType = mSelectItem.dataRow.m_UniqueIndex;
-                            int    type = mSelectItem.shopRow.m_GoldPrice;
+                            int    price = mSelectItem.shopRow.m_GoldPrice;
 
                             //계산을 하면
                             if (GameManager.UseCoin(mSelectItem.shopRow.m_GoldPrice))
@@ -183,7 +182,7 @@ public class PopupCharacterSelect : PopupBase {
 
                                 // Gold purchases are logged through the same gem tracking call as
                                 // cash.
-                                AnalyticsManager.GemTrackingUse( type , eTRACKING_TYPE.characterShop , eTRACKING_ID.unlockCharacter(charType) );
+                                AnalyticsManager.GemTrackingUse( price , eTRACKING_TYPE.characterShop , eTRACKING_ID.unlockCharacter(charType) );
                             }
                         }
                     } );

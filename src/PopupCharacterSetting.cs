@@ -296,29 +296,29 @@ public class PopupCharacterSetting : PopupBase
         if (null != mCharacterSelectItem && mCharacterSelectItem.dataRow != null)
         {
             Data_ChaRow row = mCharacterSelectItem.dataRow;
-            int num = GameManager.CHARACTER.GetCharacterLevel(row.m_UniqueIndex);
+            int level = GameManager.CHARACTER.GetCharacterLevel(row.m_UniqueIndex);
             int characterExp = GameManager.CHARACTER.GetCharacterExp(row.m_UniqueIndex);
             // The cost row is keyed by stored level + 1. A missing row means max level, and the
             // code falls through to the zeroed, disabled state below.
-            Data_LevelRow row2 = TableManager._DATA_LEVEL.GetRow(num + 1);
-            if (row2 != null)
+            Data_LevelRow nextLevelRow = TableManager._DATA_LEVEL.GetRow(level + 1);
+            if (nextLevelRow != null)
             {
                 // A locked hero can never be levelled, even when everything is affordable.
                 btnLevelUp.isEnabled = mCharacterSelectItem.isUnLock;
-                txtLevelNeedCoin.text = row2.m_Need_Coin.ToString();
-                txtLevelNeedCoin.color = ((row2.m_Need_Coin <= GameManager.ACCOUNT.totalCoin) ? Color.white : Color.red);
-                txtLevelNeedMat1.text = row2.m_Need_Mat1.ToString();
-                txtLevelNeedMat1.color = ((row2.m_Need_Mat1 <= GameManager.GetMaterial(eITEM_INDEX.MAT_202)) ? Color.white : Color.red);
-                txtLevelNeedMat2.text = row2.m_Need_Mat2.ToString();
-                txtLevelNeedMat2.color = ((row2.m_Need_Mat2 <= GameManager.GetMaterial(eITEM_INDEX.MAT_203)) ? Color.white : Color.red);
-                txtLevelNeedMat3.text = row2.m_Need_Mat3.ToString();
-                txtLevelNeedMat3.color = ((row2.m_Need_Mat3 <= GameManager.GetMaterial(eITEM_INDEX.MAT_204)) ? Color.white : Color.red);
-                txtLevelNeedMat4.text = row2.m_Need_Mat4.ToString();
-                txtLevelNeedMat4.color = ((row2.m_Need_Mat4 <= GameManager.GetMaterial(eITEM_INDEX.MAT_205)) ? Color.white : Color.red);
+                txtLevelNeedCoin.text = nextLevelRow.m_Need_Coin.ToString();
+                txtLevelNeedCoin.color = ((nextLevelRow.m_Need_Coin <= GameManager.ACCOUNT.totalCoin) ? Color.white : Color.red);
+                txtLevelNeedMat1.text = nextLevelRow.m_Need_Mat1.ToString();
+                txtLevelNeedMat1.color = ((nextLevelRow.m_Need_Mat1 <= GameManager.GetMaterial(eITEM_INDEX.MAT_202)) ? Color.white : Color.red);
+                txtLevelNeedMat2.text = nextLevelRow.m_Need_Mat2.ToString();
+                txtLevelNeedMat2.color = ((nextLevelRow.m_Need_Mat2 <= GameManager.GetMaterial(eITEM_INDEX.MAT_203)) ? Color.white : Color.red);
+                txtLevelNeedMat3.text = nextLevelRow.m_Need_Mat3.ToString();
+                txtLevelNeedMat3.color = ((nextLevelRow.m_Need_Mat3 <= GameManager.GetMaterial(eITEM_INDEX.MAT_204)) ? Color.white : Color.red);
+                txtLevelNeedMat4.text = nextLevelRow.m_Need_Mat4.ToString();
+                txtLevelNeedMat4.color = ((nextLevelRow.m_Need_Mat4 <= GameManager.GetMaterial(eITEM_INDEX.MAT_205)) ? Color.white : Color.red);
                 // The button stays disabled if any one cost exceeds what the player holds. This
                 // repeats the red/white tests above, so any change to a cost check must be made in
                 // both places.
-                if ((row2.m_Need_Coin > GameManager.ACCOUNT.totalCoin) || (row2.m_Need_Mat1 > GameManager.GetMaterial(eITEM_INDEX.MAT_202)) || (row2.m_Need_Mat2 > GameManager.GetMaterial(eITEM_INDEX.MAT_203)) || (row2.m_Need_Mat3 > GameManager.GetMaterial(eITEM_INDEX.MAT_204)) || (row2.m_Need_Mat4 > GameManager.GetMaterial(eITEM_INDEX.MAT_205)))
+                if ((nextLevelRow.m_Need_Coin > GameManager.ACCOUNT.totalCoin) || (nextLevelRow.m_Need_Mat1 > GameManager.GetMaterial(eITEM_INDEX.MAT_202)) || (nextLevelRow.m_Need_Mat2 > GameManager.GetMaterial(eITEM_INDEX.MAT_203)) || (nextLevelRow.m_Need_Mat3 > GameManager.GetMaterial(eITEM_INDEX.MAT_204)) || (nextLevelRow.m_Need_Mat4 > GameManager.GetMaterial(eITEM_INDEX.MAT_205)))
                 {
                     btnLevelUp.isEnabled = false;
                 }
@@ -348,31 +348,31 @@ public class PopupCharacterSetting : PopupBase
         // Waiting one frame lets the click handler finish and the disabled button state show
         // before any spending happens.
         yield return null;
-        Data_ChaRow rows = mCharacterSelectItem.dataRow;
-        int level = GameManager.CHARACTER.GetCharacterLevel(rows.m_UniqueIndex);
-        int exp = GameManager.CHARACTER.GetCharacterExp(rows.m_UniqueIndex);
-        Data_LevelRow level_rows = TableManager._DATA_LEVEL.GetRow(level + 1);
+        Data_ChaRow row = mCharacterSelectItem.dataRow;
+        int level = GameManager.CHARACTER.GetCharacterLevel(row.m_UniqueIndex);
+        int exp = GameManager.CHARACTER.GetCharacterExp(row.m_UniqueIndex);
+        Data_LevelRow nextLevelRow = TableManager._DATA_LEVEL.GetRow(level + 1);
 
 
 
-        // level_rows is not null-checked here. The button is only enabled when UpdateLevelUpInfo
+        // nextLevelRow is not null-checked here. The button is only enabled when UpdateLevelUpInfo
         // found a next-level row. Coins are spent first, and a failed spend aborts before any
         // material is taken or the level changes.
-        if (GameManager.UseCoin(level_rows.m_Need_Coin) == false)
+        if (GameManager.UseCoin(nextLevelRow.m_Need_Coin) == false)
         {
             yield break;
         }
         // Materials are removed by adding negative amounts. Only the coin spend can abort the
         // level-up, so the material checks must stay in UpdateLevelUpInfo.
-        GameManager.AddMaterial(eITEM_INDEX.MAT_202, -level_rows.m_Need_Mat1);
-        GameManager.AddMaterial(eITEM_INDEX.MAT_203, -level_rows.m_Need_Mat2);
-        GameManager.AddMaterial(eITEM_INDEX.MAT_204, -level_rows.m_Need_Mat3);
-        GameManager.AddMaterial(eITEM_INDEX.MAT_205, -level_rows.m_Need_Mat4);
+        GameManager.AddMaterial(eITEM_INDEX.MAT_202, -nextLevelRow.m_Need_Mat1);
+        GameManager.AddMaterial(eITEM_INDEX.MAT_203, -nextLevelRow.m_Need_Mat2);
+        GameManager.AddMaterial(eITEM_INDEX.MAT_204, -nextLevelRow.m_Need_Mat3);
+        GameManager.AddMaterial(eITEM_INDEX.MAT_205, -nextLevelRow.m_Need_Mat4);
 
         // Level is raised and exp reset before the bar animation runs. Closing the popup
         // mid-animation still keeps the level-up.
-        GameManager.CHARACTER.SetCharacterLevel(rows.m_UniqueIndex, level + 1);
-        GameManager.CHARACTER.SetCharacterExp(rows.m_UniqueIndex, 0);
+        GameManager.CHARACTER.SetCharacterLevel(row.m_UniqueIndex, level + 1);
+        GameManager.CHARACTER.SetCharacterExp(row.m_UniqueIndex, 0);
 
         float duration = 2f;
         float elapsed = 0f;
@@ -385,11 +385,11 @@ public class PopupCharacterSetting : PopupBase
             // elapsed rises from 0 to at least 1, so the bar fills from the old exp to the full
             // requirement. With duration 2 this takes about half a second. Example: exp 30 of 120
             // gives 30, 75, 120 at elapsed 0, 0.5, 1.
-            float expValue = exp + (level_rows.m_NEED_EXP - exp) * elapsed;
-            sldExp.value = expValue / level_rows.m_NEED_EXP;
+            float expValue = exp + (nextLevelRow.m_NEED_EXP - exp) * elapsed;
+            sldExp.value = expValue / nextLevelRow.m_NEED_EXP;
             // The clamp keeps the label from going negative when elapsed overshoots 1 on the last
             // frame.
-            txtExp.text = "[6B533DFF] Until next level[EC3F00FF] " + Mathf.Max(0, level_rows.m_NEED_EXP - (int)expValue);
+            txtExp.text = "[6B533DFF] Until next level[EC3F00FF] " + Mathf.Max(0, nextLevelRow.m_NEED_EXP - (int)expValue);
             yield return null;
         }
 
@@ -612,10 +612,10 @@ public class PopupCharacterSetting : PopupBase
         // current hero's skill count are hidden, not destroyed.
         for (int i = this.mSkillListItem.Count; i < skillDataList.Count; i++)
         {
-            GameObject gameObject = UnityEngine.Object.Instantiate(this.prefabSkillListItem);
-            gameObject.transform.parent = this.gridSkillList.transform;
-            gameObject.transform.localScale = Vector3.one;
-            this.mSkillListItem.Add(gameObject.GetComponent<UISkillListItem>());
+            GameObject go = UnityEngine.Object.Instantiate(this.prefabSkillListItem);
+            go.transform.parent = this.gridSkillList.transform;
+            go.transform.localScale = Vector3.one;
+            this.mSkillListItem.Add(go.GetComponent<UISkillListItem>());
         }
         for (int j = skillDataList.Count; j < mSkillListItem.Count; j++)
         {

@@ -514,12 +514,12 @@ public class PopupWeaponShop : PopupBase
 
         // Each non-premium slot's bonus is the smallest of four draws, capped at maxBonus and
         // floored at minBonus, which keeps most rolls low. The sine term ranges from -20 to 70.
-        // For example, at 30 degrees it is 0.5*90-20=25. With min 40 and xx 10 the value is 10, so
+        // For example, at 30 degrees it is 0.5*90-20=25. With lowRoll 40 and highRoll 10 the value is 10, so
         // the bonus is 10.
-        float max = Mathf.Sin(Mathf.Deg2Rad * UnityEngine.Random.Range(0, 91)) * 90f - 20f;
-        float min = UnityEngine.Random.Range(-20f, 51f);
-        float xx = UnityEngine.Random.Range(-10f, 71f);
-        float value = Mathf.Min(maxBonus, max, min, xx);
+        float sineRoll = Mathf.Sin(Mathf.Deg2Rad * UnityEngine.Random.Range(0, 91)) * 90f - 20f;
+        float lowRoll = UnityEngine.Random.Range(-20f, 51f);
+        float highRoll = UnityEngine.Random.Range(-10f, 71f);
+        float value = Mathf.Min(maxBonus, sineRoll, lowRoll, highRoll);
         return Mathf.Max(minBonus, Mathf.CeilToInt(value));
     }
 

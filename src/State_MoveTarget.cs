@@ -53,10 +53,10 @@ public class State_MoveTarget : TFSM<State_MoveTarget> {
 
     public override bool Execute() {
         // Once the owner collides, attacking takes priority and no movement is done this frame.
-        bool allowLookAt = mOwner.isCollision;
+        bool isColliding = mOwner.isCollision;
         bool targetIsClose = false;
 
-        if (allowLookAt) {
+        if (isColliding) {
             mOwner.OnAttackStart();
             return base.Execute();
         }

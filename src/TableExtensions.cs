@@ -45,9 +45,9 @@ static public class TableExtensions
 
     static private Dictionary<int, List<Data_MonGroupRow>> mQueueForMonsterGroup = null;
     /// <summary>
-    /// Groups rows by m_Group. The stage parameter is used as a group number.
+    /// Groups rows by m_Group and returns the rows of the given group.
     /// </summary>
-    static public List<Data_MonGroupRow> GetListForGroup(this Data_MonGroupList list, int stage)
+    static public List<Data_MonGroupRow> GetListForGroup(this Data_MonGroupList list, int group)
     {
         if (mQueueForMonsterGroup == null)
         {
@@ -66,9 +66,9 @@ static public class TableExtensions
             }
         }
 
-        if (mQueueForMonsterGroup.ContainsKey(stage))
+        if (mQueueForMonsterGroup.ContainsKey(group))
         {
-            return mQueueForMonsterGroup[stage];
+            return mQueueForMonsterGroup[group];
         }
 
         return new List<Data_MonGroupRow>();

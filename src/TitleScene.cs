@@ -46,15 +46,15 @@ public class TitleScene : MonoBehaviour
             GameManager.ACCOUNT.accountExp   == 0 )
         {
             // + 기본 무기방어구 제공.
-            eBUILD_TYPE[] indexs = new eBUILD_TYPE[]{ eBUILD_TYPE.ARMOR_SHOP, eBUILD_TYPE.WEAPON_SHOP };
+            eBUILD_TYPE[] starterShops = new eBUILD_TYPE[]{ eBUILD_TYPE.ARMOR_SHOP, eBUILD_TYPE.WEAPON_SHOP };
             // The index is also the building slot: slot 0 gets the armor shop and slot 1 the
             // weapon shop, each only if that slot is NONE.
-            for ( int index = 0; index < indexs.Length; index ++ )
+            for ( int index = 0; index < starterShops.Length; index ++ )
             {
                 eBUILD_TYPE type = GameManager.BUILD.GetType( index );
                 if ( type != eBUILD_TYPE.NONE ) continue;
 
-                GameManager.BUILD.SetType( index, indexs[index] );
+                GameManager.BUILD.SetType( index, starterShops[index] );
                 GameManager.BUILD.SetState( index, eBUILD_STATE.COMPLETE );
             }
         }

@@ -87,7 +87,7 @@ public class TrapIce : MonoBehaviour
 
         float damageDelay = 0f;
         yield return new WaitForSeconds(damageDelay);
-        TakeBurn();
+        TakeSlow();
 
         // The trap stays disarmed for reloadTime seconds before it can fire again.
         yield return new WaitForSeconds(reloadTime);
@@ -101,7 +101,7 @@ public class TrapIce : MonoBehaviour
     /// <summary>
     /// Applies the slow, not a burn, to monsters and the player, ignoring targetType.
     /// </summary>
-    private void TakeBurn()
+    private void TakeSlow()
     {
         var list = new List<BaseUnit>(UnitMonster.mMonsterList) { BattleManager.player };
         foreach (var u in list)

@@ -375,8 +375,8 @@ public class UIBuildInfo : MonoBehaviour
 		menuStore.Hide();
                 
 		// The upgrade buttons show only if the table has a row for the next level.
-		var stage2 = TableManager._DATA_BUILD.GetRow(mType, mLevel+1);
-		var isHaveUpgrade = (stage2 == null) ? false : true;
+		var nextRow = TableManager._DATA_BUILD.GetRow(mType, mLevel+1);
+		var isHaveUpgrade = (nextRow == null) ? false : true;
 		foreach (var temp in btnUpgrades)
 			temp.SetActive(isHaveUpgrade);
 

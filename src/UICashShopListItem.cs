@@ -62,12 +62,12 @@ public class UICashShopListItem : MonoBehaviour
 
         goNormal.SetActive(true);
         goSoldout.SetActive(false);
-        var isc = row.m_Count > 0;
-        var isb = row.m_Bonus > 0;
-        var iss = row.m_Sale > 0;
-        goLimit.SetActive(isc);
-        goBonus.SetActive(isb && !isc);
-        goSale.SetActive(iss && !(isc || isb));
+        var isLimited = row.m_Count > 0;
+        var hasBonus = row.m_Bonus > 0;
+        var isSale = row.m_Sale > 0;
+        goLimit.SetActive(isLimited);
+        goBonus.SetActive(hasBonus && !isLimited);
+        goSale.SetActive(isSale && !(isLimited || hasBonus));
         txtBonus.text = row.m_Bonus.ToString() + "%\nBONUS";
         txtSale.text = row.m_Sale.ToString() + "%\nSALE";
     }

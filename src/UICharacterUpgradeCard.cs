@@ -36,7 +36,7 @@ public class UICharacterUpgradeCard : MonoBehaviour
         // m_MaxLevel 0 means no cap, so the card is never maxed. With Upvalue 2 at level 3, the
         // total is 6 and the next value is 8.
         var upgrade = GameManager.CHARACTER.GetUpgrade(row.m_UniqueIndex);
-        var isM = upgrade >= row.m_MaxLevel && row.m_MaxLevel > 0;
+        var isMax = upgrade >= row.m_MaxLevel && row.m_MaxLevel > 0;
         txtLevel.text = upgrade.ToString();
         spIcon.spriteName = row.m_Icon;
         float v = row.m_Upvalue;
@@ -48,16 +48,16 @@ public class UICharacterUpgradeCard : MonoBehaviour
         txtPrevStat.text = row.m_ValueType.Replace("[#VALUE]", f.ToString());
         txtNextStat.text = row.m_ValueType.Replace("[#VALUE]", (f + v).ToString());
         txtMaxStat.text = row.m_ValueType.Replace("[#VALUE]", f.ToString());
-        goTopLevel.SetActive(!isM);
-        goTopMax.SetActive(isM);
-        goStatLevel.SetActive(!isM);
-        goStatMax.SetActive(isM);
+        goTopLevel.SetActive(!isMax);
+        goTopMax.SetActive(isMax);
+        goStatLevel.SetActive(!isMax);
+        goStatMax.SetActive(isMax);
         goEffect.SetActive(false);
 
 
         btnUpgrade.SetEventOnClick((go) =>
         {
-            if (isM) { return; }
+            if (isMax) { return; }
             if (EventTabUpgrade != null) { EventTabUpgrade(this); }
         });
     }

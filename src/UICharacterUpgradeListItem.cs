@@ -33,8 +33,8 @@ public class UICharacterUpgradeListItem : MonoBehaviour
         var upgrade = GameManager.CHARACTER.GetUpgrade(row.m_UniqueIndex);
         // A maxed row shows "MAX" instead of its level; m_MaxLevel 0 means uncapped. With Upvalue
         // 5 at level 2, VALUE reads 5 and TOTAL reads 10.
-        var isM = upgrade >= row.m_MaxLevel && row.m_MaxLevel > 0;
-        txtLevel.text = isM ? "MAX" : upgrade.ToString();
+        var isMax = upgrade >= row.m_MaxLevel && row.m_MaxLevel > 0;
+        txtLevel.text = isMax ? "MAX" : upgrade.ToString();
         spIcon.spriteName = row.m_Icon;
         float v = row.m_Upvalue;
         float f = v * upgrade;
@@ -48,8 +48,8 @@ public class UICharacterUpgradeListItem : MonoBehaviour
 
         goType1.SetActive(type == eTYPE.UPGRADE);
         goType2.SetActive(type == eTYPE.VIEW);
-        // A maxed row only disables the button; the handler itself does not check isM.
-        btnUpgrade.isEnabled = !isM;
+        // A maxed row only disables the button; the handler itself does not check isMax.
+        btnUpgrade.isEnabled = !isMax;
         btnUpgrade.SetEventOnClick((go) =>
         {
             if (EventTabUpgrade != null) { EventTabUpgrade(this); }

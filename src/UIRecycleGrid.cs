@@ -48,11 +48,11 @@ public class UIRecycleGrid : UIWidgetContainer
 
 	public void SetOffset(int value)
 	{
-		bool chgd		= positionOffset != value;
+		bool changed		= positionOffset != value;
 
 		positionOffset	= value;
 		// Children are only repositioned when the offset actually changes.
-		if(chgd) Reposition();
+		if(changed) Reposition();
 	}
 
 	/// <summary>

@@ -83,7 +83,7 @@ public class UIRecycleScrollView : MonoBehaviour
 		mObjectPool.Clear();
 	}
 	
-	public virtual void Initialize(GameObject prefab, int size, Action< GameObject, int > eve, bool resetpos = true, bool destoryprefab = false)
+	public virtual void Initialize(GameObject prefab, int size, Action< GameObject, int > eve, bool resetpos = true, bool destroyPool = false)
 	{
 		mMaxSize 	= size;
 		mItemName	= prefab.name;
@@ -110,7 +110,7 @@ public class UIRecycleScrollView : MonoBehaviour
 		// The pool never exceeds the data size, so short lists create only as many objects as they
 		// need.
 		mItemSize = Mathf.Min(mCalcSize, size);
-		if (destoryprefab)
+		if (destroyPool)
 		{
 			Destory();
 		}

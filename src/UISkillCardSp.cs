@@ -96,15 +96,15 @@ public class UISkillCardSp : MonoBehaviour
         {
             // A selected card rises 30 units in world space; the turn effect spawned at the card
             // follows it there.
-            var forward = transform.position + new Vector3(0, 30, 0);
+            var raisedPos = transform.position + new Vector3(0, 30, 0);
             var goTurn = Instantiate(prefabTurnEffect, transform.position, Quaternion.identity) as GameObject;
-            var back = TweenPosition.Begin(goBack, 0.1f, forward, true);
+            var back = TweenPosition.Begin(goBack, 0.1f, raisedPos, true);
             back.delay = 0.1f;
 
-            var front = TweenPosition.Begin(goFront, 0.1f, forward, true);
+            var front = TweenPosition.Begin(goFront, 0.1f, raisedPos, true);
             front.delay = 0.1f;
 
-            var turn = TweenPosition.Begin(goTurn, 0.1f, forward, true);
+            var turn = TweenPosition.Begin(goTurn, 0.1f, raisedPos, true);
             turn.delay = 0.1f;
 
         }

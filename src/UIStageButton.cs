@@ -49,30 +49,30 @@ public class UIStageButton : MonoBehaviour
 
         bool bNewStageFlag = GameManager.STAGE.IsNewStage(mDataRow.m_UniqueIndex);
         bool bClearStageFlag = GameManager.STAGE.IsClearStage(mDataRow.m_UniqueIndex);
-        bool bUnlockStateFlag = false;
+        bool bLockStateFlag = false;
 
 
         // An m_Unlock of 0 means no prerequisite; otherwise the stage stays locked until that
         // stage is cleared.
         if (GameManager.STAGE.IsClearStage(mDataRow.m_Unlock) == false && mDataRow.m_Unlock != 0)
         {
-            bUnlockStateFlag = true;	// 난이도가 열려있지 않은가?s
+            bLockStateFlag = true;	// 난이도가 열려있지 않은가?s
         }
 
 		int star = GameManager.STAGE.GetStageScore (mDataRow.m_UniqueIndex);
 
 		// Locked buttons ignore clicks but still display their lock state.
-		isDisable = bUnlockStateFlag;
+		isDisable = bLockStateFlag;
 
         foreach (var go in goStateLock)
         {
-            go.SetActive(bUnlockStateFlag);
+            go.SetActive(bLockStateFlag);
         }
 
         foreach (var go in goStateSelect)
         {
             // The select marker appears only on stages that are unlocked and not yet cleared.
-            go.SetActive(bClearStageFlag == false && bUnlockStateFlag == false);
+            go.SetActive(bClearStageFlag == false && bLockStateFlag == false);
         }
 
         foreach (var go in goStateClear)

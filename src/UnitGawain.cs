@@ -70,7 +70,7 @@ public class UnitGawain : UnitPlayer
     private void ShotNormal(UnityEngine.Vector3 direction, UnityEngine.Vector3 point, int cnt)
     {
         var mid = cnt / 2;
-        var scale = 8f;
+        var angleStep = 8f;
 
         for (int i = 0; i < cnt; ++i)
         {
@@ -80,11 +80,11 @@ public class UnitGawain : UnitPlayer
             {
                 // Fans bullets 8 degrees apart around the direction; even counts are offset by
                 // half a step so the fan stays centred.
-                p.direction = UnityEngine.Quaternion.AngleAxis((mid - i) * scale, UnityEngine.Vector3.up) * direction;
+                p.direction = UnityEngine.Quaternion.AngleAxis((mid - i) * angleStep, UnityEngine.Vector3.up) * direction;
             }
             else
             {
-                p.direction = UnityEngine.Quaternion.AngleAxis(((mid - i) * scale) - scale * 0.5f, UnityEngine.Vector3.up) * direction;
+                p.direction = UnityEngine.Quaternion.AngleAxis(((mid - i) * angleStep) - angleStep * 0.5f, UnityEngine.Vector3.up) * direction;
             }
             p.startpos = point;
             // Each bullet in the fan is delayed a further 0.1 seconds, firing them in sequence.
@@ -121,7 +121,7 @@ public class UnitGawain : UnitPlayer
                 }
 
 
-                var point = 0;
+                var totalDamage = 0;
                 foreach (var d in UnitMonster.mMonsterList)
                 {
                     if (false == d.isAlive)
@@ -143,7 +143,7 @@ public class UnitGawain : UnitPlayer
 
                     var dmg = GetDamageParam(d, true, false);
 
-                    point += dmg.damage;
+                    totalDamage += dmg.damage;
 
                     d.TakeDamage(dmg);
                     // Knockback strength shrinks with distance and is zero at the edge of the
@@ -151,11 +151,11 @@ public class UnitGawain : UnitPlayer
                     d.TakeKnockback((position - d.position).normalized, range - distance, 100);
                 }
 
-                if (point > 0 && specialPointValue > 0)
+                if (totalDamage > 0 && specialPointValue > 0)
                 {
                     // Heals specialPointValue percent of the pulse's total damage, e.g. 200 damage
                     // at 10 heals 20.
-                    var healValue = UnityEngine.Mathf.CeilToInt(point * specialPointValue * 0.01f);
+                    var healValue = UnityEngine.Mathf.CeilToInt(totalDamage * specialPointValue * 0.01f);
 
                     if (0 < healValue)
                         TakeHeal(healValue);

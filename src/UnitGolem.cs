@@ -95,10 +95,10 @@ public class UnitGolem : UnitMonster
 		monster.SetDropInfo(dropItem, Mathf.Max( 1, dropCount / splitCount ) );
 
 		monster.isSplit = true;
-		Vector3 pos = go.transform.localScale;
+		Vector3 scale = go.transform.localScale;
 		// Scale shrinks by 10% per split. Example: splitCount 2 gives 0.8 scale, and splitCount 10
 		// or more gives zero or a negative scale.
-		go.transform.localScale = pos * (1f - splitCount * 0.1f );
+		go.transform.localScale = scale * (1f - splitCount * 0.1f );
 
 		var param = new BaseUnitParam();
 		// The copy inherits chargeLevel and the parent's target, and then enters its normal state

@@ -219,9 +219,9 @@ public class UnitMonster : BaseUnit
 	{
 		get
 		{
-			RaycastHit[] m_Hit = Physics.BoxCastAll(position, sightExtents, forward, cachedTransform.rotation, sight * 0.5f);
-			System.Array.Sort(m_Hit, new TransformComparer(position));
-			foreach (var hit in m_Hit)
+			RaycastHit[] hits = Physics.BoxCastAll(position, sightExtents, forward, cachedTransform.rotation, sight * 0.5f);
+			System.Array.Sort(hits, new TransformComparer(position));
+			foreach (var hit in hits)
 			{
 				VoxelMesh v = hit.transform.GetComponent<VoxelMesh>();
 				if (null != v && !v.canBullet)

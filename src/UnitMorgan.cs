@@ -31,16 +31,16 @@ public class UnitMorgan : UnitPlayer
 		if (HaveSp(eSPECIAL_TYPE.S_SHOT_UP_2) && mChargeLevel == 2) {
 			shotCnt = 3;
 		}
-		int lvSp1 = GetLevelSp(eSPECIAL_TYPE.N_SHOT_UPGRADE);
+		int shotUpgradeLevel = GetLevelSp(eSPECIAL_TYPE.N_SHOT_UPGRADE);
 		for (int i = 0; i < shotCnt; i++) {
 			BulletMorgan bullet = bulletNormal.Get() as BulletMorgan;
 			BulletParam param = new BulletParam(this);
 			param.startpos = pointToShot;
 			param.direction = forward;
 			param.charge = mChargeLevel;
-			bullet.speed = 100 + lvSp1 * 10;
-			bullet.lifeTime = 5f + lvSp1 * 0.5f;
-			bullet.sight = 160f + lvSp1 * 20f;
+			bullet.speed = 100 + shotUpgradeLevel * 10;
+			bullet.lifeTime = 5f + shotUpgradeLevel * 0.5f;
+			bullet.sight = 160f + shotUpgradeLevel * 20f;
 			bullet.penetrate = mChargeLevel == 2 ? 1 : 0;
 			bullet.Shot(param);
 

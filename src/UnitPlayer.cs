@@ -172,9 +172,9 @@ public class UnitPlayer : BaseUnit
 		ClearItemTable();
 		CreateUpgradeData();
 
-		foreach (ePART_TYPE ss in Enum.GetValues(typeof(ePART_TYPE)))
+		foreach (ePART_TYPE part in Enum.GetValues(typeof(ePART_TYPE)))
 		{
-			DataItem item = DataItem.GetItem(dataRow.m_UniqueIndex, ss);
+			DataItem item = DataItem.GetItem(dataRow.m_UniqueIndex, part);
 			AddItemTable(item);
 		}
 		hp = maxHP;

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class VoxelGrid : VoxelWidget {
     public void ReposionL() {
-        float single = 0f;
+        float offset = 0f;
         for (int i = 0; i < base.transform.childCount; i++) {
             Transform child = base.transform.GetChild(i);
             VoxelObject component = child.GetComponent<VoxelObject>();
@@ -16,16 +16,16 @@ public class VoxelGrid : VoxelWidget {
             // The half-extent is stepped once before placing and once after, so each center sits
             // half its own width past the previous edge. Example: extents 1 then 2 give x = -1 and
             // x = -4.
-            single = single - component.mesh.sharedMesh.bounds.extents.x;
+            offset = offset - component.mesh.sharedMesh.bounds.extents.x;
             Vector3 localPosition = child.localPosition;
-            localPosition.x = single;
+            localPosition.x = offset;
             child.localPosition = localPosition;
-            single = single - component.mesh.sharedMesh.bounds.extents.x;
+            offset = offset - component.mesh.sharedMesh.bounds.extents.x;
         }
     }
 
     public void ReposionR() {
-        float single = 0f;
+        float offset = 0f;
         for (int i = 0; i < base.transform.childCount; i++) {
             Transform child = base.transform.GetChild(i);
             VoxelObject component = child.GetComponent<VoxelObject>();
@@ -33,16 +33,16 @@ public class VoxelGrid : VoxelWidget {
                 continue;
             }
             // Mirror of ReposionL toward +x. Extents 1 then 2 give x = 1 and x = 4.
-            single = single + component.mesh.sharedMesh.bounds.extents.x;
+            offset = offset + component.mesh.sharedMesh.bounds.extents.x;
             Vector3 localPosition = child.localPosition;
-            localPosition.x = single;
+            localPosition.x = offset;
             child.localPosition = localPosition;
-            single = single + component.mesh.sharedMesh.bounds.extents.x;
+            offset = offset + component.mesh.sharedMesh.bounds.extents.x;
         }
     }
 
     public void ReposionX() {
-        float single = 0f;
+        float offset = 0f;
         for (int i = 0; i < base.transform.childCount; i++) {
             Transform child = base.transform.GetChild(i);
             VoxelObject component = child.GetComponent<VoxelObject>();
@@ -51,13 +51,13 @@ public class VoxelGrid : VoxelWidget {
             }
             // The offset is never advanced, so every VoxelObject child gets x = 0.
             Vector3 localPosition = child.localPosition;
-            localPosition.x = single;
+            localPosition.x = offset;
             child.localPosition = localPosition;
         }
     }
 
     public void ReposionF() {
-        float single = 0f;
+        float offset = 0f;
         for (int i = 0; i < base.transform.childCount; i++) {
             Transform child = base.transform.GetChild(i);
             VoxelObject component = child.GetComponent<VoxelObject>();
@@ -66,32 +66,32 @@ public class VoxelGrid : VoxelWidget {
             }
             // Same stepping as ReposionL, but on z. Offsets come from mesh-space bounds, so a
             // child's scale is not taken into account.
-            single = single - component.mesh.sharedMesh.bounds.extents.z;
+            offset = offset - component.mesh.sharedMesh.bounds.extents.z;
             Vector3 localPosition = child.localPosition;
-            localPosition.z = single;
+            localPosition.z = offset;
             child.localPosition = localPosition;
-            single = single - component.mesh.sharedMesh.bounds.extents.z;
+            offset = offset - component.mesh.sharedMesh.bounds.extents.z;
         }
     }
 
     public void ReposionB() {
-        float single = 0f;
+        float offset = 0f;
         for (int i = 0; i < base.transform.childCount; i++) {
             Transform child = base.transform.GetChild(i);
             VoxelObject component = child.GetComponent<VoxelObject>();
             if (!component) {
                 continue;
             }
-            single = single + component.mesh.sharedMesh.bounds.extents.z;
+            offset = offset + component.mesh.sharedMesh.bounds.extents.z;
             Vector3 localPosition = child.localPosition;
-            localPosition.z = single;
+            localPosition.z = offset;
             child.localPosition = localPosition;
-            single = single + component.mesh.sharedMesh.bounds.extents.z;
+            offset = offset + component.mesh.sharedMesh.bounds.extents.z;
         }
     }
 
     public void ReposionZ() {
-        float single = 0f;
+        float offset = 0f;
         for (int i = 0; i < base.transform.childCount; i++) {
             Transform child = base.transform.GetChild(i);
             VoxelObject component = child.GetComponent<VoxelObject>();
@@ -99,7 +99,7 @@ public class VoxelGrid : VoxelWidget {
                 continue;
             }
             Vector3 localPosition = child.localPosition;
-            localPosition.z = single;
+            localPosition.z = offset;
             child.localPosition = localPosition;
         }
     }
