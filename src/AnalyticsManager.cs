@@ -92,7 +92,7 @@ public class AnalyticsManager
         // goes back.
         if (playStep <= step)
         {
-            playStep = (ePLAY_STEP)(step + 1);
+            playStep = step + 1;
         }
     }
 

@@ -13,7 +13,7 @@ public class AnimationKeyFrameEffect : MonoBehaviour
     /// </summary>
     public void PlayEffect()
     {
-        GameObject go = GameObject.Instantiate( prefabEffect, efPoint.position, Quaternion.identity ) as GameObject;
+        GameObject go = GameObject.Instantiate( prefabEffect, efPoint.position, Quaternion.identity );
 
         Destroy( go, lifeTime );
     }

@@ -212,7 +212,7 @@ public class BaseBullet : MonoBehaviour
     {
         BaseUnit aOwner = mData.owner;
 
-        BaseUnit aTarget = other.GetComponent<BaseUnit>() as BaseUnit;
+        BaseUnit aTarget = other.GetComponent<BaseUnit>();
         if (null == aTarget || aTarget == aOwner)
             return;
 

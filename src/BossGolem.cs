@@ -54,7 +54,7 @@ public class BossGolem : UnitBoss
         while (animation.isPlaying)
             yield return null;
 
-        var effectSkill = (GameObject)GameObject.Instantiate(prefabSkill);
+        var effectSkill = GameObject.Instantiate(prefabSkill);
         effectSkill.transform.parent = cachedTransform;
         effectSkill.transform.localPosition = Vector3.zero;
         effectSkill.transform.localRotation = Quaternion.identity;

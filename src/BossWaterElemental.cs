@@ -163,7 +163,7 @@ public class BossWaterElemental : UnitBoss
         while (animation.isPlaying)
             yield return null;
 
-        var go = GameObject.Instantiate(prefabSkill) as GameObject;
+        var go = GameObject.Instantiate(prefabSkill);
         go.transform.position = GetPositionByName("ef_skill_point01");
 
         var follow = go.GetComponent<WaterElementalSkill>();
@@ -277,7 +277,7 @@ public class BossWaterElemental : UnitBoss
     {
         yield return new WaitForSeconds(time);
 
-        var go = GameObject.Instantiate(prefabSkill) as GameObject;
+        var go = GameObject.Instantiate(prefabSkill);
         go.transform.position = GetPositionByName("ef_skill_point01");
 
         var follow = go.GetComponent<WaterElementalSkill>();

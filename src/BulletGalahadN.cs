@@ -17,7 +17,7 @@ public class BulletGalahadN : BaseBullet
     {
         if (owner.HaveSp(eSPECIAL_TYPE.N_SHOT_UPGRADE))
         {
-            BaseUnit.DamageParam aDamageParam = (BaseUnit.DamageParam)owner.GetDamageParam(target, mData.isSkill);
+            BaseUnit.DamageParam aDamageParam = owner.GetDamageParam(target, mData.isSkill);
 
             // The first target decides; later targets inherit a critical roll but never lose their
             // own.

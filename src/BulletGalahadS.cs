@@ -32,7 +32,7 @@ public class BulletGalahadS : BaseBullet
     public void OnHitAfter(Collider collider)
     {
         BaseUnit aSender = mData.owner;
-        BaseUnit aTarget = collider.GetComponent<BaseUnit>() as BaseUnit;
+        BaseUnit aTarget = collider.GetComponent<BaseUnit>();
 
         if (null == aTarget || null == aSender || aTarget == aSender)
             return;

@@ -57,15 +57,15 @@ public class BulletMordredN : BaseBullet
         aDamageParam.isCritical = true;
         aDamageParam.isTrueDamage = true;
         // Replaced below in both branches.
-        aDamageParam.damage = (int)target.fsm.markerDamage;
+        aDamageParam.damage = target.fsm.markerDamage;
 
         if (owner.HaveSp(eSPECIAL_TYPE.S_SHOT_UP_2))
         {
-            aDamageParam.damage = (int)target.fsm.markerDamage * 2;
+            aDamageParam.damage = target.fsm.markerDamage * 2;
         }
         else
         {
-            aDamageParam.damage = (int)target.fsm.markerDamage;
+            aDamageParam.damage = target.fsm.markerDamage;
         }
 
         target.TakeDamage(aDamageParam);

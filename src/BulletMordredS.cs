@@ -72,11 +72,11 @@ public class BulletMordredS : BaseBullet
         if (owner.HaveSp(eSPECIAL_TYPE.S_SHOT_UP_2))
         {
             // With S_SHOT_UP_2, the burst is four times the stored damage.
-            aDamageParam.damage = (int)target.fsm.markerDamage * 4;
+            aDamageParam.damage = target.fsm.markerDamage * 4;
         }
         else
         {
-            aDamageParam.damage = (int)target.fsm.markerDamage;
+            aDamageParam.damage = target.fsm.markerDamage;
         }
 
         target.TakeDamage(aDamageParam);

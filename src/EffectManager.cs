@@ -12,6 +12,6 @@ public class EffectManager : MonoBehaviourSingleton<EffectManager>
 			return null;
 		}
 
-		return (GameObject)Instantiate(prefab, pos, prefab.transform.rotation);
+		return Instantiate(prefab, pos, prefab.transform.rotation);
 	}
 }

@@ -386,7 +386,7 @@ public class GameManager
 		// One point of energy comes back per ENERGY_RECOVERY seconds. For example, 2000 seconds
 		// since empty gives floor(2000 / 900) = 2. The clamp keeps the result between 0 and
 		// MAX_ENERGY, even when the empty moment lies in the future.
-		int value = (int)Mathf.FloorToInt((float)span.TotalSeconds / ENERGY_RECOVERY);
+		int value = Mathf.FloorToInt((float)span.TotalSeconds / ENERGY_RECOVERY);
 		return Mathf.Min(MAX_ENERGY, Mathf.Max(0, value));
 	}
 

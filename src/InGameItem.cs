@@ -218,7 +218,7 @@ public class InGameItem : MonoBehaviour {
                 GameCamera.Shake(0.2f);
                 Vector3 pos = cachedTransform.position;
                 pos.y = 0f;
-                GameObject effect = (GameObject)Instantiate(MonoBehaviourSingleton<InGameObjectManager>.instance.trapBurn, pos, Quaternion.identity);
+                GameObject effect = Instantiate(MonoBehaviourSingleton<InGameObjectManager>.instance.trapBurn, pos, Quaternion.identity);
                 effect.transform.Rotate(new Vector3(0f, 45f, 0f));
             }
             break;
@@ -227,7 +227,7 @@ public class InGameItem : MonoBehaviour {
                 GameCamera.Shake(0.2f);
                 Vector3 pos = cachedTransform.position;
                 pos.y = 0f;
-                GameObject effect = (GameObject)Instantiate(MonoBehaviourSingleton<InGameObjectManager>.instance.trapFrost, pos, Quaternion.identity);
+                GameObject effect = Instantiate(MonoBehaviourSingleton<InGameObjectManager>.instance.trapFrost, pos, Quaternion.identity);
                 effect.transform.Rotate(new Vector3(0f, 45f, 0f));
             }
             break;

@@ -105,7 +105,7 @@ public class PopupKingdomBonus : PopupBase
 		{
 			var listitem = GameObject.Instantiate(
 				this.prefabItem
-			) as GameObject;
+			);
 
 			listitem.transform.parent = this.gridList.transform;
 			// Scale is reset after reparenting under the grid so items are not distorted by the

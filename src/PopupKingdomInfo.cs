@@ -119,7 +119,7 @@ public class PopupKingdomInfo : PopupBase
 		{
 			var listitem = GameObject.Instantiate(
 				this.prefabItem
-			) as GameObject;
+			);
 
 			listitem.transform.parent = this.gridList.transform;
 			listitem.transform.localScale = Vector3.one;

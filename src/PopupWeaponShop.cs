@@ -344,7 +344,7 @@ public class PopupWeaponShop : PopupBase
         {
             for (int i = 0; i < SHOP_LIST_MAX ; ++i)
             {
-                var clone           = Instantiate(prefabItem) as GameObject;
+                var clone           = Instantiate(prefabItem);
                 clone.transform.parent = girdList.transform;
                 clone.transform.localScale= Vector3.one;
                 clone.name = typeof(UIWeaponListItem).Name + i.ToString("d2");

@@ -11,7 +11,7 @@ public class State_Angel : TFSM<State_Angel>
     
 	public override void Enter()
 	{
-        goEffect = Object.Instantiate(MonoBehaviourSingleton<InGameObjectManager>.instance.iconAngelWing) as GameObject;
+        goEffect = Object.Instantiate(MonoBehaviourSingleton<InGameObjectManager>.instance.iconAngelWing);
         mTrans = goEffect.transform;
         // The icon is attached to the "ui_point" child so it follows the unit.
         mTrans.parent = mOwner.GetTransformByName("ui_point");

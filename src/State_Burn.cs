@@ -17,7 +17,7 @@ public class State_Burn : TFSM<State_Burn>
 
     public override void Enter()
     {
-        goEffect = Object.Instantiate(MonoBehaviourSingleton<InGameObjectManager>.instance.iconBurn) as GameObject;
+        goEffect = Object.Instantiate(MonoBehaviourSingleton<InGameObjectManager>.instance.iconBurn);
         mTrans = goEffect.transform;
         mTrans.parent = mOwner.GetTransformByName("ui_point");
         mTrans.localPosition = Vector3.zero;

@@ -85,7 +85,7 @@ public class TrapFire : MonoBehaviour
         }
         goMainModel.SetActive(false);
         // The model is hidden and the effect is shown until the trap reloads.
-        var go = Instantiate(prefabEffect, cachedTransform) as GameObject;
+        var go = Instantiate(prefabEffect, cachedTransform);
 		
         float damageDelay = 0f;
         yield return new WaitForSeconds(damageDelay);

@@ -83,7 +83,7 @@ public class TrapIce : MonoBehaviour
             yield return null;
         }
         goMainModel.SetActive(false);
-        var go = Instantiate(prefabEffect, cachedTransform) as GameObject;
+        var go = Instantiate(prefabEffect, cachedTransform);
 
         float damageDelay = 0f;
         yield return new WaitForSeconds(damageDelay);

@@ -69,7 +69,7 @@ public class TrapStun : UnityEngine.MonoBehaviour
 
         goMainModel.SetActive(false);
 
-        var go = UnityEngine.Object.Instantiate(prefabEffect, cachedTransform) as UnityEngine.GameObject;
+        var go = UnityEngine.Object.Instantiate(prefabEffect, cachedTransform);
 
         var damageDelay = 0f;
         yield return new UnityEngine.WaitForSeconds(damageDelay);

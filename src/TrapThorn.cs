@@ -66,7 +66,7 @@ public class TrapThorn : UnityEngine.MonoBehaviour
 
         goMainModel.SetActive(false);
 
-        var go = UnityEngine.Object.Instantiate(prefabEffect, cachedTransform) as UnityEngine.GameObject;
+        var go = UnityEngine.Object.Instantiate(prefabEffect, cachedTransform);
 
         // Short delay so the effect plays before damage lands; targets are rechecked afterwards
         // because they may have died meanwhile.

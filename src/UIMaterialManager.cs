@@ -66,7 +66,7 @@ public class UIMaterialManager : MonoBehaviour
 		UIMaterialDrop ui = mQueue.Find( (UIMaterialDrop a) => { return ( a.isActive == false ); } );
 		if ( null == ui )
 		{
-			GameObject obj = (GameObject)MonoBehaviour.Instantiate( prefabObject );
+			GameObject obj = MonoBehaviour.Instantiate( prefabObject );
 			obj.transform.parent = transform;
 
 			ui = obj.GetComponent<UIMaterialDrop>();
@@ -139,7 +139,7 @@ public class UIMaterialManager : MonoBehaviour
 		UIRewardText ui = mQueueText.Find( (UIRewardText a) => { return ( a.isActive == false ); } );
 		if ( null == ui )
 		{
-			GameObject obj = (GameObject)MonoBehaviour.Instantiate( prefabObjectText );
+			GameObject obj = MonoBehaviour.Instantiate( prefabObjectText );
 			obj.transform.parent = transform;
 
 			ui = obj.GetComponent<UIRewardText>();

@@ -41,7 +41,7 @@ public class UIRaderManager : MonoBehaviour
 		UIMonsterIcon ui = mQueue.Find( (UIMonsterIcon a) => { return ( a.isActive == false ); } );
 		if ( null == ui )
 		{
-			GameObject obj = (GameObject)MonoBehaviour.Instantiate( prefabObject );
+			GameObject obj = MonoBehaviour.Instantiate( prefabObject );
 			obj.transform.parent = transform;
 
 			ui = obj.GetComponent<UIMonsterIcon>();

@@ -118,7 +118,7 @@ public class UIRecycleScrollView : MonoBehaviour
 		// The pool only grows; earlier objects are reused and the extra ones are hidden below.
 		for (int n = mObjectPool.Count; n < mItemSize; ++n)
 		{
-			GameObject go 			= Instantiate(prefab) as GameObject;
+			GameObject go 			= Instantiate(prefab);
 			go.transform.parent 	= mGrid.transform;
 			go.transform.localScale = Vector3.one;
 			

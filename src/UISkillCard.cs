@@ -127,7 +127,7 @@ public class UISkillCard : MonoBehaviour
 		if ( tf ) 
 		{
 			// Effect 띄우기
-			GameObject obj = (GameObject)GameObject.Instantiate( prefabTurnEffect, goFront.transform.position, Quaternion.identity );
+			GameObject obj = GameObject.Instantiate( prefabTurnEffect, goFront.transform.position, Quaternion.identity );
 			
 			// Back-Node
 			TweenPosition back = TweenPosition.Begin( goBack, .3f, new Vector3( 0f, -40f, 0f ), true );
@@ -169,7 +169,7 @@ public class UISkillCard : MonoBehaviour
 			Vector3 pos = transform.position + new Vector3( 0, 30f, 0 );
 			
 			// Effect 띄우기
-			GameObject obj = (GameObject)GameObject.Instantiate( prefabTurnEffect, transform.position, Quaternion.identity );
+			GameObject obj = GameObject.Instantiate( prefabTurnEffect, transform.position, Quaternion.identity );
 			
 			// Back-Node
 			TweenPosition back = TweenPosition.Begin( goBack, .1f, pos, true );			
@@ -212,6 +212,6 @@ public class UISkillCard : MonoBehaviour
 		TweenAlpha tween = TweenAlpha.Begin( goFront, .1f, 1f );
 		
 		// Poping
-		GameObject obj = (GameObject)GameObject.Instantiate( prefabTurnEffect, transform.position, Quaternion.identity );
+		GameObject obj = GameObject.Instantiate( prefabTurnEffect, transform.position, Quaternion.identity );
 	}
 }

@@ -62,7 +62,7 @@ public class UISkillCardSp : MonoBehaviour
     {
         if (tf)
         {
-            var goTurn = Instantiate(prefabTurnEffect, goFront.transform.position, Quaternion.identity) as GameObject;
+            var goTurn = Instantiate(prefabTurnEffect, goFront.transform.position, Quaternion.identity);
             // All three tweens share the same 0.3s delay so the turn effect moves down 40 units
             // together with the card faces.
             var back = TweenPosition.Begin(goBack, 0.3f, new Vector3(0, -40, 0), true);
@@ -97,7 +97,7 @@ public class UISkillCardSp : MonoBehaviour
             // A selected card rises 30 units in world space; the turn effect spawned at the card
             // follows it there.
             var raisedPos = transform.position + new Vector3(0, 30, 0);
-            var goTurn = Instantiate(prefabTurnEffect, transform.position, Quaternion.identity) as GameObject;
+            var goTurn = Instantiate(prefabTurnEffect, transform.position, Quaternion.identity);
             var back = TweenPosition.Begin(goBack, 0.1f, raisedPos, true);
             back.delay = 0.1f;
 

@@ -28,7 +28,7 @@ public class UIStageListItem : MonoBehaviour
             // Each page covers 20 rows, so page 2 slot 3 reads list index 43; indexes past the
             // list end give hidden buttons.
             int index = MAX_BUTTON_COUNT * page + i;
-            GameObject go = Instantiate(prefabStageButton) as GameObject;
+            GameObject go = Instantiate(prefabStageButton);
             go.transform.parent = grid.transform;
             go.transform.localScale = Vector3.one;
 

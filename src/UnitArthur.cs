@@ -143,7 +143,7 @@ public class UnitArthur : UnitPlayer
         AddFlag(eFlAG.LOCK_ON);
         SetAnimationSpeed("Skill01", 0.2f);
         PlayAnimation("Skill01", false, UnityEngine.QueueMode.PlayNow);
-        var effect = UnityEngine.Object.Instantiate(prefabSkillAura) as UnityEngine.GameObject;
+        var effect = UnityEngine.Object.Instantiate(prefabSkillAura);
         effect.transform.parent = cachedTransform;
         effect.transform.localPosition = UnityEngine.Vector3.zero;
 

@@ -228,7 +228,7 @@ public class UnitGawain : UnitPlayer
             chargeDamageTic = 0;
             SetAnimationSpeed("Skill01", 1.5f);
             PlayAnimation("Skill01", false, UnityEngine.QueueMode.PlayNow);
-            mSkillEffect = UnityEngine.Object.Instantiate(HaveSp(eSPECIAL_TYPE.S_SHOT_UP_2) ? prefabSkillEffect2 : prefabSkillEffect1) as UnityEngine.GameObject;
+            mSkillEffect = UnityEngine.Object.Instantiate(HaveSp(eSPECIAL_TYPE.S_SHOT_UP_2) ? prefabSkillEffect2 : prefabSkillEffect1);
             mSkillEffect.transform.parent = cachedTransform;
             mSkillEffect.transform.localPosition = UnityEngine.Vector3.zero;
         }

@@ -99,7 +99,7 @@ public class UnitMordred : UnitPlayer
 			if (i < 0 || i >= prefabChargeEffect.Count) {
 				continue;
 			}
-			var obj = (GameObject)Instantiate(prefabChargeEffect[i]);
+			var obj = Instantiate(prefabChargeEffect[i]);
 			obj.transform.position = pointToShot;
 			effects.Add(obj);
 		}
@@ -144,7 +144,7 @@ public class UnitMordred : UnitPlayer
 	{
 		// The direction indicator is created once per charge and removed on release or death.
 		if (chargeLevel > 0 && null == mSkillDirection) {
-			mSkillDirection = Instantiate(prefabDirection) as GameObject;
+			mSkillDirection = Instantiate(prefabDirection);
 			mSkillDirection.transform.parent = cachedTransform;
 			mSkillDirection.transform.localPosition = Vector3.zero;
 			mSkillDirection.transform.localRotation = Quaternion.identity;

@@ -76,7 +76,7 @@ public class UnitPlayer : BaseUnit
 		{
 			if (null == mRunEffect && MonoBehaviourSingleton<InGameObjectManager>.instance.prefabRunDust)
 			{
-				mRunEffect = Instantiate(MonoBehaviourSingleton<InGameObjectManager>.instance.prefabRunDust) as GameObject;
+				mRunEffect = Instantiate(MonoBehaviourSingleton<InGameObjectManager>.instance.prefabRunDust);
                 mRunEffect.transform.parent = cachedTransform;
                 mRunEffect.transform.localPosition = Vector3.zero;
 			}
@@ -91,7 +91,7 @@ public class UnitPlayer : BaseUnit
 		{
 			if (null == mShieldEffect && MonoBehaviourSingleton<InGameObjectManager>.instance.prefabShield)
 			{
-				mShieldEffect = Instantiate(MonoBehaviourSingleton<InGameObjectManager>.instance.prefabShield) as GameObject;
+				mShieldEffect = Instantiate(MonoBehaviourSingleton<InGameObjectManager>.instance.prefabShield);
                 mShieldEffect.transform.parent = GetDamagePoint();
                 mShieldEffect.transform.localPosition = Vector3.zero;
 			}
@@ -693,7 +693,7 @@ public class UnitPlayer : BaseUnit
 				// Levels beyond the prefab list are skipped, so the effect list can stay shorter
 				// than the charge level.
 				if(0 > ii || ii >= prefabChargeEffect.Count)continue;
-				GameObject obj = Instantiate(prefabChargeEffect[ii]) as GameObject;
+				GameObject obj = Instantiate(prefabChargeEffect[ii]);
 				obj.transform.parent = parent;
 				obj.transform.localPosition = Vector3.zero;
 				this.mChargeEffect.Add(obj);

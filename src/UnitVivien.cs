@@ -54,7 +54,7 @@ public class UnitVivien : UnitPlayer
 		{
 			if (null == mSkillAreaEffect)
 			{
-				mSkillAreaEffect = Instantiate(prefabSkillArea) as GameObject;
+				mSkillAreaEffect = Instantiate(prefabSkillArea);
 				mSkillAreaEffect.transform.parent = GetTransformByName("skill_point");
 				mSkillAreaEffect.transform.localPosition = Vector3.zero;
 			}
@@ -113,7 +113,7 @@ public class UnitVivien : UnitPlayer
 			// effect but still deal damage.
 			if (level > 0 && level <= prefabSkillEffect.Length)
 			{
-				GameObject obj = Instantiate(prefabSkillEffect[level - 1], pos, Quaternion.identity) as GameObject;
+				GameObject obj = Instantiate(prefabSkillEffect[level - 1], pos, Quaternion.identity);
 				Destroy(obj, 3.0f);
 			}
 
