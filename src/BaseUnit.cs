@@ -576,8 +576,7 @@ public class BaseUnit : MonoBehaviour
 
 		Quaternion dir = Quaternion.LookRotation(new Vector3(look.x, 0f, look.z));
 		// speed is in degrees per second, scaled by frame time.
-		Quaternion rotate = Quaternion.RotateTowards(cachedTransform.rotation, dir, speed * Time.deltaTime);
-		cachedTransform.rotation = rotate;
+		cachedTransform.rotation = Quaternion.RotateTowards(cachedTransform.rotation, dir, speed * Time.deltaTime);
 		return true;
 	}
 

@@ -1113,8 +1113,7 @@ public class GameManager
 
 	public static void KillProcess()
 	{
-		ProcessThreadCollection currentThread = Process.GetCurrentProcess().Threads;
-		foreach (ProcessThread thread in currentThread)
+		foreach (ProcessThread thread in Process.GetCurrentProcess().Threads)
 		{
 			thread.Dispose();
 		}

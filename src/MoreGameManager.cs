@@ -78,8 +78,7 @@ public class MoreGameManager : MonoBehaviour
 			
 			// DENY_APPID, RATE and PACKAGE must be present, since the casts and indexers throw on
 			// a missing key.
-			string    deny_Appid    = (string)jsonData["DENY_APPID"];
-			string[]  denyAppID     = deny_Appid.Split('|');
+			string[]  denyAppID     = ((string)jsonData["DENY_APPID"]).Split('|');
 			
 			//거부 앱 구분
 			for(int i = 0; i < denyAppID.Length; ++i)

@@ -111,8 +111,7 @@ public class PanelBattle : PanelBase
 				helperUnit.AiPlay(BattleManager.player);
 
 				// spLevel
-				var splevel = TableManager._DATA_CHA_SPLEVEL;
-				foreach (Data_Cha_SpLevelRow sprow in splevel.m_Data.Values)
+				foreach (Data_Cha_SpLevelRow sprow in TableManager._DATA_CHA_SPLEVEL.m_Data.Values)
 				{
 					if (sprow.m_Target != chaRow.m_UniqueIndex)
 						continue;

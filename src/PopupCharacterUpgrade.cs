@@ -270,8 +270,7 @@ public class PopupCharacterUpgrade : PopupBase
 
     void UpdateCharacter()
     {
-        string uniquekey = BattleManager.SELECT_CHARACTER;
-        Data_ChaRow row = TableManager._DATA_CHA.GetRow(uniquekey);
+        Data_ChaRow row = TableManager._DATA_CHA.GetRow(BattleManager.SELECT_CHARACTER);
         if (row == null)
         {
             spCharacterIcon.spriteName = string.Empty;

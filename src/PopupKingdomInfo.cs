@@ -185,8 +185,7 @@ public class PopupKingdomInfo : PopupBase
 			}
 			UIMaterialManager.ShowText(itemidx, count, 1.5f);
 
-			var waitTick = new WaitForSeconds(1.5f);
-			yield return waitTick;
+			yield return new WaitForSeconds(1.5f);
 			
 			// 획득 처리
 			GameManager.AddMaterial(itemidx, count);

@@ -124,13 +124,11 @@ public class PopupUpgrade : PopupBase
         uiFailPrice   .SetData(mNextRow);
 
         // 텍스트 설정.
-        var sb1 = STR.To("BUILD_UPGRADE_", mPrevRow.m_Type);
-        txtMessage            .text = sb1
+        txtMessage            .text = STR.To("BUILD_UPGRADE_", mPrevRow.m_Type)
             .Replace("[#GRADE]", (mLevel + 1).ToString());
         txtMessageLvFail01    .text = STR.SYS_POPUP_BUILD_UPGRADE_FAIL_01;
-        var sb2 = STR.SYS_POPUP_BUILD_UPGRADE_FAIL_02
+        txtMessageLvFail02    .text = STR.SYS_POPUP_BUILD_UPGRADE_FAIL_02
             .Replace("[#LEVEL]", mNextRow.m_UnlockLevel.ToString());
-        txtMessageLvFail02    .text = sb2;
 
 
         // 구매 가능 상태 유무

@@ -296,9 +296,8 @@ public class PopupWeaponShop : PopupBase
         // offered. From that wave onward, only the free one is offered.
         btnRefresh.SetActive(mWave < mRow.m_RewardWave);
         btnRefresh_Free.SetActive(mWave >= mRow.m_RewardWave);
-        var sb1 = STR.SYS_SHOP_WAVE_REFRESH
-            .Replace("[#WAVE]", mWave.ToString());
-        txtRefreshMessage.text = sb1
+        txtRefreshMessage.text = STR.SYS_SHOP_WAVE_REFRESH
+            .Replace("[#WAVE]", mWave.ToString())
             .Replace("[#TOTAL]", mRow.m_RewardWave.ToString());
     }
 
@@ -565,8 +564,7 @@ public class PopupWeaponShop : PopupBase
 
         // 캐릭터 스킨 정보.
         spCharacterIcon.spriteName = UIFace.To(Data.m_Face, UIFace.eFACE.HAPPY);
-        var sb1 = STR.To("SYS_CHARACTER_NAME_", Data.m_UniqueIndex);
-        txtCharacterName   .text   = sb1;
+        txtCharacterName   .text   = STR.To("SYS_CHARACTER_NAME_", Data.m_UniqueIndex);
     }
 
     /// <summary>

@@ -24,8 +24,7 @@ public class UICashShopListItem : MonoBehaviour
 
     protected void Start()
     {
-        var col = GetComponent<UIWidget>();
-        col.SetEventOnClick((go) =>
+        GetComponent<UIWidget>().SetEventOnClick((go) =>
         {
             if (isSoldout) { return; }
             if (EventTab != null) { EventTab(this); }

@@ -14,8 +14,7 @@ public class UIEnergy : MonoBehaviour
     void Awake()
     {
         goOn.SetActive(true);
-        UIReactiveTweener[] rea = goOn.GetComponentsInChildren<UIReactiveTweener>();
-        foreach (var component in rea)
+        foreach (var component in goOn.GetComponentsInChildren<UIReactiveTweener>())
         {
             component.enabled = false;
         }
