@@ -143,11 +143,10 @@ public class BaseUnit : MonoBehaviour
 			float min = 0f;
 			float max = 1f;
 			// Maps elapsed time into progress within the current band only, e.g. chargeMax 2 and
-			// chargeElapsed 0.7 is level 1 with band 0.4 to 1.0, giving 0.5. These factors must
-			// match the CHARGE_LEVEL constants.
-			if (chargeLevel == 0) { min = 0f; max = chargeMax * 0.2f; }
-			else if (chargeLevel == 1) { min = chargeMax * 0.2f; max = chargeMax * 0.5f; }
-			else if (chargeLevel == 2) { min = chargeMax * 0.5f; max = chargeMax * 1f; }
+			// chargeElapsed 0.7 is level 1 with band 0.4 to 1.0, giving 0.5.
+			if (chargeLevel == 0) { min = 0f; max = chargeMax * CHARGE_LEVEL_1; }
+			else if (chargeLevel == 1) { min = chargeMax * CHARGE_LEVEL_1; max = chargeMax * CHARGE_LEVEL_2; }
+			else if (chargeLevel == 2) { min = chargeMax * CHARGE_LEVEL_2; max = chargeMax * CHARGE_LEVEL_3; }
 			else return 1f;
 
 			return (chargeElapsed - min) / (max - min);

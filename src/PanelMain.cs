@@ -142,7 +142,7 @@ public class PanelMain : PanelBase
 		this.btnEnergy.SetEventOnClick(delegate(GameObject go) {
 			// The charge popup opens only when the energy count is not 8; at 8 the tap does
 			// nothing.
-			if(GameManager.GetEnergy() != 8)
+			if(GameManager.GetEnergy() != GameManager.MAX_ENERGY)
 				PopupManager.ActivePopup<PopupADEnergyCharge>();
 		});
 
@@ -364,7 +364,7 @@ public class PanelMain : PanelBase
 		
 		if(nEnergyEA == 0)
 		{
-			var dt = GameManager.energyTime.AddSeconds(900);
+			var dt = GameManager.energyTime.AddSeconds(GameManager.ENERGY_RECOVERY);
 			TimeSpan dt_span = dt - GameManager.nowTime;
 			txtEnergyEmtpy.text = dt_span.Minutes.ToString("d2") + ":" + dt_span.Seconds.ToString("d2");
 		}

@@ -148,7 +148,7 @@ public class PopupStageSelect : PopupBase
 		// Any energy count other than 8 opens the refill offer; at 8 the tap does nothing.
 		this.btnEnergy.SetEventOnClick(delegate(GameObject go)
 		{
-			if ( GameManager.GetEnergy() != 8 )
+			if ( GameManager.GetEnergy() != GameManager.MAX_ENERGY )
 			{
 				PopupManager.ActivePopup< PopupADEnergyCharge >();
 			}
@@ -276,7 +276,7 @@ public class PopupStageSelect : PopupBase
 		{
 			// Shows the time left until one energy at 900 seconds (15 minutes) after energyTime.
 			// Only minutes and seconds are shown, so a wait of an hour or more loses the hours.
-			System.DateTime full = GameManager.energyTime.AddSeconds( 900 );
+			System.DateTime full = GameManager.energyTime.AddSeconds( GameManager.ENERGY_RECOVERY );
 			System.TimeSpan left = full - GameManager.nowTime;
 			txtEnergyEmtpy.text = left.Minutes.ToString( "d2" ) + ":" + left.Seconds.ToString( "d2" );
 		}

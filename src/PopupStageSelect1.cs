@@ -47,7 +47,7 @@ public class PopupStageSelect1 : PopupBase
 		this.btnEnergy.SetEventOnClick( delegate( GameObject go )
 		{
 			// Any energy count other than 8 opens the refill offer; at 8 the tap does nothing.
-			if ( GameManager.GetEnergy() != 8 )
+			if ( GameManager.GetEnergy() != GameManager.MAX_ENERGY )
 			{
 				PopupManager.ActivePopup< PopupADEnergyCharge >();
 			}
@@ -94,7 +94,7 @@ public class PopupStageSelect1 : PopupBase
 		{
 			// Shows the time left until one energy at 900 seconds after energyTime, as minutes and
 			// seconds only.
-			System.DateTime full = GameManager.energyTime.AddSeconds( 900 );
+			System.DateTime full = GameManager.energyTime.AddSeconds( GameManager.ENERGY_RECOVERY );
 			System.TimeSpan left = full - GameManager.nowTime;
 			txtEnergyEmtpy.text = left.Minutes.ToString( "d2" ) + ":" + left.Seconds.ToString( "d2" );
 		}

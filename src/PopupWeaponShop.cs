@@ -329,7 +329,7 @@ public class PopupWeaponShop : PopupBase
     {
         get
         {
-            return 8;
+            return GameManager.SHOP_LIST_MAX;
         }
     }
 
@@ -411,7 +411,7 @@ public class PopupWeaponShop : PopupBase
                     break;
                 }
 
-                charIndex.Add(UnityEngine.Random.Range(2, SHOP_LIST_MAX));
+                charIndex.Add(UnityEngine.Random.Range(CASH_ITEM_MAX, SHOP_LIST_MAX));
             }
 
             // 아이템 정보를 셋팅한다.
@@ -459,9 +459,9 @@ public class PopupWeaponShop : PopupBase
         }
 
         // 앞의 두 개를 제외하고 정렬한다.
-        if (itemList.Count > 2)
+        if (itemList.Count > CASH_ITEM_MAX)
         {
-            itemList.Sort(2, itemList.Count - 2, new DataItemComparer());
+            itemList.Sort(CASH_ITEM_MAX, itemList.Count - CASH_ITEM_MAX, new DataItemComparer());
         }
 
         // 아이템 리스트 정보를 분배한다.

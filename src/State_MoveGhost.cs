@@ -9,7 +9,7 @@ public class State_MoveGhost : TFSM<State_MoveGhost> {
 
     public override void Enter() {
         target = GetData<Transform >();
-        mOwner.PlayAnimation(mOwner.ANIMATION_RUN, false , (QueueMode)2);
+        mOwner.PlayAnimation(mOwner.ANIMATION_RUN, false , QueueMode.PlayNow);
     }
 
     public override bool Execute() {

@@ -78,7 +78,7 @@ public class State_MoveTarget : TFSM<State_MoveTarget> {
             }
             else {
                 agent.velocity = Vector3.zero;
-                mOwner.PlayAnimation(mOwner.ANIMATION_IDLE_01, false, (QueueMode)2);
+                mOwner.PlayAnimation(mOwner.ANIMATION_IDLE_01, false, QueueMode.PlayNow);
                 mOwner.LookAt((target.position - mOwner.position).normalized, mOwner.rotateSpeed);
 
                 agent.isStopped = true;
@@ -89,7 +89,7 @@ public class State_MoveTarget : TFSM<State_MoveTarget> {
 
 	void Follow()
 	{
-        mOwner.PlayAnimation(mOwner.ANIMATION_RUN, false, (QueueMode)2);
+        mOwner.PlayAnimation(mOwner.ANIMATION_RUN, false, QueueMode.PlayNow);
 
         if ( agent.enabled && agent.isOnNavMesh)
         {   

@@ -25,7 +25,7 @@ public class State_RunAway : TFSM<State_RunAway> {
     }
 
     public override bool Execute() {
-        mOwner.PlayAnimation(mOwner.ANIMATION_RUN, false, (QueueMode)2);
+        mOwner.PlayAnimation(mOwner.ANIMATION_RUN, false, QueueMode.PlayNow);
 
         if (agent.enabled && agent.isOnNavMesh) {
             agent.speed = mOwner.moveSpeed;

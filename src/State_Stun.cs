@@ -16,7 +16,7 @@ public class State_Stun : TFSM<State_Stun> {
         mTrans = goEffect.transform;
         mTrans.parent = mOwner.GetTransformByName("ui_point");
         mTrans.localPosition = Vector3.zero;
-        mOwner.PlayAnimation(mOwner.ANIMATION_IDLE_01, false, (QueueMode)2);
+        mOwner.PlayAnimation(mOwner.ANIMATION_IDLE_01, false, QueueMode.PlayNow);
     }
 
     public override bool Execute() {
