@@ -277,7 +277,8 @@ public class BaseBullet : MonoBehaviour
     {
         if (knockback > 0.0f)
         {
-            // Pushes along the negated shot direction, toward where the shot came from.
+            // Knockback moves a unit opposite to the direction given, so the negated shot direction
+            // pushes the target along the shot's path, away from where it came from.
             target.TakeKnockback(mData.direction.normalized * -1.0f, knockback, 200.0f);
         }
     }

@@ -469,8 +469,8 @@ public class BattleScene : MonoBehaviour
         //몬스터 넉백
 		foreach (BaseUnit monster in UnitMonster.mMonsterList)
 		{
-			// Monsters within 200 units are pushed away, and closer ones harder: a monster 50
-			// units away gets force 150.
+			// Monsters within 200 units are pushed away, and closer ones further: a monster 50
+			// units away is pushed 150 units (the power is always 200).
 			float dis = Vector3.Distance(monster.position, player.position);
 			if (dis < 200) 
 			{

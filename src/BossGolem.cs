@@ -167,8 +167,8 @@ public class BossGolem : UnitBoss
             randomAngle = UnityEngine.Random.Range(0.00f, 91.0f);
             randomSpawnVector.x = Mathf.Sin(randomAngle) * skillArea + targetpos.x;
             randomSpawnVector.z = Mathf.Cos(randomAngle) * skillArea + targetpos.z;
-            // A lerp factor in -1 to 1 places the point anywhere from the ring point out to twice
-            // as far on the other side of the target.
+            // Vector3.Lerp clamps the factor to 0..1, so the point lies between the ring point and
+            // the target, and a negative draw (about half of them) gives the ring point itself.
             returnPosition = Vector3.Lerp(randomSpawnVector, targetpos, UnityEngine.Random.Range(-1f,1f));
             // Snaps to the NavMesh within 1 unit. After 100 misses the last unsnapped point is
             // returned.

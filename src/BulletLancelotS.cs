@@ -38,7 +38,7 @@ public class BulletLancelotS : BaseBullet
     {
         if (knockback > 0.0f)
         {
-            // Closer targets are pulled further: at distance 30 the pull is 70.
+            // Closer targets are pushed further: at distance 30 the push is 70.
             float moveAmount = 100.0f - Vector3.Distance(cachedTransform.position, target.position);
 
             if (mData.owner.HaveSp(eSPECIAL_TYPE.S_SHOT_UP_1))
@@ -57,7 +57,8 @@ public class BulletLancelotS : BaseBullet
                 moveAmount += mData.owner.GetLevel(eLEVEL_TYPE.SHIELD);
             }
 
-            // The direction points from the target to the shot, pulling targets in.
+            // The direction points from the target to the shot; knockback moves the unit opposite
+            // to it, pushing targets away from the shot.
             target.TakeKnockback((cachedTransform.position - target.position).normalized, moveAmount, 800.0f);
         }
     }

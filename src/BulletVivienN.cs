@@ -14,8 +14,8 @@ public class BulletVivienN : BaseBullet
         VoxelMesh pMesh = other.GetComponent<VoxelMesh>();
         if (null == pMesh)
             return;
-        // Only bullets that have not hit anything yet are stopped by voxels that do not let
-        // bullets through.
+        // Voxels that do not let bullets through stop this shot, unless it is an isAttack shot
+        // (as in BaseBullet.CheckObject).
         if (!pMesh.canBullet && !isAttack)
         {
             Hide();

@@ -15,7 +15,7 @@ public class PanelLoading : PanelBase
 	public float ratioHeight = 16;
 
 	/// <summary>
-	/// True when the screen is wider than 10:16 relative to height ratio fails, e.g. 1536x2048
+	/// True when the screen is narrower than 16:10 (width * 10 &lt; height * 16), e.g. 1536x2048
 	/// tablets: 15360 &lt; 32768.
 	/// </summary>
 	bool IsPad { get { return (Screen.width * ratioWidth) < (Screen.height * ratioHeight); } }

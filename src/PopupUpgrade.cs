@@ -146,16 +146,14 @@ public class PopupUpgrade : PopupBase
         }
 
         // 입력한 값에 따라 UI 를 바꾼다.
+        // Level-1 UI is chosen by the account level check and goes green only when materials also
+        // suffice. The three objects are set so at most one of them is ever active.
         goCan.SetActive(has && unl);
         goFailLv.SetActive(!unl);
         goCannot.SetActive(!has && unl);
         txtBuildCash.text = mNextRow.m_CashBuild.ToString();
     }
 
-    /// <summary>
-    /// Level-1 UI is chosen by the account level check and goes green only when materials also
-    /// suffice. The three objects are set so at most one of them is ever active.
-    /// </summary>
     protected override void OnHide()
     {
     }

@@ -511,10 +511,10 @@ public class PopupWeaponShop : PopupBase
             return UnityEngine.Random.Range(50, 100);
         }
 
-        // Each non-premium slot's bonus is the smallest of four draws, capped at maxBonus and
+        // Each non-premium slot's bonus is the smallest of three draws, capped at maxBonus and
         // floored at minBonus, which keeps most rolls low. The sine term ranges from -20 to 70.
-        // For example, at 30 degrees it is 0.5*90-20=25. With lowRoll 40 and highRoll 10 the value is 10, so
-        // the bonus is 10.
+        // For example, at 30 degrees it is 0.5*90-20=25. With lowRoll 40 and highRoll 10 the
+        // value is 10, so the bonus is 10.
         float sineRoll = Mathf.Sin(Mathf.Deg2Rad * UnityEngine.Random.Range(0, 91)) * 90f - 20f;
         float lowRoll = UnityEngine.Random.Range(-20f, 51f);
         float highRoll = UnityEngine.Random.Range(-10f, 71f);

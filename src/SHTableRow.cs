@@ -416,7 +416,7 @@ public class Data_Cha_ItemRow : BaseTableRow , System.ICloneable
 	//Doing Table Field
 	public override void DoField(string line)
 	{		
-		// Twenty-one columns. String and numeric cells alternate in this order, and the floats
+		// Twenty-one columns. String and numeric cells are mixed in this order, and the floats
 		// here use the same invariant-culture parsing.
 		string[] temp = line.Split(new[] { ',' });
 		int idx = 0; 

@@ -179,8 +179,8 @@ public class UnitGuinevere : UnitPlayer
         if (HaveSp(eSPECIAL_TYPE.N_SHOT_UPGRADE))
         {
             var distance = UnityEngine.Vector3.Distance(target.position, position);
-            // Damage grows by 1% per 100 units of distance, added once per CeilToInt of the base
-            // damage.
+            // Adds 1% of the damage per unit of distance (100% per 100 units), capped at 50 times
+            // the damage, rounded up.
             p.damage += UnityEngine.Mathf.CeilToInt(p.damage * UnityEngine.Mathf.Min(50, distance * 0.01f));
         }
 

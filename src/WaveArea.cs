@@ -50,8 +50,8 @@ public class WaveArea : MonoBehaviour
             randomSpawnVector.z = (Mathf.Cos(randomAngle) * areaSpawn) + cachedTransform.position.z;
             randomSpawnVector.y = cachedTransform.position.y;
 
-            // Lerp with t down to -1 extrapolates past the edge point, so results can lie on
-            // either side of the centre.
+            // Vector3.Lerp clamps t to 0..1, so a negative draw (about half of them) gives the edge
+            // point itself; the rest lie between the edge point and the centre.
             result = Vector3.Lerp(randomSpawnVector, cachedTransform.position, Random.Range(-1.0f, 1.0f));
 
             NavMeshHit hit;
