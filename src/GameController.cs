@@ -103,7 +103,7 @@ public class GameController : MonoBehaviour {
         attackController.SetActive(controllType != eCONTROLL_TYPE.JOYSTICK);
         moveController.SetActive(controllType != eCONTROLL_TYPE.JOYSTICK);
 
-        // Started once here; the coroutine keeps itself running by calling itself again.
+        // Started once here; the coroutine keeps itself running by starting itself again.
         StartCoroutine(coPlayChargeFX());
     }
 
@@ -331,7 +331,7 @@ public class GameController : MonoBehaviour {
         // frame when not charging.
         yield return new WaitForEndOfFrame();
 
-        yield return coPlayChargeFX();
+        StartCoroutine(coPlayChargeFX());
     }
     void UpdateAttackStick()
     {
@@ -425,12 +425,14 @@ public class GameController : MonoBehaviour {
 
         mMainUnit.OnUpdateAttackController( dir, Vector3.Distance( dir, Vector3.zero));
 
-        // Holding button 5 charges and skips stick firing; the return leaves any attack state
-        // unhandled until the button is released.
+        // Holding button 5 ends any stick firing, then charges and skips stick firing until the
+        // button is released.
         if (Input.GetKey(KeyCode.JoystickButton5))
         {
             if (mAttackState != eATTACK_STATE.CHARGE)
             {
+                if (mAttackState == eATTACK_STATE.ATTACK)
+                    mMainUnit.OnAttackEnd(dir);
                 mAttackState = eATTACK_STATE.CHARGE;
                 mMainUnit.OnChargeStart();
                 BattleManager.ChargeShotCountUp();
