@@ -182,6 +182,7 @@ public class MainLobbyController : MonoBehaviour
 			{
 				loadingTopPanel.SetActive(false);
 				logTextLabel.text = string.Format("문의하신 내용이 처리되어 [00ff00]{0} 코인[-] 가 지급되었습니다.", supportRewardRequest.ToString());
+				GameManager.ACCOUNT.totalCash += supportRewardRequest;
 			}
 			www.Dispose();
 		}

@@ -91,6 +91,21 @@ public class PublisherServerTests : GameTest
 	}
 
 	[Fact]
+	public void TheLobbysSupportCheckPaysTheGrantItReports()
+	{
+		Host.Device(m_Url, "kr");
+		Load("IntroLoading", 1f);
+		RunUntil(() => SceneManager.GetActiveScene().name == "Lobby");
+		MainLobbyController lobby = Find<MainLobbyController>();
+		File.WriteAllText(m_Grants, Common.velrovoGameID + " " + lobby.userIDLabel.text.Substring(10, 12) + " 30\n");
+		Click("btnVelrovoDoor");
+		RunUntil(() => !lobby.loadingTopPanel.activeSelf);
+		Assert.Contains("30 코인", lobby.logTextLabel.text);
+		Assert.Equal(30, GameManager.ACCOUNT.totalCash);
+		Assert.Empty(Errors);
+	}
+
+	[Fact]
 	public void OptionsMobiDoorPaysAGrantOnce()
 	{
 		Click(Garrison().btnOption);
